@@ -1,0 +1,21 @@
+using UnityEngine;
+using ParseStarterProject.GlobatData;
+using Facebook.MiniJSON;
+using Rune;
+
+public class combatResult_SkipCount : MonoBehaviour {
+    private sceneCtl_combatResult controlScript;
+
+	// Use this for initialization
+    void Start()
+    {
+        // Expects an object named "Camera" that carries sceneCtl_combatResult.
+        controlScript = GameObject.Find("Camera").GetComponent<sceneCtl_combatResult>();
+    }
+
+
+    void OnClick()
+    {
+        controlScript.skipCountDisplay();
+    }
+}

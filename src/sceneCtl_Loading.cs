@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class sceneCtl_Loading : MonoBehaviour
+{
+	private void Start()
+	{
+		Application.LoadLevel(GlobatData.gv().sceneToLoad);
+	}
+}

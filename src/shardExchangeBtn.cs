@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class shardExchangeBtn : MonoBehaviour
+{
+	public int myDiamonCost;
+	public int myGold;
+	
+	private sceneCtl_IAP controlScript;
+
+	// Use this for initialization
+	void Start ()
+	{
+		controlScript = GameObject.FindGameObjectWithTag("sceneCtl_IAP").GetComponent<sceneCtl_IAP>();
+		updateBtnStatus();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+
+	public void updateBtnStatus()
+	{
+		if ((GlobatData.getGem() >= myDiamonCost) && ((myGold + GlobatData.getShard()) <= 999999999))
+		{
+			transform.GetComponent<UIButton>().isEnabled = true;
+		}
+		else
+		{
+			transform.GetComponent<UIButton>().isEnabled = false;
+		}
+	}
+
+	void OnClick ()
+	{
+		controlScript.buyShard(myDiamonCost, myGold);
+	}
+}
