@@ -360,10 +360,10 @@ public class Buffer {
 	{
 		foreach( Buffer aBuf in target.buf )
 		{
-			// Type values below RUNETYPE_DEBUFF_POISON_P count as ordinary effects; poison and
+			// Type values below RUNE_TYPE_POISON_START count as ordinary effects; poison and
 			// disease types sit above it, so reordering the RuneTypeList enum changes every check
 			// in this class.
-			if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_P )
+			if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_POISON_START )
 				return ( true );
 		}
 		
@@ -376,7 +376,7 @@ public class Buffer {
 		{
 			// Same threshold as checkHasAnyBuffer but over the debuf list, so poison and disease
 			// entries never make this return true.
-			if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_P )	// debuffer
+			if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_POISON_START )	// debuffer
 				return ( true );
 		}
 		
@@ -388,7 +388,7 @@ public class Buffer {
 		foreach( Buffer aBuf in target.debuf )
 		{
 			// Still buffers are skipped, so only timed debuffs below the poison range count.
-			if ( ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_P ) && ( !aBuf.isStillBuffer ) )	// debuffer
+			if ( ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_POISON_START ) && ( !aBuf.isStillBuffer ) )	// debuffer
 				return ( true );
 		}
 		
@@ -399,10 +399,10 @@ public class Buffer {
 	{
 		foreach( Buffer aBuf in target.debuf )
 		{
-			// Poison is the open range strictly between the POISON_P and POISON_E markers; the
+			// Poison is the open range strictly between the POISON_START and POISON_END markers; the
 			// markers themselves never match.
-			if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_P )
-				if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_E )
+			if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNE_TYPE_POISON_START )
+				if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_POISON_END )
 					return ( true );
 		}
 		
@@ -418,9 +418,9 @@ public class Buffer {
 				// With isIncludeLower, any poison from the start of the range up to and including
 				// poisonType matches, so a weaker poison satisfies a check for a stronger one. The
 				// enum must list poisons weakest first for this to hold.
-				if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_P )
+				if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNE_TYPE_POISON_START )
 					if ( (int) aBuf.Type <= (int) poisonType )
-						if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_POISON_E )
+						if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_POISON_END )
 							return ( true );
 			}
 		}
@@ -441,10 +441,10 @@ public class Buffer {
 	{
 		foreach( Buffer aBuf in target.debuf )
 		{
-			// Disease uses its own open range between DISEACE_P and DISEACE_E, separate from the
+			// Disease uses its own open range between DISEASE_START and DISEASE_END, separate from the
 			// poison range.
-			if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_DISEACE_P )
-				if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_DISEACE_E )
+			if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNE_TYPE_DISEASE_START )
+				if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_DISEASE_END )
 					return ( true );
 		}
 		
@@ -459,9 +459,9 @@ public class Buffer {
 			{
 				// Same inclusive-lower rule as for poison, bounded by the disease markers; the
 				// parameter is named poisonType but is compared against the disease range.
-				if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_DISEACE_P )
+				if ( (int) aBuf.Type > (int) Rune.RuneTypeList.RUNE_TYPE_DISEASE_START )
 					if ( (int) aBuf.Type <= (int) poisonType )
-						if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNETYPE_DEBUFF_DISEACE_E )
+						if ( (int) aBuf.Type < (int) Rune.RuneTypeList.RUNE_TYPE_DISEASE_END )
 							return ( true );
 			}
 		}

@@ -451,9 +451,9 @@ public class EndlessTower {
 	{
 		if ( GlobatData.gv().TEST_FLAG_ENDLESS_STAGE)
 		{
-			Monster cm = Monster.getMonsterByID(Monster.MonsterList.MON999_WEAK_RAT,true);
+			Monster testMon = Monster.getMonsterByID(Monster.MonsterList.MON999_WEAK_RAT,true);
 			
-			return cm;
+			return testMon;
 		}
 		
 		List<Monster.MonsterList> list = new List<Monster.MonsterList>();

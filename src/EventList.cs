@@ -2,7 +2,7 @@ using System;
 
 using UnityEngine;
 
-using Rune;
+using static Rune;
 #pragma warning disable 1591
 public class EventList
 {
@@ -303,6 +303,14 @@ public class EventList
 		EVENT_MAP_SHARD_104 = 284,
 		EVENT_MAP_SHARD_105 = 285,
 		EVENT_MAP_SHARD_END = 286,
+		EVENT_SHRINE_DAMAGETOBUF = 287,
+		/// <summary>
+		/// Starts of the featured-dungeon event blocks, tested as consecutive ranges by
+		/// eventHandlerIndex; their events follow each marker.
+		/// </summary>
+		EVENT_LURE_BEGIN = 288,
+		EVENT_CAVE_BIND_BEGIN = 289,
+		EVENT_SHIP_CROSSBOW_BEGIN = 290,
 		/// <summary>
 		/// World-story IDs start at 1000, leaving a gap after EVENT_MAP_SHARD_END. Range checks on
 		/// the lower IDs do not reach them.

@@ -327,7 +327,7 @@ public class GV : MonoBehaviour
 
 
     //For Ancient Seal
-    public GlobatData.crystalType sealMonsterColor = GlobatData.crystalType.NONE;
+    public GlobatData.crystalType sealMonsterColor = GlobatData.crystalType.CRYSTAL_NONE;
     public int oppTypeOfCurrentAddingCrystal = 999;
     public bool ancientSealDone = false;
     public bool ancientSealEventAlreadyAppear;
@@ -380,8 +380,8 @@ public class GV : MonoBehaviour
     public int gGreedDevilCombatTurn;
 
     //Potion Behaviour
-    public Potion.PotionID activePotion01 = Potion.PotionID.INDEX_0;
-    public Potion.PotionID activePotion02 = Potion.PotionID.INDEX_0;
+    public Potion.PotionID activePotion01 = Potion.PotionID.None;
+    public Potion.PotionID activePotion02 = Potion.PotionID.None;
     public float potionBounsMaxHP = 0.0f;
 
     //final cave
@@ -586,7 +586,7 @@ public class GV : MonoBehaviour
 
     public bool checkMineIsShard()
     {
-        if (gMineType == combatScreen_crystalMine.mineType.yuzo_mine)
+        if (gMineType == combatScreen_crystalMine.mineType.MINE_SHARD_LV1)
             return true;
         return false;
     }
@@ -662,14 +662,17 @@ public class GV : MonoBehaviour
     }
 
     //Play sound
-    public void playSound(AudioClip returnClip)
+    public void playSound(AudioClip returnClip, bool loop = false)
     {
         if (returnClip == null)
             return;
         AudioSource tempSource = gameObject.AddComponent<AudioSource>() as AudioSource;
         tempSource.clip = returnClip;
+        tempSource.loop = loop;
         tempSource.Play();
-        Destroy(tempSource, returnClip.length);
+        // A looping source is kept; a one-shot one goes when its clip ends.
+        if (!loop)
+            Destroy(tempSource, returnClip.length);
     }
 
     /*********************************************** Localize *******************************************/

@@ -124,7 +124,7 @@ public partial class GlobatData
 				
 		uint total = 0;
 
-		for( Monster.MonsterList i = Monster.MonsterList.MON001_RAT; i < Monster.MonsterList.MONSTER_MAX_NUMBER; i ++)
+		for( Monster.MonsterList i = Monster.MonsterList.MON001_RAT; i < Monster.MonsterList.MONSTER_COLLECT_END; i ++)
 		{
 			// Each monster counts as its kills times its level. For example, 4 kills of a level 3
 			// monster add 12.

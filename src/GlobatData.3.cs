@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -111,6 +112,30 @@ public partial class GlobatData {
       overload = MAXIMUN_RESOURCE;
 
     EncryptedPlayerPrefs.SetInt(key, (int)overload);
+  }
+
+  // 冒險中依顏色獲得結晶，結算時才存入
+  public static void giveAdventureCrystalByColor(crystalType type, int amount){
+    switch(type) {
+    case crystalType.CRYSTAL_RED:
+      gv().adventure_Crystal_Red += (uint)amount;
+      break;
+    case crystalType.CRYSTAL_GREEN:
+      gv().adventure_Crystal_Green += (uint)amount;
+      break;
+    case crystalType.CRYSTAL_PURPLE:
+      gv().adventure_Crystal_Purple += (uint)amount;
+      break;
+    case crystalType.CRYSTAL_WHITE:
+      gv().adventure_Crystal_White += (uint)amount;
+      break;
+    case crystalType.CRYSTAL_YELLOW:
+      gv().adventure_Crystal_Yellow += (uint)amount;
+      break;
+    case crystalType.CRYSTAL_BLUE:
+      gv().adventure_Crystal_Blue += (uint)amount;
+      break;
+    }
   }
   
   // Gold 金幣
@@ -868,6 +893,148 @@ public partial class GlobatData {
     rootFadeControl root = obj.GetComponent<rootFadeControl>();
     Debug.Log("levelToTransfer " + levelToTransfer);
     root.setAdditiveFade(fadeOutDelay, fadeOutDuration, levelToTransfer);
+  }
+
+  // 目前場景的rootFadeControl，返回鍵的訊息由它廣播
+  public static rootFadeControl getCurrentRootFadeController() {
+    return gv().gCurRootFade;
+  }
+  public static void setCurrentRootFadeController(rootFadeControl root) {
+    gv().gCurRootFade = root;
+  }
+
+  //============================================
+  // 在UI Root下開啟 Prefabs/ 內的面板，優先放在 UI Root Sub。找不到root時傳回null
+  public static GameObject displaySpecifyPanel(string prefabName, GameObject parent = null) {
+    if (parent == null) {
+      parent = GameObject.Find("UI Root Sub");
+    }
+    if (parent == null) {
+      parent = GameObject.Find("UI Root");
+    }
+    if (parent == null) {
+      Debug.LogError("displaySpecifyPanel: Can't find root object");
+      return null;
+    }
+    return NGUITools.AddChild(parent, (GameObject)Resources.Load("Prefabs/" + prefabName));
+  }
+
+  // 開啟面板並取得其上的控制元件
+  static T displayPanel<T>(string prefabName, GameObject parent = null) where T : Component {
+    GameObject obj = displaySpecifyPanel(prefabName, parent);
+    if (obj == null) {
+      return null;
+    }
+    return obj.GetComponent<T>();
+  }
+
+  // 訊息視窗
+  static void displayMessage(string prefabName, string message, GameObject parent = null) {
+    messageDialog dialog = displayPanel<messageDialog>(prefabName, parent);
+    if (dialog != null) {
+      dialog.setDisplayString(message);
+    }
+  }
+  static IEnumerator displayMessageDelay(string prefabName, string message, float delay, GameObject parent = null) {
+    yield return new WaitForSeconds(delay);
+    displayMessage(prefabName, message, parent);
+  }
+  public static void displayMessageDialog(string message) {
+    displayMessage("MessageDialog", message);
+  }
+  public static IEnumerator displayMessageDialogDelay(string message, float delay) {
+    return displayMessageDelay("MessageDialog", message, delay);
+  }
+  public static void displayCenterMessageDialog(string message, GameObject parent = null) {
+    displayMessage("MessageCenterDialog", message, parent);
+  }
+  public static IEnumerator displayCenterMessageDialogDelay(string message, float delay, GameObject parent = null) {
+    return displayMessageDelay("MessageCenterDialog", message, delay, parent);
+  }
+  public static void displayWarningMessageDialog(string message) {
+    displayMessage("MessageWarningDialog", message);
+  }
+  public static IEnumerator displayBottomMessageDialogDelay(string message, float delay) {
+    return displayMessageDelay("MessageBottomDialog", message, delay);
+  }
+
+  // 確認視窗：按下按鍵先關閉視窗，再執行該鍵的回呼(可為null)
+  public static void displayConfirmDialog(string message, eventOptionBtn.OnChooseOption cbYes, eventOptionBtn.OnChooseOption cbNo) {
+    eventOptionPanel panel = displayPanel<eventOptionPanel>("MessageConfirmDialog");
+    if (panel == null) {
+      return;
+    }
+    panel.label_message.text = message;
+    setCloseButton(panel, panel.btn_yes, cbYes);
+    setCloseButton(panel, panel.btn_no, cbNo);
+  }
+  static void setCloseButton(eventOptionPanel panel, eventOptionBtn btn, eventOptionBtn.OnChooseOption cb) {
+    btn.cbFunctionList.Add(() => Object.Destroy(panel.gameObject));
+    if (cb != null) {
+      btn.cbFunctionList.Add(cb);
+    }
+  }
+
+  // 地圖碎片：顯示訊息與目前的碎片數，關閉時執行cbClose
+  public static void displayMapShardPanel(string message, int progress, eventOptionBtn.OnChooseOption cbClose, DungeonList.stageType type) {
+    eventOptionPanel panel = displayPanel<eventOptionPanel>("Panel_MapShard");
+    if (panel == null) {
+      return;
+    }
+    // 需要的碎片數和選關畫面相同: 1、3 或 5 片
+    int needShardCount = 5;
+    if (type == DungeonList.stageType.STAGE_TYPE_HIDDEN_1_MAP_SHARD) {
+      needShardCount = 1;
+    } else if (type == DungeonList.stageType.STAGE_TYPE_HIDDEN_3_MAP_SHARD) {
+      needShardCount = 3;
+    }
+    panel.label_message.text = message;
+    panel.label_title.setTextContent(progress + "/" + needShardCount);
+    panel.btn_no.gameObject.SetActive(false);
+    setCloseButton(panel, panel.btn_yes, cbClose);
+  }
+
+  // 資源不足時詢問是否購買。askType (iapFirstPage): 0 寶石、1 金錢、2 碎片，askIAPPanel依此顯示
+  public static void displayIAPAskMessageDialog(int askType) {
+    gv().iapFirstPage = askType;
+    setCurBackBtnType(currentBackbtnType.BK_IAPAskDismiss);
+    displayPanel<askIAPPanel>("Panel_AskIAP");
+  }
+  // 同上，並由詢問視窗處理前一個返回鍵狀態 (backBtnHandleResetIAPFlag 清除)
+  public static void displayIAPAskMessageDialogTag(int askType) {
+    gv().gHandlePreviousBackBtnByOthers = true;
+    displayIAPAskMessageDialog(askType);
+  }
+
+  public static talkEventPanel displayTalkSelectUI() {
+    return displayPanel<talkEventPanel>("Panel_TalkSelect");
+  }
+  public static greedDevilEventPanel displayGreedDevilSelectUI() {
+    return displayPanel<greedDevilEventPanel>("Panel_GreedDevilSelect");
+  }
+  public static skillDescriptionPanel displaySkillDescriptionUI() {
+    return displayPanel<skillDescriptionPanel>("Panel_SkillDescription");
+  }
+  public static void displayMonsterCollect() {
+    displayPanel<monsterCollectPanel>("Panel_MonsterCollect");
+  }
+  public static void displayWorldStoryList() {
+    displayPanel<worldStoryPanel>("Panel_WorldStory");
+  }
+  public static void displayUnlimitedSkillUI() {
+    displayPanel<unlimitedSkillPanel>("Panel_UnlimitedSkill");
+  }
+  public static void displayAbilityGuide() {
+    displayPanel<panel_abilityGuide>("Panel_AbilityGuide");
+  }
+  public static void displayPresentCodeUI() {
+    displayPanel<presentCodePanel>("Panel_PresentCode");
+  }
+
+  // 評分：開啟商店頁面，之後不再詢問評分
+  public static void rateGame() {
+    SetGameGuide02Bit(GameGuideList.HAS_RATE_GAME);
+    Application.OpenURL("https://store.example/app");
   }
 
   //============================================

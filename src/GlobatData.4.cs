@@ -590,6 +590,12 @@ public partial class GlobatData {
 		Debug.LogError("Invalid crystalType " + type);
 		return "火結晶";
 	}	
+
+	//結晶顏色的名稱 (CRYSTAL_NAME_RED ... CRYSTAL_NAME_BLUE)
+	public static string getColorStringByCrystalType(GlobatData.crystalType type)
+	{
+		return Localization.Get("CRYSTAL_NAME_" + type.ToString().Replace("CRYSTAL_", ""));
+	}
 	
 	//=================================playerPrefs=========================
 	//
@@ -1000,6 +1006,52 @@ public partial class GlobatData {
 			break;					
 		}
 		EncryptedPlayerPrefs.SetInt(GANE_GUIDE_SWITCH_04, bits);
+	}
+
+	//以key直接存取資料庫 (雲端存檔使用)
+	public static int getDBInt(string key)
+	{
+		return EncryptedPlayerPrefs.GetInt(key);
+	}
+	public static void setDBInt(string key, int value)
+	{
+		EncryptedPlayerPrefs.SetInt(key, value);
+	}
+	public static void addDBInt(string key)
+	{
+		setDBInt(key, getDBInt(key) + 1);
+	}
+	public static float getDBFloat(string key)
+	{
+		return EncryptedPlayerPrefs.GetFloat(key);
+	}
+	public static void setDBFloat(string key, float value)
+	{
+		EncryptedPlayerPrefs.SetFloat(key, value);
+	}
+	public static string getDBString(string key)
+	{
+		return EncryptedPlayerPrefs.GetString(key);
+	}
+	public static void setDBString(string key, string value)
+	{
+		EncryptedPlayerPrefs.SetString(key, value);
+	}
+	public static int[] getDBIntArray(string key)
+	{
+		return PlayerPrefsX.GetIntArray(key);
+	}
+	public static void setDBIntArray(string key, int[] value)
+	{
+		PlayerPrefsX.SetIntArray(key, value);
+	}
+	public static string[] getDBStringArray(string key)
+	{
+		return PlayerPrefsX.GetStringArray(key);
+	}
+	public static void setDBStringArray(string key, string[] value)
+	{
+		PlayerPrefsX.SetStringArray(key, value);
 	}
 	//================================playerPrefs=========================
 

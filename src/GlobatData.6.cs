@@ -1,6 +1,4 @@
 using UnityEngine;
-using LinqTools;
-using Prime31;
 
 public partial class GlobatData 
 {	

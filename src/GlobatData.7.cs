@@ -404,7 +404,7 @@ public static void setEndlessTowerDB( endlessTowerDB type , int value ){
     public static int  getEventDB( eventDBValue type ){
         
         // Each event value has its own key. Unknown types read as 0 and are only logged.
-        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER_FLOOR ) return EncryptedPlayerPrefs.GetInt(EV_DB_GOBLIN_MARAUDER); 
+        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER ) return EncryptedPlayerPrefs.GetInt(EV_DB_GOBLIN_MARAUDER); 
         if( type == eventDBValue.EV_NEW_STORE_ITEM ) return EncryptedPlayerPrefs.GetInt(EV_DB_NEW_STORE_ITEM); 
         if( type == eventDBValue.EV_LV10_NEW_MONSTER ) return EncryptedPlayerPrefs.GetInt(EV_DB_LV10_NEW_MONSTER); 
         if( type == eventDBValue.EV_LV15_NEW_MONSTER ) return EncryptedPlayerPrefs.GetInt(EV_DB_LV15_NEW_MONSTER); 
@@ -422,7 +422,7 @@ public static void setEndlessTowerDB( endlessTowerDB type , int value ){
         return 0;
     }
     public static void  setEventDB( eventDBValue type , int amount ){
-        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER_FLOOR ) EncryptedPlayerPrefs.SetInt(EV_DB_GOBLIN_MARAUDER,amount);
+        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER ) EncryptedPlayerPrefs.SetInt(EV_DB_GOBLIN_MARAUDER,amount);
         else if( type == eventDBValue.EV_NEW_STORE_ITEM ) EncryptedPlayerPrefs.SetInt(EV_DB_NEW_STORE_ITEM,amount);
         else if( type == eventDBValue.EV_LV10_NEW_MONSTER ) EncryptedPlayerPrefs.SetInt(EV_DB_LV10_NEW_MONSTER,amount);
         else if( type == eventDBValue.EV_LV15_NEW_MONSTER ) EncryptedPlayerPrefs.SetInt(EV_DB_LV15_NEW_MONSTER,amount);
@@ -444,7 +444,7 @@ public static void setEndlessTowerDB( endlessTowerDB type , int value ){
     /// </summary>
     public static void  addEventDB( eventDBValue type , int amount ){
         int oldValue = getEventDB( type );
-        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER_FLOOR ) EncryptedPlayerPrefs.SetInt(EV_DB_GOBLIN_MARAUDER,oldValue+amount);
+        if( (int)type == (int)eventDBValue.EV_GOBLIN_MARAUDER ) EncryptedPlayerPrefs.SetInt(EV_DB_GOBLIN_MARAUDER,oldValue+amount);
         else if( type == eventDBValue.EV_NEW_STORE_ITEM ) EncryptedPlayerPrefs.SetInt( EV_DB_NEW_STORE_ITEM, oldValue + amount );
         else if( type == eventDBValue.EV_LV10_NEW_MONSTER ) EncryptedPlayerPrefs.SetInt(EV_DB_LV10_NEW_MONSTER,oldValue+amount);
         else if( type == eventDBValue.EV_LV15_NEW_MONSTER ) EncryptedPlayerPrefs.SetInt(EV_DB_LV15_NEW_MONSTER,oldValue+amount);
@@ -476,9 +476,9 @@ public static void setEndlessTowerDB( endlessTowerDB type , int value ){
 
         tmpID = (Mission.MissionID) EncryptedPlayerPrefs.GetInt(GLOBAL_MISSION_ID);
 
-        // A stored ID of MISSION_NONE triggers generation first. Every field is then read back
+        // A stored ID of MI_NONE triggers generation first. Every field is then read back
         // from storage, so the returned mission reflects the newly generated values.
-        if( tmpID == Mission.MissionID.MISSION_NONE ) 
+        if( tmpID == Mission.MissionID.MI_NONE ) 
             generateGlobalMission(); 
 
         Mission tmpMission = new Mission() ;
@@ -533,7 +533,7 @@ public static void setEndlessTowerDB( endlessTowerDB type , int value ){
 
     /// <summary>
     /// Writes 0 to every mission field, so the next getGlobalMission regenerates only if 0 reads
-    /// back as MISSION_NONE.
+    /// back as MI_NONE.
     /// </summary>
     public static void clearGlobalMission() {
       

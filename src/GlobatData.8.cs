@@ -9,7 +9,7 @@ public partial class GlobatData : MonoBehaviour {
 		// The mission is generated lazily. An unset ID produces a new one before it is read back,
 		// so the fields below always come from one generation.
 		Mission.MissionID id = (Mission.MissionID)EncryptedPlayerPrefs.GetInt(GLOBAL_ET_MISSION_ID);
-		if(id == Mission.MissionID.MOID_NONE) {
+		if(id == Mission.MissionID.MI_NONE) {
 			GlobatData.generateGlobalETMission();
 		}
 		
@@ -314,6 +314,10 @@ public partial class GlobatData : MonoBehaviour {
 		}
 
 		return "Unknown";
+	}
+
+	public static localizeValue getLocalizeValue () {
+		return (localizeValue)EncryptedPlayerPrefs.GetInt(localize_language);
 	}
 	
 	//======================

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
 
 public partial class GlobatData {
 	/// <summary>
@@ -29,6 +31,8 @@ public partial class GlobatData {
 	public const int MAX_GOD_GIFT_COUNT = 10;	// 每次戰鬥最多可裝備的祭品數目
 	public const int MAX_GOD_GIFT_SHOP_COUNT = 35;	// 祭品市集每日刷新的商品
 	public const int MIN_GOD_GIFT_SHOP_COUNT = 5;	// 祭品市集每日刷新的最低商品數
+	public const int SYMBOLS = 6;					// QTE符號的顏色數 (SymbolType 六色)
+	public const int IAP_ASK_TYPE_SHARD = 2;		// 詢問購買的頁面: 0 寶石, 1 金錢, 2 碎片 (askIAPPanel)
 
 	public static string PLAYER_SELF_MSG_COLOR = "[400000]";
 	public static string RED_COLOR = "[FF0000]";
@@ -352,7 +356,7 @@ public partial class GlobatData {
 	}
 
 	// initial all game parameter when firt time run this game
-	public static void gameDataInit(bool reset) {
+	public static void gameDataInit(bool reset = false) {
 		if(reset) {
 			Localization.language = "繁中";
 			// Everything is wiped before any key below is written, so the writes in this method
@@ -589,25 +593,23 @@ public partial class GlobatData {
 	//怪物圖鑑，調用怪物ID返回DB的key
 	private static string getMonsterCollectDBKey(Monster.MonsterList monID) {
 		Monster mon = Monster.getMonsterByID(monID, false);
-		// The checks run from the highest threshold down, and each `>=` catches every type at or
-		// above that value that an earlier branch did not take. Reordering the branches would send
-		// types to the wrong collection key.
-		if(mon.Type >= Monster.Type.eBest) {
+		// Each monster type has its own collection key.
+		if(mon.Type == Monster.MonsterType.MONSTER_TYPE_BEAST) {
 			return GlobatData.monster_collect_Beast;
 		}
-		else if(mon.Type >= Monster.Type.eMagicCreature) {
+		else if(mon.Type == Monster.MonsterType.MONSTER_TYPE_MAGIC_CREATURE) {
 			return GlobatData.monster_collect_MagicCreature;
 		}
-		else if(mon.Type >= Monster.Type.eUndead) {
+		else if(mon.Type == Monster.MonsterType.MONSTER_TYPE_UNDEAD) {
 			return GlobatData.monster_collect_Undead;
 		}
-		else if(mon.Type >= Monster.Type.eHumanoid) {
+		else if(mon.Type == Monster.MonsterType.MONSTER_TYPE_HUMANOID) {
 			return GlobatData.monster_collect_Humanoid;
 		}
-		else if(mon.Type >= Monster.Type.eDemon) {
+		else if(mon.Type == Monster.MonsterType.MONSTER_TYPE_DEMON) {
 			return GlobatData.monster_collect_Demon;
 		}
-		// A type below eDemon matches no branch, so the caller gets a null key.
+		// A type with no branch matches nothing, so the caller gets a null key.
 		Debug.LogError("Invalid monID: " + monID);
 		return null;
 	}
@@ -654,6 +656,85 @@ public partial class GlobatData {
 		nArry = PlayerPrefsX.GetIntArray(GlobatData.monster_collect_New);
 		newInts = nArry.AddItemToArray<int>((int)ID);
 		PlayerPrefsX.SetIntArray(GlobatData.monster_collect_New, newInts);
+	}
+
+	//===========================
+	// 亂數
+	//===========================
+	// min 到 max 之間的亂數，包含 max
+	public static int rndValue(int min, int max) {
+		return UnityEngine.Random.Range(min, max + 1);
+	}
+	// 1 到 100 的骰子
+	public static int dice100() {
+		return rndValue(1, 100);
+	}
+	// n 分之一的機率
+	public static bool checkChance(int n) {
+		return rndValue(1, n) == 1;
+	}
+	// 打亂陣列或List的順序
+	public static void reshuffle<T>(IList<T> list) {
+		for (int i = 0; i < list.Count; i++) {
+			int r = rndValue(i, list.Count - 1);
+			T tmp = list[i];
+			list[i] = list[r];
+			list[r] = tmp;
+		}
+	}
+	public static void reshuffleList<T>(List<T> list) {
+		reshuffle(list);
+	}
+	// 取到小數點以下兩位
+	public static float Round(float value) {
+		return Mathf.Round(value * 100f) / 100f;
+	}
+
+	//===========================
+	// 不受timeScale影響的等待 (StartCoroutine 使用)
+	//===========================
+	public static IEnumerator WaitForRealTime(float delay) {
+		float endTime = Time.realtimeSinceStartup + delay;
+		while (Time.realtimeSinceStartup < endTime) {
+			yield return null;
+		}
+	}
+	public static IEnumerator WaitForRealSeconds(float delay) {
+		return WaitForRealTime(delay);
+	}
+
+	//===========================
+	// Debug
+	//===========================
+	public static void DEBUG_LOG(string msg) {
+		Debug.Log(msg);
+	}
+	public static void DEBUG_LOG(debugMessageLevel level, string msg) {
+		if (level == debugMessageLevel.BK_Warning) {
+			Debug.LogWarning(msg);
+		} else {
+			DEBUG_LOG(msg);
+		}
+	}
+
+	//===========================
+	// 畫面大小
+	//===========================
+	// 主選單以UI的寬高設定
+	public static void setScreenSize(int width, int height) {
+		gv().fScreenWidth = width;
+		gv().fScreenHeight = height;
+	}
+	public static float getScreenWidth() {
+		return gv().fScreenWidth;
+	}
+	public static float getScreenHeight() {
+		return gv().fScreenHeight;
+	}
+	// 是否為4:3的螢幕 (長邊與短邊之比接近4:3，比3:2窄)
+	public static bool checkIs43Aspect() {
+		float ratio = (float)Mathf.Max(Screen.width, Screen.height) / Mathf.Min(Screen.width, Screen.height);
+		return ratio < 1.4f;
 	}
 
 }

@@ -311,7 +311,8 @@ public partial class Monster : Player
         MONSTER_TYPE_MAGIC_CREATURE,
         MONSTER_TYPE_UNDEAD,
         MONSTER_TYPE_HUMANOID,
-        MONSTER_TYPE_DEMON
+        MONSTER_TYPE_DEMON,
+        MONSTER_TYPE_MYCONID
     };
 
     /// <summary>

@@ -9,11 +9,55 @@ using UnityEngine;
 		/// Describes a possible spawn: which monster, its appearance weight, and the lowest rank it
 		/// may appear at.
 		/// </summary>
-		public Monster(Monster.MonsterList listItem, uint prob, Monster.MonsterRank rank)
+		public Monster(Monster.MonsterList listItem, uint prob = 30, Monster.MonsterRank rank = Monster.MonsterRank.MON_RANK_NORMAL)
 		{
 			this.monster = listItem;
 			this.appearProperbility = prob;
 			this.minimumRank = rank;
+		}
+
+		/// <summary>
+		/// The monster of that ID, built from its row of the monster table.
+		/// </summary>
+		public static Monster getMonsterByID(Monster.MonsterList id, bool flag = true)
+		{
+			// Resources/MonsterTable holds one '@'-separated row per monster in the column order of
+			// setMonsterByString; rows are keyed by their keyname column and read once.
+			if (Monster.monsterTable == null)
+			{
+				Monster.monsterTable = new Dictionary<string, string>();
+				foreach (string line in Resources.Load<TextAsset>("MonsterTable").text.Split('\n'))
+				{
+					string[] cells = line.Trim().Split('@');
+					if (cells.Length > 1)
+					{
+						Monster.monsterTable[cells[0]] = line.Trim();
+					}
+				}
+			}
+			string row;
+			if (!Monster.monsterTable.TryGetValue(id.ToString(), out row))
+			{
+				throw new ArgumentException("getMonsterByID: no row for monster " + id);
+			}
+			Monster mon = new Monster(id);
+			mon.setMonsterByString(id, row);
+			// The table has no skill columns, so every slot holds the plain bite at level 1.
+			mon.skill01 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			mon.skill02 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			mon.skill03 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			mon.skill04 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			mon.skill05 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			mon.skill06 = Skill.getMonsterSkill(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1);
+			// flag asks for the monster as it is met in a fight: the stage's special type first, then
+			// a rank from the kill count. Without it the monster is its plain row, as the kill total,
+			// the collection and the callers that set a rank themselves need it.
+			if (flag)
+			{
+				Monster.setMonsterSPType(mon);
+				Monster.setMonsterRank(mon);
+			}
+			return mon;
 		}
 
 		/// <summary>
@@ -582,4 +626,6 @@ using UnityEngine;
 		public uint appearProperbility;
 
 		public Monster.MonsterRank minimumRank;
+
+		private static Dictionary<string, string> monsterTable;
 	}

@@ -320,7 +320,7 @@ public partial class Rune {
 		return header +  replacRuneNameString + adder;
 	}
 
-	public static string runeDescription( RuneGameList runeID , int enhanceLv , bool isStillBuffer   ){
+	public static string runeDescription( RuneGameList runeID , int enhanceLv = 1, bool isStillBuffer = false){
 		
 		string tString = runeSubDescription( runeID , enhanceLv , isStillBuffer  ); 
 

@@ -82,6 +82,8 @@ public partial class Rune
 
     private static Dictionary<string, int> rh;
 
+    private static Dictionary<string, string> runeTable;
+
     public Rune()
     {
     }
@@ -287,6 +289,38 @@ public partial class Rune
         UI2DSpriteAnimationOnce ui2DSpriteAnimationOnce = new UI2DSpriteAnimationOnce();
         ui2DSpriteAnimationOnce.hpChangeDelay = 0.25f;
         return ui2DSpriteAnimationOnce;
+    }
+
+    /// <summary>
+    /// The rune of that ID at level lv, built from its row of the rune table.
+    /// </summary>
+    public static Rune getRuneByID(Rune.RuneGameList id, int lv)
+    {
+        // Resources/RuneTable holds one '@'-separated row per rune in the column order of
+        // setRuneByString; rows are keyed by their keyName column and read once.
+        if (Rune.runeTable == null)
+        {
+            Rune.runeTable = new Dictionary<string, string>();
+            foreach (string line in Resources.Load<TextAsset>("RuneTable").text.Split('\n'))
+            {
+                string[] cells = line.Trim().Split('@');
+                if (cells.Length > 1)
+                {
+                    Rune.runeTable[cells[1]] = line.Trim();
+                }
+            }
+        }
+        string row;
+        if (!Rune.runeTable.TryGetValue(id.ToString(), out row))
+        {
+            throw new ArgumentException("getRuneByID: no row for rune " + id);
+        }
+        Rune rune = new Rune();
+        rune.setRuneByString((uint)id, row);
+        // The row is the level 1 rune; applyEnhanceLv adds the Enhance columns for each level
+        // above it.
+        Rune.applyEnhanceLv(rune, lv);
+        return rune;
     }
 
     /// <summary>

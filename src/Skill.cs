@@ -100,7 +100,7 @@ public class Skill {
 	/// <summary>
 	/// Sets only the rune, level and cooldown. All six colour bonuses stay at 0.
 	/// </summary>
-	public static Skill composeTempSkill(Rune.RuneGameList r1, int runeLV){
+	public static Skill composeTempSkill(Rune.RuneGameList r1, int runeLV = 1){
 		
 	Skill temp = new Skill();
 		

@@ -35,7 +35,7 @@ public class audio_manager
         playUISoundClip(snd);
     }
 
-    public static void playUISoundClip(SoundList snd)
+    public static void playUISoundClip(SoundList snd, bool loop = false)
     {
 
         if (GlobatData.GetSoundOnOff() == false)
@@ -49,7 +49,7 @@ public class audio_manager
         // Resources.Load returns null when no clip is at the path; that null is passed on to
         // playSound unchanged.
         AudioClip clip = (AudioClip)Resources.Load(soundPath, typeof(AudioClip));
-        GlobatData.gv().playSound(clip);
+        GlobatData.gv().playSound(clip, loop);
     }
 
 
@@ -337,6 +337,8 @@ public class audio_manager
     //音樂列表
     public enum BGMList
     {
+        noneMusic,  // no track chosen yet: the default of the GV combat BGM fields
+
         //Game Flow
         BGM_MAIN_MENU,
         BGM_STAGE_SELECT,

@@ -255,7 +255,7 @@ public class btn_chest_press : MonoBehaviour {
 		GlobatData.gv( ).combatEnemy	= Monster.getMonsterByID( mimicType, true );
 		
 		// Picks a combat track only when none is chosen yet.
-		if( GlobatData.gv( ).combatBGM_normal == MusicList.noneMusic )
+		if( GlobatData.gv( ).combatBGM_normal == audio_manager.BGMList.noneMusic )
 			audio_manager.randomizeCombatBGM( );
 			
 		string sceneName	= GlobatData.getSceneName( GlobatData.sceneList.scene_CombatScreen );

@@ -1,7 +1,5 @@
 using UnityEngine;
-using ParseStarterProject.GlobatData;
 using Facebook.MiniJSON;
-using Rune;
 
 public class combatResult_SkipCount : MonoBehaviour {
     private sceneCtl_combatResult controlScript;

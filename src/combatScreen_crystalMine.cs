@@ -44,6 +44,7 @@ public class combatScreen_crystalMine : MonoBehaviour {
 		MINE_CRYSTAL_WHITE,
 		MINE_CRYSTAL_YELLOW,
 		MINE_CRYSTAL_BLUE,
+		MINE_CRYSTAL_R1 = 0,	// base of the crystal mines: MINE_CRYSTAL_R1 + 1..6 is RED..BLUE
 	}
 	
 	public static string[] ary_shardLv1 = new string[]{

@@ -188,7 +188,7 @@ public class combatScreen_exitConfirm : MonoBehaviour {
 			displayEndlessTowerExitConfirm();
 			
 		}
-		else if(dungeonInfo.ID >= DungeonList.DLID1103_CAVE_ENTRANCE && dungeonInfo.ID <= DungeonList.DLID1107_DRAGON_FOSSIL){//FINAL CAVE
+		else if(dungeonInfo.ID >= DungeonList.dungeonID.STAGE_ID_D11S1 && dungeonInfo.ID <= DungeonList.dungeonID.STAGE_ID_D11S5){//FINAL CAVE
 			
 			displayFinalCaveExitConfirm();
 		} else {

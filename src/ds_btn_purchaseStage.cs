@@ -29,8 +29,8 @@ public class ds_btn_purchaseStage : MonoBehaviour {
 			this.transform.gameObject.SetActive(false);
 			return;
 		}
-		// PD0 marks an empty slot, so nothing is shown for it.
-		if(purchaseMap[stageIndex]==DungeonList.purchaseDungeonID.PD0){
+		// STAGE_ID_PD_NONE marks an empty slot, so nothing is shown for it.
+		if(purchaseMap[stageIndex]==DungeonList.purchaseDungeonID.STAGE_ID_PD_NONE){
 			this.transform.gameObject.SetActive(false);
 			return;
 		}

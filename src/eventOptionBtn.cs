@@ -7,6 +7,15 @@ using System.Collections.Generic;
 public class eventOptionBtn : MonoBehaviour {
 	public UISubLabel label_option_name;
 	public int		  btnNumber;
+
+	/// <summary>
+	/// btnNumber values of the option buttons after the first: option 2 to option 4 (option01 is 1).
+	/// </summary>
+	public static class LastPressButton {
+		public const int EV_0 = 2;
+		public const int EV_1 = 3;
+		public const int EV_2 = 4;
+	}
 	
 	//由於封裝了兩種object，因此必須動態分別兩種object的執行功能，
 	//以前不需要所以沒有用到陣列的方式去加入功能，

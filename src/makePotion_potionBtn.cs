@@ -16,7 +16,7 @@ public class makePotion_potionBtn : MonoBehaviour {
 	
 	public void setupImage(Potion.PotionID pID){
 		myPID = pID;
-		if (pID != Potion.PotionID.potion_none){
+		if (pID != Potion.PotionID.None){
 			myImage.enabled = true;
 			myImage.mainTexture = Potion.getPotionImage(myPID);
 		} else {
@@ -24,13 +24,13 @@ public class makePotion_potionBtn : MonoBehaviour {
 		}
 		
 		// Greys out and blinks the slot when its potion is the one now in effect.
-		if ( (Potion.checkCurrentEffectivePotion(myDBNumber) ==  myPID) && (myPID != Potion.PotionID.potion_none)){
+		if ( (Potion.checkCurrentEffectivePotion(myDBNumber) ==  myPID) && (myPID != Potion.PotionID.None)){
 			setInUse();
 		}
 	}
 	
 	void OnPress(bool isPressed){
-		if (myPID == Potion.PotionID.potion_none){
+		if (myPID == Potion.PotionID.None){
 			return;
 		}
 		if (!enabled){

@@ -71,6 +71,7 @@ public class monsterCollectPanel : MonoBehaviour {
 	}
 
 	public void displayMonsterCollect () {
+		GlobatData.displayMonsterCollect();
 	}
 
 	public void closeMonsterCollect () {

@@ -28,7 +28,7 @@ public class panel_godGift : MonoBehaviour {
 		// Only buttons whose slot still holds a gift can be picked.
 		System.Collections.Generic.List<combatGodGiftBtn> list = new System.Collections.Generic.List<combatGodGiftBtn> ();
 		foreach (combatGodGiftBtn t in godGiftBtns) {
-			if(GlobatData.getPlayerGodGift((uint)t.myGodGiftNo)!=GodGift.GodGiftList.UNDEFINE){
+			if(GlobatData.getPlayerGodGift((uint)t.myGodGiftNo)!=GodGift.GodGiftList.GOD_GIFT_NONE){
 				list.Add(t);
 			}
 		}
@@ -42,7 +42,7 @@ public class panel_godGift : MonoBehaviour {
 	{
 		System.Collections.Generic.List<combatGodGiftBtn> list = new System.Collections.Generic.List<combatGodGiftBtn> ();
 		foreach (combatGodGiftBtn t in godGiftBtns) {
-			if(GlobatData.getPlayerGodGift((uint)t.myGodGiftNo)!=GodGift.GodGiftList.UNDEFINE){
+			if(GlobatData.getPlayerGodGift((uint)t.myGodGiftNo)!=GodGift.GodGiftList.GOD_GIFT_NONE){
 				list.Add(t);
 			}
 		}

@@ -57,7 +57,7 @@ public class presentCodePanel : MonoBehaviour {
 		//get data over
 		if(gGetCodeStatus == getCodeStatus.GET_DATA_VALID_CODE) {
 			//got a code, check used or not
-			if(gPresentCodeData.Get<bool>(PresentCode.PCS_isUsed) && gPresentCodeData.Get<int>(PresentCode.PCS_codeType) == (int)PresentCode.codeTypeEnum.CT_SINGLE) {
+			if(gPresentCodeData.Get<bool>(PresentCode.PCS_isUsed) && gPresentCodeData.Get<int>(PresentCode.PCS_codeType) == (int)PresentCode.codeTypeEnum.CT_ONCE) {
 				disableLoadingPanel();
 				GlobatData.displayConfirmDialog(Localization.Get("UI_MsgPC_AlreadyUsed"), null, null);
 				yield break;
@@ -74,7 +74,7 @@ public class presentCodePanel : MonoBehaviour {
 			presentCodeObj.codeType = (PresentCode.codeTypeEnum)gPresentCodeData.Get<int>(PresentCode.PCS_codeType);
 			presentCodeObj.resType = (PresentCode.resourceTypeEnum)gPresentCodeData.Get<int>(PresentCode.PCS_resType);
 			presentCodeObj.isUsed = gPresentCodeData.Get<bool>(PresentCode.PCS_isUsed);
-			if(presentCodeObj.codeType == PresentCode.codeTypeEnum.CT_SINGLE) {
+			if(presentCodeObj.codeType == PresentCode.codeTypeEnum.CT_ONCE) {
 				if(GlobatData.getPlayerGod() == -1 && presentCodeObj.resType == PresentCode.resourceTypeEnum.RES_CRYSTAL_PLAYER_GOD) {
 					//don't update data
 				} else {

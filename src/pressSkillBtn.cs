@@ -25,6 +25,19 @@ public class pressSkillBtn : MonoBehaviour {
 		public uint type;
 		public float value;		
 	}
+
+	/// <summary>
+	/// QTE symbol colours. The value is the digit written into the combo string and the number of
+	/// the QTE button that answers it (1 red to 6 blue).
+	/// </summary>
+	public enum SymbolType {
+		SYMBOL_TYPE_RED = 1,
+		SYMBOL_TYPE_GREEN,
+		SYMBOL_TYPE_PURPLE,
+		SYMBOL_TYPE_WHITE,
+		SYMBOL_TYPE_YELLOW,
+		SYMBOL_TYPE_BLUE
+	}
 	
 	// Use this for initialization
 	void Start () {

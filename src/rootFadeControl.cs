@@ -1,5 +1,4 @@
 using UnityEngine;
-using I2.Loc;
 
 /// <summary>
 /// Root UI controller for a scene. It registers itself with GlobatData in Awake, fades the scene

@@ -335,13 +335,13 @@ public class sceneCtl_MakePotion : MonoBehaviour {
 
 			displayAfterMadeConfirmWindow();
 		}
-		else if ((int)GlobatData.getCurrentPotion (1) == (int)Potion.PotionID.EMPTY) {
+		else if ((int)GlobatData.getCurrentPotion (1) == (int)Potion.PotionID.None) {
 
 			GlobatData.setCurrentPotion(1, gMadeResult);
 
 			audio_manager.playUISoundClip(audio_manager.SoundList.potion_use);
 		}
-		else if ((int)GlobatData.getCurrentPotion (2) == (int)Potion.PotionID.EMPTY) {
+		else if ((int)GlobatData.getCurrentPotion (2) == (int)Potion.PotionID.None) {
 
 			GlobatData.setCurrentPotion(2, gMadeResult);
 
@@ -442,8 +442,8 @@ public class sceneCtl_MakePotion : MonoBehaviour {
 
 	bool checkPotionSlotIsFull() {
 
-		if ((int)GlobatData.getCurrentPotion (1) != (int)Potion.PotionID.EMPTY
-		    && (int)GlobatData.getCurrentPotion (2) != (int)Potion.PotionID.EMPTY) {
+		if ((int)GlobatData.getCurrentPotion (1) != (int)Potion.PotionID.None
+		    && (int)GlobatData.getCurrentPotion (2) != (int)Potion.PotionID.None) {
 
 			return true;
 		}

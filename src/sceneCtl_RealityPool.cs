@@ -91,7 +91,7 @@ public class sceneCtl_realityPool : MonoBehaviour
 				rewardCount = GlobatData.rndValue(4000,6000);
 			}
 		}
-		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_HND_ENDMARK))
+		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_GOD_END))
 		{
 			/* 煉獄神正變 */
 			if(GlobatData.getBounsLevel() < 5f)
@@ -119,7 +119,7 @@ public class sceneCtl_realityPool : MonoBehaviour
 				rewardCount = GlobatData.rndValue(3000,5000);
 			}
 		}
-		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_SWD_ENDMARK))
+		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_EYE_END))
 		{
 			/* 煉獄神邪變 */
 			if(GlobatData.checkChance(2))
@@ -135,7 +135,7 @@ public class sceneCtl_realityPool : MonoBehaviour
 				rewardCount = GlobatData.rndValue(2000,4000);
 			}
 		}
-		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_RTI_ENDMARK))
+		else if(((int)gCurrentSelectedGodGift.myGodGiftID) < ((int)GodGift.GodGiftList.GOD_GIFT_STONE_END))
 		{
 			/* 煉獄神異變 */
 			if(GlobatData.checkChance(2))

@@ -145,16 +145,11 @@ public class sceneCtl_Skin : MonoBehaviour {
 	}
 	
 	public IEnumerator displayCenterMessageDialogDelay(string message, float delay){
-		yield return new WaitForSeconds(delay);
-		Debug.Log("dislpay " + message);
-		displayCenterMessageDialog(message);
+		return GlobatData.displayCenterMessageDialogDelay(message, delay, panelResourceForMessage);
 	}
 	
 	public void displayCenterMessageDialog(string message){
-		string resourceName = "Prefabs/MessageCenterDialog";
-		GameObject _prefab = (GameObject)Resources.Load(resourceName);
-		GameObject hotfix_obj = NGUITools.AddChild(panelResourceForMessage, _prefab);
-		hotfix_obj.GetComponent<messageDialog>().setDisplayString(message);
+		GlobatData.displayCenterMessageDialog(message, panelResourceForMessage);
 	}
 	
 	void onCancelled(Unibill.PurchasableItem item) {

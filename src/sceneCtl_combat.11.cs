@@ -9,7 +9,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
     /// so they play out after this method returns. The returned trigger type is never changed from
     /// 0.
     /// </summary>
-    private int check_AAP_Buffer(Player caster, Player target, Skill attackSkill, int damage, bool critical) {
+    private int check_AAP_Buffer(Player caster, Player target, Skill attackSkill, int damage, bool critical = false) {
         int triggerType = 0;
         bool actionAfterProcessing = true;
         bool triggerByPlayer = false;

@@ -701,7 +701,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 			bool blockHappenFlg=false;
 			// Only physical runes can be blocked, unless the target has Energy Master or Energy
 			// Shield.
-			if(Rune.getBaseRune(skill.r1).Type==Rune.RuneBaseProto.RuneType.PHY || Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_MON_BUFFER_OTH_ENERGY_MASTER)
+			if(Rune.getBaseRune(skill.r1).Type==Rune.RuneTypeList.RUNE_TYPE_PHYSICAL_DAMAGE || Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_MON_BUFFER_OTH_ENERGY_MASTER)
 					|| Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_BUFFER_OTH_ENERGY_SHIELD)) {
 				blockHappenFlg=blockHappen(target,skill.r1);
 			}
@@ -709,7 +709,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 				blockHappenFlg=PvPBlock;
 			}
 			bool guardingBlockFlg=false;
-			if(Rune.getBaseRune(skill.r1).Type==Rune.RuneBaseProto.RuneType.PHY || Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_MON_BUFFER_OTH_ENERGY_MASTER)
+			if(Rune.getBaseRune(skill.r1).Type==Rune.RuneTypeList.RUNE_TYPE_PHYSICAL_DAMAGE || Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_MON_BUFFER_OTH_ENERGY_MASTER)
 					|| Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_BUFFER_OTH_ENERGY_SHIELD)) {
 				if(Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNE_BUFFER_OTH_GUARDING)) {
 					if(!casterIsPlayer) {

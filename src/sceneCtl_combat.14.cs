@@ -325,7 +325,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 	
 	
 	#region applying visual effect of healing
-	void applyHealVisualEffect(Skill skill,uint heal,bool casterIsPlayer,bool critical)
+	void applyHealVisualEffect(Skill skill,uint heal,bool casterIsPlayer,bool critical = false)
 	{
 		// With no skill, the default heal particle plays at once with no delay, over the caster's
 		// own HP bar.
@@ -448,7 +448,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 	 * function description:apply different effect by different attack skill
 	 ********************************************************************************/
 	float applyAttackVisualEffect(Skill skill,UInt32 damage,bool casterIsPlayer,
-			bool critical,bool block,bool dodge,bool displayBlade,Buffer buffer)
+			bool critical,bool block,bool dodge,bool displayBlade,Buffer buffer = null)
 	{
 
 		//if there is no skill at all

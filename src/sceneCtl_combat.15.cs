@@ -9,26 +9,26 @@ public partial class sceneCtl_combat : MonoBehaviour {
 	/// Unlike the buffer sounds, this one plays even while the game is paused.
 	/// </summary>
 	public void playHealSound_Player(){
-		if (heal_snd_player == audio_manager.RuneSoundList.none)
+		if (heal_snd_player == audio_manager.RuneSoundList.no_sound)
 			return;
 		audio_manager.playRuneSoundClip (heal_snd_player);
 	}	                    
 			
 	public void playBufferSound_Enemy(){
-		if (buffer_snd_enemy == audio_manager.RuneSoundList.none || gameIsPause())
+		if (buffer_snd_enemy == audio_manager.RuneSoundList.no_sound || gameIsPause())
 			return;		
 		audio_manager.playRuneSoundClip (buffer_snd_enemy);
 	}			
 			
 	public void playBufferSound_Player(){
-		if (buffer_snd_player == audio_manager.RuneSoundList.none || gameIsPause())
+		if (buffer_snd_player == audio_manager.RuneSoundList.no_sound || gameIsPause())
 			return;		
 		audio_manager.playRuneSoundClip (buffer_snd_player);
 	}
 	
 	public void playHitSound_Enemy(){
 		// When no hit sound is set, the hit counts as a miss and the UI miss sound plays instead.
-		if (hit_snd_enemy == audio_manager.RuneSoundList.none) {
+		if (hit_snd_enemy == audio_manager.RuneSoundList.no_sound) {
 			audio_manager.playUISoundClip (hit_miss_snd_enemy);
 			return;
 		}
@@ -46,7 +46,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		audio_manager.playRuneSoundClip (attack_snd_player);					
 	}
 	private void playHitSound_Player(){
-		if (hit_snd_player == audio_manager.RuneSoundList.none) {
+		if (hit_snd_player == audio_manager.RuneSoundList.no_sound) {
 			audio_manager.playUISoundClip (hit_miss_snd_player);
 			return;
 		}

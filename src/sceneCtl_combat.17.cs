@@ -23,7 +23,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 		// Rarity bonus of 10% per rarity step, applied before the rank bonus. For example, rarity
 		// value 2 gives plus = 1.2, so 100 gold becomes 120. The uint casts truncate: 7 shards *
 		// 1.2 = 8.4 becomes 8.
-		if (currentStage.mRarity != DungeonList.DungeonRarity.DNR_NORMAL) {
+		if (currentStage.mRarity != 0) {
 			float plus = (int)currentStage.mRarity * 10;
 			plus = 100 + plus;
 			plus = plus / 100;
@@ -132,9 +132,9 @@ public partial class sceneCtl_combat : MonoBehaviour
 		crystalBasePercentage += percentageFromGoldPurple;
 		if (crystal > 0) {
 			if (GlobatData.dice100 () <= crystalBasePercentage || additionCrystal != 0 || enemy.spType == Monster.SpecialMonster.MON_SP_CRYSTALLIED) {
-				// With the ATHENA god no crystal is shown or added to the adventure totals, even
+				// With no god chosen (-1) no crystal is shown or added to the adventure totals, even
 				// when the roll succeeds.
-				if (GlobatData.getPlayerGod () != GlobatData.playerGod.ATHENA) {
+				if (GlobatData.getPlayerGod () != -1) {
 					lootedTransform.Add (lootCrystal.transform);
 					particleCrystal.Emit (crystal - additionCrystal);
 					lootCrystal.setCrystalSprite (lootCrystalSpriteIndex);
@@ -166,7 +166,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 		}
 	
 		bool enableFirstGameShardorbonus = false;
-		if (GlobatData.gv ().stageType == GlobatData.adventureStageType.ADVENTURE_STAGE_NORMAL) {
+		if (GlobatData.gv ().stageType == DungeonList.stageType.STAGE_TYPE_NORMAL) {
 			DungeonList currentDungeon = DungeonList.getDungeon (GlobatData.gv ().selectedStage);
 			// The current stage hex value is shifted left by one before comparing with stage
 			// progress. For example, 3 becomes 6.
@@ -680,7 +680,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 		DungeonList currentDungeon = DungeonList.getDungeon (GlobatData.gv ().selectedStage);
 		if(GlobatData.gv().isReturnFromEndlessTower) {
 			exitConfirmPanel.displayEndlessTowerExitConfirm();
-		}else if(currentDungeon.ID >= DungeonList.DungeonList1.STA1103_ALGA_CAVE && (int)currentDungeon.ID <= 1107) {
+		}else if(currentDungeon.ID >= DungeonList.dungeonID.STAGE_ID_D11S1 && (int)currentDungeon.ID <= 1107) {
 			exitConfirmPanel.displayFinalCaveExitConfirm();
 		} else {
 			if (GlobatData.gv().isTestCombat) {

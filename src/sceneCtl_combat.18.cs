@@ -64,7 +64,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		}
 		if (GlobatData.getGem() < 1 && (useChance == false)) {
 			audio_manager.playUISoundClip(audio_manager.SoundList.UI_metal_btn_big);
-			GlobatData.displayIAPAskMessageDialog(IAP.iapOperationList.BUY_GEMS_NORMAL);
+			GlobatData.displayIAPAskMessageDialog((int)IAP.iapOperationList.BUY_GEMS_NORMAL);
 		}
 		else {
 			// A gem is spent only when the roll failed. On a lucky roll, the player is told the

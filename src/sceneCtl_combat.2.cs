@@ -14,7 +14,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 			audio_manager.randomizeCombatBGM();
 			GlobatData.gv().TEST_FLAG_COMBAT_SCENE = false;
 			GlobatData.gameDataInit(false);
-			GlobatData.setPlayerGod((uint)3);
+			GlobatData.setPlayerGod((int)3);
 			GlobatData.gv().combatBGM_normal = audio_manager.BGMList.BGM_COMBAT_NORMAL01;
 			if(GlobatData.gv().gChallengeCombatFlag){
 				GlobatData.gv().combatEnemy = Monster.getMonsterByID(GlobatData.gv().CHALLENGE_COMBAT_VAR_TESTMONID);
@@ -23,7 +23,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 			}
 			Monster.setMonsterRankByMission(GlobatData.gv().combatEnemy, Monster.MonsterRank.MON_RANK_NORMAL);
 			GlobatData.setPlayerLV(GlobatData.gv().TEST_VAR_TESTPLAYER_LV); // <- TEST PLAYER LV.
-			GlobatData.setPlayerGod((uint)3);
+			GlobatData.setPlayerGod((int)3);
 			GlobatData.gv().adventure_HP = GlobatData.playerHP();
 
 			GlobatData.setPlayerGodGift((uint)1, GodGift.GodGiftList.GOD_GIFT_EYE_MAGIC);
@@ -401,7 +401,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		enemyDeBuffer = enemy.debuf;
 		
 		monsterName.setTextContent(enemy.name);
-		if(enemy.spType != Monster.MonsterSPType.MON_SP_TYPE_NONE){
+		if(enemy.spType != Monster.SpecialMonster.MON_SP_NONE){
 			// SP。
 			monsterName.GetComponent<UILabel>().color = new Color32(110, 0, 0, 255);
 		}

@@ -10,7 +10,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 	/// gate. Any early return skips the remaining phases, so the order of cases decides which
 	/// effect wins.
 	/// </summary>
-	private	int	calculateDamage(Player caster, Player target, Skill bySkill, Buffer byBuffer, int damage, bool critical, bool applyDCN)
+	private	int	calculateDamage(Player caster, Player target, Skill bySkill, Buffer byBuffer, int damage, bool critical, bool applyDCN = true)
 	{
 		int				result			= damage;
 		bool			display			= true;

@@ -2,9 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using ParseStarterProject.GlobatData;
 using Facebook.MiniJSON;
-using Rune;
+using static Rune;
 
 public partial class sceneCtl_combat : MonoBehaviour
 {
@@ -12,7 +11,7 @@ public partial class sceneCtl_combat : MonoBehaviour
     /// Keeps at most one tracked effect per rune ID: any effect already stored under rID is retired
     /// first, so calling again replaces the old effect instead of stacking a second one.
     /// </summary>
-    void addParticleObjectToList(string path, RuneGameList rID, GameObject targetGameObject)
+    void addParticleObjectToList(string path, RuneGameList rID, GameObject targetGameObject = null)
     {
         removeParticleObjectFromList(rID);
         string effectPath = "Particle/" + path;

@@ -162,7 +162,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 	#endregion
 
 	#region AFFECT - Heal Effect
-	IEnumerator healTargetAfterAttack(Player target, Skill skill, uint heal, Buffer buffer){
+	IEnumerator healTargetAfterAttack(Player target, Skill skill, uint heal, Buffer buffer = null){
 		// Only heals landing on the enemy count as player-cast. They wait for the rune's own
 		// hpChangeDelay; all others wait a flat 0.25 s.
 		bool casterIsPlayer = (target == enemy)? true:false;
@@ -191,7 +191,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		applyHealVisualEffect ( null,healValue,casterIsPlayer);
 	}
 
-	private void healTarget(Player target, uint heal, Buffer buffer){
+	private void healTarget(Player target, uint heal, Buffer buffer = null){
 		healTarget(target, heal, buffer, true);
 	}
 
@@ -310,7 +310,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 
 	#region AFFECT - Damage Effect
 
-	IEnumerator damageTargetAfterAttack(bool applyDCN, Player target, uint damage, Skill skill,Buffer buffer){
+	IEnumerator damageTargetAfterAttack(bool applyDCN, Player target, uint damage, Skill skill,Buffer buffer = null){
 		bool casterIsPlayer = (target == enemy)? true:false;
 
 		if (skill != null) {
@@ -356,7 +356,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 	}
 
 
-	private void damageTarget(bool applyDCN, Player target, uint damage, Skill skill,Buffer buffer){
+	private void damageTarget(bool applyDCN, Player target, uint damage, Skill skill = null,Buffer buffer = null){
 		bool targetIsPlayer = (target == player)? true:false;
 
 		bool hasAttackSelf = false;
@@ -454,7 +454,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		damageTargetByEFTAttack(applyDCN,target, damage,skill, buffer,criticalHit);
 	}
 
-	private void damageTargetByEFTAttack(bool applyDCN, Player target, int damage, Skill skill,Buffer buffer ,bool criticalHit){
+	private void damageTargetByEFTAttack(bool applyDCN, Player target, int damage, Skill skill,Buffer buffer = null,bool criticalHit = false){
 		bool targetIsPlayer = (target == player)? true:false;
 		float effectDuration = (float)(0.0f);
 
@@ -553,7 +553,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 		}
 	}
 
-	private void directDamageTarget(Player target, uint damage, Skill skill, Buffer buffer){
+	private void directDamageTarget(Player target, uint damage, Skill skill = null, Buffer buffer = null){
 		bool chkIsPlayer = (target == player)? true:false;
 
 		applyAttackVisualEffect (skill, damage, !chkIsPlayer,false,false, false,false,buffer);

@@ -1,4 +1,3 @@
-using AppGlobal;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -1268,7 +1267,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 		{
 			if (isAdd)
 			{
-				GameObject[] array11 = symbols;
+				GameObject[] array11 = symbols.ToArray();
 				foreach (GameObject symbol in array11)
 				{
 					symbol.GetComponent<UISprite>().color = Color.red;
@@ -1279,7 +1278,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 			}
 			else
 			{
-				GameObject[] array12 = symbols;
+				GameObject[] array12 = symbols.ToArray();
 				foreach (GameObject symbol2 in array12)
 				{
 					symbol2.GetComponent<UISprite>().color = Color.white;

@@ -509,7 +509,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 				buffer_snd_player = animation.hitSound;
 				container = bufferContainer_PlayerBuffer;
 				
-				if(buffer_snd_player != audio_manager.RuneSoundList.None)
+				if(buffer_snd_player != audio_manager.RuneSoundList.no_sound)
 				{
 					Invoke("playBufferSound_Player", animation.hpChangeDelay);
 				}
@@ -526,7 +526,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 				buffer_snd_enemy = animation.hitSound;
 				container = bufferContainer_PlayerDeBuffer;
 				
-				if(buffer_snd_enemy != audio_manager.RuneSoundList.None)
+				if(buffer_snd_enemy != audio_manager.RuneSoundList.no_sound)
 				{
 					Invoke("playBufferSound_Enemy", animation.hpChangeDelay);
 				}
@@ -546,7 +546,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 				buffer_snd_enemy = animation.hitSound;
 				container = bufferContainer_EnemyBuffer;
 				
-				if(buffer_snd_enemy != audio_manager.RuneSoundList.None)
+				if(buffer_snd_enemy != audio_manager.RuneSoundList.no_sound)
 				{
 					Invoke("playBufferSound_Enemy", animation.hpChangeDelay);
 				}
@@ -563,7 +563,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 				buffer_snd_player = animation.hitSound;
 				container = bufferContainer_EnemyDeBuffer;
 				
-				if(buffer_snd_player != audio_manager.RuneSoundList.None)
+				if(buffer_snd_player != audio_manager.RuneSoundList.no_sound)
 				{
 					Invoke("playBufferSound_Player", animation.hpChangeDelay);
 				}
@@ -675,7 +675,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 		}
 	}
 	
-	public void adjustBufferDuration(Player target, Rune.RuneGameList ID, float duration, bool resetDuration)
+	public void adjustBufferDuration(Player target, Rune.RuneGameList ID, float duration, bool resetDuration = false)
 	{
 		List<Buffer> bufList = null;
 		

@@ -448,7 +448,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 	}
 
 //For Buffer / Skill
-    void setAbilityValue(Player target, playerAbility ability , float value, bool setDirectly){
+    void setAbilityValue(Player target, playerAbility ability , float value, bool setDirectly = false){
         
         // userTarget is the opposite side from the target. It is the unit that receives the
         // precision-shot damage.

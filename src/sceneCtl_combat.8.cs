@@ -44,7 +44,7 @@ public partial class sceneCtl_combat : MonoBehaviour
         godName.enabled = false;
         newUnlockLabel.SetActive(false);
         // display skill detail
-        if (godGiftID != GodGift.GodGiftList.NONE)
+        if (godGiftID != GodGift.GodGiftList.GOD_GIFT_NONE)
         {
             // The new-unlock label is shown only for the player's own gift.
             if (isPlayerSkill) newUnlockLabel.SetActive(true);

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using GoogleMobileAds.Api;
+using Unibill;
 
 public class sceneCtl_combatResult : MonoBehaviour {
 

@@ -657,7 +657,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
         addBufferToTarget (addToTarget, runeID, runeLV, casterIsPlayer);
     }
 
-    private void addBufferToTarget (Player addToTarget, Rune.RuneGameList runeID, int runeLV, bool casterIsPlayer) {
+    private void addBufferToTarget (Player addToTarget, Rune.RuneGameList runeID, int runeLV, bool casterIsPlayer = false) {
         Buffer _newBuf = Buffer.setBufferParameter (runeID, runeLV, false, null, GlobatData.crystalType.CRYSTAL_RED);
         // IDs above 4000 are debuffs and go to the debuff list; IDs from 3001 to 4000 are buffs.
         // Anything lower is ignored.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Wack;
 using RuneGameList = Rune.RuneGameList;
 
 public partial class sceneCtl_dungeonExplore : MonoBehaviour {

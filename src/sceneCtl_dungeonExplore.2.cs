@@ -529,17 +529,17 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 				1f,
 				audio_manager.EventSoundList.event_chestFound,
 				audio_manager.EventSoundList.event_messageDisplay);
-		} else if (lastEvent.eventID > EventList.EventID.EVENT_TLHOST_WS) {
+		} else if (lastEvent.eventID > EventList.EventID.EVENT_WORLD_STORY_START) {
 
 			eventOptionBtn.OnChooseOption[] eoc = {new eventOptionBtn.OnChooseOption (displayWorldStory)};
 
 			audio_manager.EventSoundList listItem;
 			if (lastEvent.eventID == EventList.EventID.EVENT_HISTORIAN) {
 				listItem = audio_manager.EventSoundList.event_historian;
-			} else if (lastEvent.eventID >= EventList.EventID.EVENT_DREAM_STORY
+			} else if (lastEvent.eventID >= EventList.EventID.EVENT_WS_RACE_001
 			           || lastEvent.eventID == EventList.EventID.EVENT_ET_WS) {
 				listItem = audio_manager.EventSoundList.event_WS_paper;
-			} else if (lastEvent.eventID >= EventList.EventID.EVENT_LOOP_QUEST) {
+			} else if (lastEvent.eventID >= EventList.EventID.EVENT_WS_GEOGRAPHY_001) {
 				listItem = audio_manager.EventSoundList.event_WS_map;
 			} else {
 				listItem = audio_manager.EventSoundList.event_oldStone;

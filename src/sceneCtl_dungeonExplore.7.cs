@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DrareDex;
 
 public partial class sceneCtl_dungeonExplore : MonoBehaviour
 {
@@ -31,7 +30,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 
 		// Only unranked orc shamans are raised to leader. A monster that already has a rank keeps
 		// it.
-		if (GlobatData.gv().combatEnemy.rank == Monster.MonsterRank.MON_RANK_NONE)
+		if (GlobatData.gv().combatEnemy.rank == Monster.MonsterRank.MON_RANK_NORMAL)
 		{
 			Monster.setMonsterRankByMission(GlobatData.gv().combatEnemy, Monster.MonsterRank.MON_RANK_LEADER);
 		}
@@ -46,9 +45,9 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 	{
 		audio_manager.EventSoundList eventSound = audio_manager.EventSoundList.event_question;
 
-		// Relies on enum order: every ID at or after ET_GG_ASK_SHARD counts as an ET quiz, so new
-		// IDs placed after it take the ET path.
-		if (lastEvent.eventID >= EventList.EventID.ET_GG_ASK_SHARD)
+		// Relies on enum order: every ID at or after EVENT_ET_QUESTION_001 counts as an ET quiz, so
+		// new IDs placed after it take the ET path.
+		if (lastEvent.eventID >= EventList.EventID.EVENT_ET_QUESTION_001)
 		{
 			// ET问答事件音效
 			eventSound = audio_manager.EventSoundList.event_faceask;
@@ -72,7 +71,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 		float closeBtnDelay = 0;
 
 		// ET猜谜事件
-		if (lastEvent.eventID >= EventList.EventID.ET_GG_ASK_SHARD)
+		if (lastEvent.eventID >= EventList.EventID.EVENT_ET_QUESTION_001)
 		{
 			// 预设解释信息
 			eventSecondMessage = Localization.Get("ev_etquestion_effect");
@@ -586,7 +585,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 
 			if (lastEvent.eventID == EventList.EventID.EVENT_RUNE_CIRCLE_01_SUB)
 			{
-				if (GlobatData.gv().combatEnemy.rank == Monster.MonsterRank.MON_RANK_NONE)
+				if (GlobatData.gv().combatEnemy.rank == Monster.MonsterRank.MON_RANK_NORMAL)
 				{
 					Monster.setMonsterRankByMission(GlobatData.gv().combatEnemy, Monster.MonsterRank.MON_RANK_ELITE);
 				}

@@ -480,8 +480,8 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 		DungeonList.EndlessTowerDungeonID dungeonID = GlobatData.getDBEndlessTowerStageID (gCurrentETStageNumber);
 		GlobatData.gv ().combatEnemy = EndlessTower.getEndlessMonster (dungeonID, gCurrentETStageNumber, gCurrentETFloorNumber);
 
-		// Only rank C endless monsters are enhanced.
-		if (GlobatData.gv ().combatEnemy.rank == Monster.MonsterRank.RANK_C) {
+		// Only normal-rank endless monsters are enhanced.
+		if (GlobatData.gv ().combatEnemy.rank == Monster.MonsterRank.MON_RANK_NORMAL) {
 			Monster.enhanceEndlessMonster (GlobatData.gv ().combatEnemy);
 		}
 	}
@@ -580,7 +580,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 		}
 	}
 
-	private int enterCombat (bool isBoss, bool isEventTrigger)
+	private int enterCombat (bool isBoss, bool isEventTrigger = false)
 	{
 		// Back key is turned off and the event paused so nothing else runs during the scene
 		// change.

@@ -282,7 +282,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 
 		//divine event
 		if(currentDungeon.ID == GlobatData.gv().gDivinerLocation
-		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_MAIN){
+		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_NORMAL){
 
 			if(GlobatData.rndValue(1,2)==1){
 				return EventList.EventID.EVENT_DIVINER_COIN;
@@ -360,7 +360,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 		//ancient seal event
 		if(currentDungeon.dungeonProgressValue == GlobatData.getAncientSealDungeon()
 		   && !GlobatData.gv().ancientSealEventAlreadyAppear 
-		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_MAIN
+		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_NORMAL
 		   && GlobatData.checkChance(5)
 		   && GodGift.getAvailibleGodGiftLoot() != GodGift.GodGiftList.GOD_GIFT_NONE
 		   && GlobatData.playerLV() >= 30
@@ -380,7 +380,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 		//ancient seal event
 		if( GlobatData.getAncientSealDungeon() == 0
 		   && !GlobatData.gv().ancientSealEventAlreadyAppear 
-		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_MAIN
+		   && currentDungeon.dungeonType == DungeonList.stageType.STAGE_TYPE_NORMAL
 		   && GlobatData.checkChance(35)
 		   && GodGift.getAvailibleGodGiftLoot() != GodGift.GodGiftList.GOD_GIFT_NONE
 		   && GlobatData.playerLV() >= 30
@@ -461,10 +461,10 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 			accumulateProp += evBuff.appearProperbility;
 			if(accumulateProp >= randValue) {
 				//Check hidden event, don't have to show once map shard get.
-				if(evBuff.ID >= EventList.EventID.EVENT_SHARD_MAP_TIKUIS_PASSAGE_1 &&evBuff.ID <= EventList.EventID.EVENT_SHARD_MAP_DONT_LET_GO_4){
+				if(evBuff.ID >= EventList.EventID.EVENT_MAP_SHARD_START &&evBuff.ID <= EventList.EventID.EVENT_MAP_SHARD_END){
 					//If we got map shard, don't have to show event any more.
 
-					if(GlobatData.gv().mapShardValue != GlobatData.HiddenStageValue.HSV_NONE){
+					if(GlobatData.gv().mapShardValue != GlobatData.HiddenStageValue.NONE_FOUND){
 						// A skipped entry's weight stays in accumulateProp, so its share of the
 						// roll falls through to the next entry in the list.
 						continue;
@@ -491,7 +491,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 				}
 
 				//Check story event, don't have to show once story get.
-				if(evBuff.ID > EventList.EventID.STORY_EVENT_START){
+				if(evBuff.ID > EventList.EventID.EVENT_WORLD_STORY_START){
 					EventList.EventData ev = EventList.getEventData(evBuff.ID);
 					// Parameter01 must name a WorldStoryID member; Enum.Parse throws on anything
 					// else.

@@ -512,7 +512,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 	            // Everything below runs once, on the step where the percent first reaches 100.
 	            // Later steps skip this block because currentPercent is no longer below 100.
 	            GlobatData.setCheckBackKeyOnOff(false);
-	            if (currentDungeon.targetScene != sceneList.none)
+	            if (currentDungeon.targetScene != GlobatData.sceneList.none)
 	            {
 	                setGoalMessage();
 	            }

@@ -1,9 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ParseStarterProject.GlobatData;
 using Facebook.MiniJSON;
-using Rune;
+using static Rune;
 
 /// <summary>
 /// Fear shadow attack. Shadows appear one at a time at random, and the interval shrinks with each

@@ -45,7 +45,7 @@ public class talkEventPanel : MonoBehaviour {
     /// </summary>
     public void setupDisplay(string btn01Text, string btn02Text, string btn03Text, string btn04Text,
         string messageKey01, string messageKey02, string messageKey03, string messageKey04, 
-        string startMessage, int totalPage, OnChooseOption cb, OnFinishTalk cbFinish, OnSpecificPage cbPage, int cbPageNumber, bool notSetMessage) {
+        string startMessage, int totalPage, OnChooseOption cb, OnFinishTalk cbFinish, OnSpecificPage cbPage = null, int cbPageNumber = 0, bool notSetMessage = false) {
 
         fNotSetMessage = notSetMessage;
         gCurrentPage = 1;

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Drag-and-drop item of the god gift slots. Its god name keys serve every god name display.
+/// </summary>
+public class CustomDragDropItem : MonoBehaviour {
+	/// <summary>
+	/// God name keys, indexed by (int)GlobatData.crystalType: red, green, purple, white, yellow,
+	/// blue.
+	/// </summary>
+	public static string[] godNameArray = new string[] {"GOD_NAME_RED", "GOD_NAME_GREEN", "GOD_NAME_PURPLE", "GOD_NAME_WHITE", "GOD_NAME_YELLOW", "GOD_NAME_BLUE"};
+}
