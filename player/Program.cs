@@ -52,6 +52,7 @@ public static class Host
 			case "wait": Engine.RunSeconds(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); break;
 			case "click": Click(string.Join(" ", w.Skip(1))); break;
 			case "call": Call(w[1], w[2], w.Skip(3).ToArray()); break;
+			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(); break;
 			case "load": Application.LoadLevel(w[1]); Engine.Step(); break;
 			case "show": Console.Write(Show()); break;
 			case "quit": return false;

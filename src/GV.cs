@@ -662,17 +662,14 @@ public class GV : MonoBehaviour
     }
 
     //Play sound
-    public void playSound(AudioClip returnClip, bool loop = false)
+    public void playSound(AudioClip returnClip)
     {
         if (returnClip == null)
             return;
         AudioSource tempSource = gameObject.AddComponent<AudioSource>() as AudioSource;
         tempSource.clip = returnClip;
-        tempSource.loop = loop;
         tempSource.Play();
-        // A looping source is kept; a one-shot one goes when its clip ends.
-        if (!loop)
-            Destroy(tempSource, returnClip.length);
+        Destroy(tempSource, returnClip.length);
     }
 
     /*********************************************** Localize *******************************************/

@@ -850,6 +850,7 @@ public partial class GlobatData {
   public static void setLevelTranslation(float fadeOutDelay, float fadeOutDuration, float fadeInDelay, string levelToTransfer) {
     // Stored globally before the fade starts, because the scene that loads next reads it.
     gv().fadeInDelay = fadeInDelay;
+    gv().sceneToLoad = levelToTransfer;
 
     // The sub root is preferred over the main root. If neither exists, obj is null and
     // GetComponent fails.

@@ -49,7 +49,7 @@ public class audio_manager
         // Resources.Load returns null when no clip is at the path; that null is passed on to
         // playSound unchanged.
         AudioClip clip = (AudioClip)Resources.Load(soundPath, typeof(AudioClip));
-        GlobatData.gv().playSound(clip, loop);
+        GlobatData.gv().playSound(clip);
     }
 
 

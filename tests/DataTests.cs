@@ -18,7 +18,8 @@ public class DataTests : GameTest
 		foreach (Monster.MonsterList id in Enum.GetValues(typeof(Monster.MonsterList)))
 		{
 			// The list markers, and the five monsters that no code names, are never created.
-			if (id.ToString().StartsWith("MONSTER_") || id >= Monster.MonsterList.MON256_ECCENTRIC_WYRM && id <= Monster.MonsterList.MON260_HATRED_DEVIL) continue;
+			if (id.ToString().StartsWith("MONSTER_")) continue;
+			if (id >= Monster.MonsterList.MON256_ECCENTRIC_WYRM && id <= Monster.MonsterList.MON260_HATRED_DEVIL) continue;
 			Assert.Equal(id, Monster.getMonsterByID(id, false).ID);
 			Assert.Equal(id, Monster.getMonsterByID(id, true).ID);
 		}

@@ -455,6 +455,7 @@ namespace UnityEngine
 			Time.unscaledTime += FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			Input.NextFrame();
 			RunStarts();
 			foreach (MonoBehaviour mb in Active()) Call(mb, "FixedUpdate");
 			foreach (InvokeEntry i in invokes.Where(i => i.time <= Time.time + 1e-5f).ToList())

@@ -81,7 +81,11 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition => Vector3.zero;
 		public static bool GetMouseButtonDown(int button) => false;
-		public static bool GetKeyDown(KeyCode key) => false;
+		static KeyCode? pressed, down;
+		/// The host presses a key (the device's back button is Escape): down during the next frame.
+		public static void PressKey(KeyCode key) { pressed = key; }
+		internal static void NextFrame() { down = pressed; pressed = null; }
+		public static bool GetKeyDown(KeyCode key) => down == key;
 		public static bool GetKey(KeyCode key) => false;
 		public static bool GetButton(string name) => false;
 		public static float GetAxis(string name) => 0f;
