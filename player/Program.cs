@@ -52,6 +52,7 @@ public static class Host
 			case "wait": Engine.RunSeconds(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); break;
 			case "click": Click(string.Join(" ", w.Skip(1))); break;
 			case "call": Call(w[1], w[2], w.Skip(3).ToArray()); break;
+			case "type": TypeText(w[1], string.Join(" ", w.Skip(2))); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(); break;
 			case "load": Application.LoadLevel(w[1]); Engine.Step(); break;
 			case "show": Console.Write(Show()); break;
@@ -61,7 +62,7 @@ public static class Host
 		return !Application.isQuitting;
 	}
 
-	/// What a tap does in NGUI: OnClick to the active object of that name.
+	/// What a tap does in NGUI: OnPress(true), OnPress(false) and OnClick to the active object of that name.
 	public static void Click(string name)
 	{
 		GameObject g = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject)
@@ -69,7 +70,20 @@ public static class Host
 		UIButton button = g == null ? null : g.GetComponents<UIButton>().FirstOrDefault();
 		if (g == null) Console.WriteLine("no active object called " + name);
 		else if (button != null && !button.isEnabled) Console.WriteLine(name + " is disabled");
-		else g.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+		else
+		{
+			g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			g.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	/// What typing into an NGUI input field does: the text (maybe empty) becomes the value of the active UIInput of that name.
+	public static void TypeText(string name, string text)
+	{
+		UIInput input = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<UIInput>()).FirstOrDefault(x => x.name == name);
+		if (input == null) Console.WriteLine("no active input called " + name);
+		else input.value = text;
 	}
 
 	/// What a button's EventDelegate does: a public method of the live component (or a static one).

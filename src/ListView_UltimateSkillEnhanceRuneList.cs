@@ -85,7 +85,7 @@ public class ListView_UltimateSkillEnhanceRuneList : MonoBehaviour {
 		// shown if nothing is selected. An explicit type that is already shown returns early and
 		// does not rebuild.
 		if(showType == 0) {
-			if(controlScript.selectedRune != Rune.RuneGameList.RUNE_GROUP_1_ATTACK) {
+			if(controlScript.selectedRune != Rune.RuneGameList.RUNE_GEM_NONE) {
 				listType = Rune.getRuneType( controlScript.selectedRune );
 
 				lastDisplayType = listType;
@@ -119,7 +119,7 @@ public class ListView_UltimateSkillEnhanceRuneList : MonoBehaviour {
 		}
 
 		//要將一開始畫面移到目前已經裝備的符咒位置
-		if(controlScript.selectedRune != Rune.RuneGameList.RUNE_GROUP_1_ATTACK) {
+		if(controlScript.selectedRune != Rune.RuneGameList.RUNE_GEM_NONE) {
 			for(int i=0; i<runeItemArray.Length; i++) {
 				if(runeItemArray[i] == controlScript.selectedRune) {
 					currentSelectItem = i;

@@ -558,15 +558,15 @@ public class sceneCtl_Bar : MonoBehaviour {
 			
 			string npcMessage = Localization.Get (m.key_start_message);
 			
-			string monName = Localization.Get(DungeonList.getDungeon(m.location).subkeyName);
-			string petName = Monster.getMonsterByID(m.targetMonster, true).name;
-
 			if (GlobatData.gv ().isFromEndlessTowerToBar) {
 				string monType = Localization.Get(Mission.getMonTypeName(m.monType));
 				npcMessage = npcMessage.Replace("{mon_name}", "[A00000]" + monType + "[-]");
 				npcMessage = npcMessage.Replace("{minfloor}", "[A00000]" + m.minFloor + "[-]");
 				npcMessage = npcMessage.Replace("{maxfloor}", "[A00000]" + m.maxFloor + "[-]");
 			}else {
+				// A tower mission has no location or target monster; only the tavern's has them.
+				string monName = Localization.Get(DungeonList.getDungeon(m.location).subkeyName);
+				string petName = Monster.getMonsterByID(m.targetMonster, true).name;
 				npcMessage = npcMessage.Replace("{location}",  "[A00000]" + monName + "[-]");
 				npcMessage = npcMessage.Replace("{mon_name}",  "[A00000]" + petName + "[-]");
 			}

@@ -266,9 +266,6 @@ public class sceneCtl_realityPool : MonoBehaviour
 		{
 			resultMessage = Localization.Get("evmsg_FewResShard");
 			audio_manager.playUISoundClip(audio_manager.SoundList.UI_buy_shard);
-			GlobatData.addShard(rewardCount);
-			// Shards are added both to the global total and to the adventure counter, unlike gold
-			// and diamonds which only go to the adventure counters.
 			GlobatData.gv().adventure_Shard += (uint)rewardCount;
 			resultMessage = resultMessage.Replace("<p1>",rewardCount.ToString());
 		}

@@ -13,6 +13,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 		// MessageString2 is copied to eventSecondMessage before the window opens so the handler
 		// reads this event's text.
 		if (
+		    lastEvent.eventID == EventList.EventID.EVENT_HP_RECOVERY_01 ||
 		    lastEvent.eventID == EventList.EventID.EVENT_SHRINE_DAMAGETOBUF ||
 		    lastEvent.eventID == EventList.EventID.EVENT_GOD_WHITE ||
 		    lastEvent.eventID == EventList.EventID.EVENT_GOD_YELLOW ||
@@ -258,7 +259,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 				1f,
 				listItem,
 				audio_manager.EventSoundList.event_messageDisplay);
-		} else if ((lastEvent.eventID >= EventList.EventID.EVENT_MON_SELECT_001 && lastEvent.eventID < EventList.EventID.EVENT_NPC_SELLER_001)
+		} else if ((lastEvent.eventID >= EventList.EventID.EVENT_MON_SELECT_001 && lastEvent.eventID < EventList.EventID.EVENT_MON_SELECT_END)
 		         || lastEvent.eventID == EventList.EventID.EVENT_ENEMY_GROUP) {
 			// The selection result is reset for each new monster-choice event so the handler never
 			// acts on an earlier choice.
@@ -481,8 +482,8 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 				1f,
 				audio_manager.EventSoundList.event_question_msg,
 				audio_manager.EventSoundList.event_messageDisplay);
-		} else if ((lastEvent.eventID > EventList.EventID.EVENT_RUNE_LIFE_ORB &&
-		            lastEvent.eventID < EventList.EventID.EVENT_TREASURE_CHEST_01)) {
+		} else if ((lastEvent.eventID > EventList.EventID.EVENT_MAP_SHARD_START &&
+		            lastEvent.eventID < EventList.EventID.EVENT_MAP_SHARD_END)) {
 			eventOptionBtn.OnChooseOption[] eoc = {
 				new eventOptionBtn.OnChooseOption (fadeOutEventWindow),
 				new eventOptionBtn.OnChooseOption (event_MapShard)

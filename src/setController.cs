@@ -29,7 +29,7 @@ public class setController : MonoBehaviour {
 		       	GlobatData.setSigilSettingDB(GlobatData.sigilType.SIGIL_MYSTIC);
 			}
 		}else if(currentIdx == 2){
-			if(GlobatData.ChkGameGuide08Bit(GlobatData.GameGuideList.BIT_06_SKIN_ACC_01_GLORY) == false){
+			if(GlobatData.ChkGameGuide06Bit(GlobatData.GameGuideList.BIT_06_SKIN_ACC_01_GLORY) == false){
 				// not buy
 				controlScript.buyItem("com.melvivio.runerebirth.acc01");
 				controlScript.applyGlorySetAfterBuy = true;

@@ -268,7 +268,10 @@ namespace UnityEngine
 			Transform t = this;
 			foreach (string part in path.Split('/'))
 			{
+				Transform p = t;
 				t = t.children.FirstOrDefault(c => c.go.name == part && !c.go.destroyed);
+				// A placeholder has the children the code looks for, as the missing object would have had.
+				if (t == null && p.go.placeholder) { GameObject g = new GameObject(part); g.placeholder = true; g.transform.SetParent(p, false); t = g.transform; }
 				if (t == null) return null;
 			}
 			return t;
@@ -350,13 +353,19 @@ namespace UnityEngine
 			Object asset;
 			string dir = Path.GetDirectoryName(Path.Combine(Folder, path));
 			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+			// Untyped, Unity gives the asset's own type: what lies in a Material folder is a material.
+			if (file == null && type == typeof(Object) && path.Split('/').Contains("Material")) type = typeof(Material);
 			if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
 				asset = new TextAsset { text = File.ReadAllText(file) };
 			else if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject g = new GameObject(Path.GetFileName(path));
-				g.activeSelfValue = false;
-				g.placeholder = true;
+				GameObject g = Engine.BuildPrefab(path);
+				if (g == null)
+				{
+					g = new GameObject(Path.GetFileName(path));
+					g.activeSelfValue = false;
+					g.placeholder = true;
+				}
 				g.isAsset = true;
 				asset = typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : g;
 			}
@@ -388,6 +397,7 @@ namespace UnityEngine
 		public const float FrameTime = 1f / 30f;
 		public const int PlaceholderArrayLength = 12;
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		static readonly Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>>();
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
 		static readonly List<(Object obj, float time)> toDestroy = new List<(Object, float)>();
@@ -395,12 +405,17 @@ namespace UnityEngine
 		internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static string pendingLoad;
+		static float fixedTime;
 		internal static bool pendingAdditive;
 		public static string Scene { get; private set; } = "";
 
 		internal class InvokeEntry { public MonoBehaviour owner; public string method; public float time, repeat; }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+		/// A prefab whose scripts the host knows (what Unity reads from the prefab file): build makes its
+		/// root object. Resources.Load builds it once as an inactive template; fields still empty then
+		/// get placeholders, as in a scene. Any other prefab path stays a blank placeholder.
+		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabs[path] = build; }
 		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 		/// True for the stand-ins of scene objects and prefabs that are not here (and their copies).
 		public static bool IsPlaceholder(GameObject g) { return g.placeholder; }
@@ -410,9 +425,9 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects.ToList()) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			objects.Clear(); toStart.Clear(); toDestroy.Clear(); invokes.Clear(); coroutines.Clear();
-			Resources.cache.Clear(); scenes.Clear();
+			Resources.cache.Clear(); scenes.Clear(); prefabs.Clear(); leftEmpty.Clear();
 			pendingLoad = null; Scene = ""; loading = null;
-			Time.time = Time.unscaledTime = Time.deltaTime = Time.unscaledDeltaTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
+			Time.time = Time.unscaledTime = Time.deltaTime = Time.unscaledDeltaTime = fixedTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
 			Application.isQuitting = false;
 			PlayerPrefs.Reload();
 			Random.InitState(0);
@@ -441,6 +456,22 @@ namespace UnityEngine
 			}
 		}
 
+		internal static GameObject BuildPrefab(string path)
+		{
+			if (!prefabs.TryGetValue(path, out Func<GameObject> build)) return null;
+			GameObject g = null;
+			List<Component> outer = loading;
+			loading = new List<Component>();
+			try { g = build(); g.activeSelfValue = false; g.isAsset = true; }
+			finally
+			{
+				List<Component> added = loading;
+				loading = outer;
+				if (g != null) foreach (Component c in added) FillFields(c, 0, added);
+			}
+			return g;
+		}
+
 		public static void RunSeconds(float seconds)
 		{
 			int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-4);
@@ -457,7 +488,13 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Input.NextFrame();
 			RunStarts();
-			foreach (MonoBehaviour mb in Active()) Call(mb, "FixedUpdate");
+			// FixedUpdate runs once per fixedDeltaTime of game time (none while timeScale is 0), with
+			// deltaTime reading fixedDeltaTime there, as in Unity.
+			float frameDelta = Time.deltaTime;
+			Time.deltaTime = Time.fixedDeltaTime;
+			for (; fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f; fixedTime += Time.fixedDeltaTime)
+				foreach (MonoBehaviour mb in Active()) Call(mb, "FixedUpdate");
+			Time.deltaTime = frameDelta;
 			foreach (InvokeEntry i in invokes.Where(i => i.time <= Time.time + 1e-5f).ToList())
 			{
 				if (!invokes.Contains(i)) continue;
@@ -656,12 +693,17 @@ namespace UnityEngine
 			}
 		}
 
+		static readonly List<(Component c, string field)> leftEmpty = new List<(Component, string)>();
+		/// A field that the scene leaves empty (None in the Inspector): it gets no placeholder.
+		public static void LeaveEmpty(Component c, string field) { leftEmpty.Add((c, field)); }
+
 		/// Gives each field that the scene would fill, and that is still empty, a placeholder.
 		internal static void FillFields(Component c, int depth, List<Component> scene = null)
 		{
 			if (depth > 2) return;
 			foreach (FieldInfo f in Fields(c.GetType()))
 			{
+				if (leftEmpty.Any(e => ReferenceEquals(e.c, c) && e.field == f.Name)) continue;
 				Type ft = f.FieldType;
 				object v = f.GetValue(c);
 				if (ft == typeof(string)) { if (v == null) f.SetValue(c, ""); }
@@ -691,8 +733,10 @@ namespace UnityEngine
 			if (type.IsAbstract) return null;
 			if (typeof(Component).IsAssignableFrom(type))
 			{
-				Component existing = scene?.FirstOrDefault(x => x.GetType() == type && x.GetType() != typeof(Transform));
-				if (existing != null && !(existing.go.placeholder)) return existing;
+				// Only a component the scene has once is taken for the field (a controller, a list); a
+				// type the scene has several of (labels, sprites, tweens) gives no clue which is meant.
+				Component[] existing = scene?.Where(x => x.GetType() == type && x.GetType() != typeof(Transform) && !x.go.placeholder).Take(2).ToArray();
+				if (existing != null && existing.Length == 1) return existing[0];
 			}
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
