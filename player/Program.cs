@@ -40,11 +40,13 @@ public static class Host
 		Application.persistentDataPath = Path.GetFullPath(save);
 		Parse.ParseServer.Folder = Path.GetFullPath(cloud);
 		Scenes.RegisterAll();
-		Engine.LoadLevel("Permission");
+		Engine.OnMainThread(() => { Engine.LoadLevel("Permission"); return true; });
 	}
 
 	/// Runs one command line; false for quit.
-	public static bool Run(string line)
+	public static bool Run(string line) { return Engine.OnMainThread(() => RunLine(line)); }
+
+	static bool RunLine(string line)
 	{
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (w[0])
@@ -101,7 +103,10 @@ public static class Host
 			if (target == null) { Console.WriteLine("no live " + typeName); return null; }
 		}
 		ParameterInfo[] ps = m.GetParameters();
-		object[] values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : Type.Missing).ToArray();
+		object[] values;
+		try { values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : System.Type.Missing).ToArray(); }
+		catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException || e is OverflowException)
+		{ Console.WriteLine("bad argument for " + typeName + "." + method + ": " + e.Message); return null; }
 		object result = null;
 		Engine.Guard(() => result = m.Invoke(target, values));
 		if (m.ReturnType != typeof(void)) Console.WriteLine(typeName + "." + method + " = " + result);

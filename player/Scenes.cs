@@ -66,15 +66,20 @@ public static class Scenes
 				g.portalImage = x.portalImage = GameObject.Find("Panel_Gate").GetComponent<TweenAlpha>();
 			});
 		// The dungeon: its event window (option buttons numbered 1 to 4, as the events read them),
-		// the world story page with its close button, and an unused tap layer kept hidden.
+		// the world story page with its close button, an unused tap layer kept hidden, and the exit
+		// and character buttons in the container that events hide.
 		Scene("Adventure", Ctl<sceneCtl_dungeonExplore>("sceneCtl_dungeonExploreCamera"),
 			Obj<eventOptionPanel>("eventWindow", w => {
-				w.btn_yes = Child<eventOptionBtn>(w, "btn_yes"); w.btn_no = Child<eventOptionBtn>(w, "btn_no");
-				w.btn_option01 = Child<eventOptionBtn>(w, "btn_option01", b => b.btnNumber = 1); w.btn_option02 = Child<eventOptionBtn>(w, "btn_option02", b => b.btnNumber = 2);
-				w.btn_option03 = Child<eventOptionBtn>(w, "btn_option03", b => b.btnNumber = 3); w.btn_option04 = Child<eventOptionBtn>(w, "btn_option04", b => b.btnNumber = 4);
+				eventOptionBtn[] b = new eventOptionBtn[6];
+				for (int i = 0; i < 6; i++) b[i] = Child<eventOptionBtn>(w, i < 2 ? (i == 0 ? "btn_yes" : "btn_no") : "btn_option0" + (i - 1), o => o.btnNumber = Math.Max(0, i - 1), typeof(UIButton));
+				w.btn_yes = b[0]; w.btn_no = b[1]; w.btn_option01 = b[2]; w.btn_option02 = b[3]; w.btn_option03 = b[4]; w.btn_option04 = b[5];
 			}, typeof(TweenAlpha)),
 			Obj<dungeonExplore_worldStory>("panel_worldStory", p => Child<btn_DE_eventClose>(p, "btn_storyClose"), typeof(TweenAlpha)),
-			Obj<tapToContinue>("tapLayer", t => t.gameObject.SetActive(false)));
+			Obj<tapToContinue>("tapLayer", t => t.gameObject.SetActive(false)),
+			Obj<UIWidget>("Container_optionBtn", o => {
+				sceneCtl_dungeonExplore c = Find<sceneCtl_dungeonExplore>();
+				c.btn_exit = Child<UIButton>(o, "btn_exit"); c.btn_character = Child<UIButton>(o, "btn_character");
+			}));
 		// The rat hunt's two rats (worth 1 and 2 rats; plain placeholder values), each with the
 		// texture it blinks when shot; a rat that ends its run unshot is gone (moveEnd).
 		for (int i = 1; i <= 2; i++)
@@ -103,6 +108,14 @@ public static class Scenes
 			Ctl<sceneCtl_combat>(), () => root.GetChild(0).gameObject.AddComponent<Camera>(),
 			Obj<changeQteBtnSkin>("sigilSetBtn", null), Obj<pressPauseBtn>("btn_Pause", null, typeof(UIButton)),
 			Obj<sceneCtl_combatGuide>("combatGuide", null),
+			// The arena's round title: when its fade ends, the fight starts.
+			Obj<sceneCtl_arenaCombat>("arenaCombat", a => {
+				a.label_combatStartMessage = Child<UISubLabel>(a, "label_combatStartMessage", null, typeof(UILabel), typeof(TweenAlpha));
+				TweenAlpha fade = a.label_combatStartMessage.GetComponent<TweenAlpha>();
+				fade.duration = 2.25f;
+				fade.onFinished.Add(new EventDelegate(a, "combatStart"));
+				a.label_combatStartMessage.gameObject.SetActive(false);
+			}),
 			// The monster's next skill: its countdown fires the skill, then its fade hides it again.
 			Obj<pressMonsterSkillBtn>("monsterSkillBtn", b => {
 				Child<UITexture>(b, "btnTexture");
@@ -129,6 +142,8 @@ public static class Scenes
 				c.enemyBufferBtns = buffers.Skip(6).Take(3).ToArray(); c.enemyDeBufferBtns = buffers.Skip(9).ToArray();
 				c.pauseBtn = Find<pressPauseBtn>().GetComponent<UIButton>();
 				c.monsterSkillBtn = Find<pressMonsterSkillBtn>().gameObject;
+				// The monster's name; with the arena title the scene has two sub-labels, so neither stands in for the others.
+				c.monsterName = Child<UISubLabel>(root, "monsterName", null, typeof(UILabel));
 				// The critical sword shows only while a critical hit is ready.
 				c.criticalIcon = Child<UISprite>(root, "criticalIcon");
 				Child<UISprite>(c.criticalIcon, "Sprite_CriticalCountDown");
@@ -150,6 +165,14 @@ public static class Scenes
 				raise.nextBtn = Child<UIButton>(raise, "btn_Next", b => b.onClick.Add(new EventDelegate(raise, "pressNextBtn")), typeof(UISprite)).gameObject;
 				raise.closeBtn = Child<UIButton>(raise, "btn_Close", b => b.onClick.Add(new EventDelegate(raise, "pressCloseBtn")), typeof(UISprite)).gameObject;
 				(c.raiseMessagePanel = raise.gameObject).SetActive(false);
+				// The skill description (a long press, a god gift's first use): its parts found by name, and its close button.
+				UISprite info = Child<UISprite>(root, "Panel_SkillDescription", null, typeof(TweenAlpha));
+				info.GetComponent<TweenAlpha>().enabled = false;
+				Child<UITexture>(info, "Texture_Runeicon"); Child<UISprite>(info, "Sprite_GodGiftIcon"); Child<Transform>(info, "Container_Ability");
+				foreach (string l in new[] { "Label_RuneName", "Label_Description", "Label_Type", "Label_GodName", "Label_NewUnlock" }) Child<UILabel>(info, l);
+				Child<UILabel>(Child<UISprite>(info, "Sprite_Cost"), "Label_Cost"); Child<UILabel>(Child<UISprite>(info, "Sprite_Cooldown"), "Label_Cooldown");
+				Child<pressSkillDescriptionClose>(info, "Sprite_Close", null, typeof(UISprite)).gameObject.SetActive(false);
+				c.skillDescriptionLayer = info.gameObject;
 				// The lose panel's offer: continue (a gem) or not.
 				GameObject lose = c.combatLosePlane = new GameObject("Panel_Lose");
 				lose.transform.SetParent(root, false);
@@ -158,28 +181,21 @@ public static class Scenes
 				lose.SetActive(false);
 				sceneCtl_combatGuide guide = Find<sceneCtl_combatGuide>();
 				guide.skill_button = c.skillButtons[5];
-				guide.label_guideMessage = Child<UILabel>(Child<UISprite>(guide, "Panel_GuideMessage"), "label_guideMessage");
+				UISprite message = Child<UISprite>(guide, "Panel_GuideMessage");
+				guide.label_guideMessage = Child<UILabel>(message, "label_guideMessage");
+				guide.btn_msg_nextPage = Child<UIButton>(message, "btn_msg_nextPage", b => b.onClick.Add(new EventDelegate(guide, "nextBtn")), typeof(UISprite)).gameObject;
+				guide.btn_msg_close = Child<UIButton>(message, "btn_msg_close", b => b.onClick.Add(new EventDelegate(guide, "closeBtn")), typeof(UISprite)).gameObject;
 				guide.label_guideMessage.transform.parent.gameObject.SetActive(false);
 			});
-		Engine.RegisterPrefab("Screen_Combat/Btn_Block", BlockBtn);
-		Engine.RegisterPrefab("Screen_Combat/Btn_CusedBlock", BlockBtn);
-		Scene("CombatResult", Ctl<sceneCtl_combatResult>(),
-			Obj<combatResult_SkipCount>("skipCountLayer", null),
-			Obj<tapToContinue>("tapLayer", t => t.gameObject.SetActive(false)),
-			Obj<TweenAlpha>("Panel_GodGiftLoot", FadedOut, typeof(UIPanel)), Obj<TweenAlpha>("Panel_RuneLoot", FadedOut, typeof(UIPanel)),
-			Obj<TweenAlpha>("Panel_MapShard", FadedOut, typeof(UIPanel)), Obj<UITexture>("resultSymbol", null),
-			Obj<UITexture>("runeIcon", t => FadedOut(t.GetComponent<TweenAlpha>()), typeof(TweenAlpha)),
-			() => {
-				// The ends of the rune panel's fade-in and of the rune icon's hand the rune loot on.
-				sceneCtl_combatResult c = Find<sceneCtl_combatResult>();
-				c.godGiftLootPanel = GameObject.Find("Panel_GodGiftLoot").GetComponent<TweenAlpha>();
-				c.runeLootPanel = GameObject.Find("Panel_RuneLoot").GetComponent<TweenAlpha>();
-				c.mapShardPanel = GameObject.Find("Panel_MapShard").GetComponent<TweenAlpha>();
-				c.resultSymbol = GameObject.Find("resultSymbol").GetComponent<UITexture>();
-				c.runeIcon = GameObject.Find("runeIcon").GetComponent<UITexture>();
-				c.runeLootPanel.onFinished.Add(new EventDelegate(c, "runeGetAnimateFinish"));
-				c.runeIcon.GetComponent<TweenAlpha>().onFinished.Add(new EventDelegate(c, "clearRuneLootPause"));
+		// The block shield that a monster's attack drops: a tap on ShieldImage blocks.
+		foreach (string shield in new[] { "Screen_Combat/Btn_Block", "Screen_Combat/Btn_CusedBlock" })
+			Prefab(shield, new[] { typeof(UISprite), typeof(TweenAlpha) }, () => {
+				root.GetComponent<TweenAlpha>().enabled = false;
+				Child<pressBlockBtn>(root, "ShieldImage", b => b.parentSprite = root.gameObject, typeof(UISprite));
 			});
+		// The combat result: the skip layer, the tap-on layer, the loot panels (held faded out), the rune
+		// icon, the rating prompt and the remove-ad box (hidden until the code shows them) with their buttons.
+		Scene("CombatResult", Ctl<sceneCtl_combatResult>(), CombatResult);
 		// The character summary: the six skill slots, the skill-set switch, the rune type buttons, the
 		// rune list (rows under its wrap content) with its buttons, each in the box it shows or hides,
 		// the rune's level-up icon, and a crystal button per colour that trades with its opposite.
@@ -562,14 +578,6 @@ public static class Scenes
 		}
 	}
 
-	/// The block shield that the combat screen drops on a monster's attack: a tap on ShieldImage blocks.
-	static GameObject BlockBtn()
-	{
-		GameObject g = new GameObject("Btn_Block", typeof(UISprite), typeof(TweenAlpha));
-		Child<pressBlockBtn>(g.transform, "ShieldImage", b => b.parentSprite = g, typeof(UISprite));
-		return g;
-	}
-
 	/// A stage button of the stage select: the stage values its OnClick passes on, and the children
 	/// that the stage select finds by name (its highlight and its name label).
 	static stageBtn StageBtn(Component parent, string name, int hexValue, DungeonList.stageType type, bool isFinal = false, params Type[] with)
@@ -594,6 +602,32 @@ public static class Scenes
 	static void FadedOut(TweenAlpha t)
 	{
 		t.from = 0f; t.to = 1f; t.enabled = false; t.value = 0f;
+	}
+
+	static void CombatResult()
+	{
+		sceneCtl_combatResult c = Find<sceneCtl_combatResult>();
+		Child<combatResult_SkipCount>(root, "skipCountLayer");
+		Child<tapToContinue>(root, "tapLayer").gameObject.SetActive(false);
+		c.godGiftLootPanel = Child<TweenAlpha>(root, "Panel_GodGiftLoot", FadedOut, typeof(UIPanel));
+		c.godGiftIcon = Enumerable.Range(1, 3).Select(i => { UISprite s = Child<UISprite>(c.godGiftLootPanel, "godGiftIcon" + i);
+			Child<UISubLabel>(s, "Label_RuneName", null, typeof(UILabel)); s.gameObject.SetActive(false); return s.transform; }).ToArray();
+		c.mapShardPanel = Child<TweenAlpha>(root, "Panel_MapShard", FadedOut, typeof(UIPanel));
+		c.runeLootPanel = Child<TweenAlpha>(root, "Panel_RuneLoot", FadedOut, typeof(UIPanel));
+		c.resultSymbol = Child<UITexture>(root, "resultSymbol");
+		c.runeIcon = Child<UITexture>(c.runeLootPanel, "runeIcon", null, typeof(TweenAlpha));
+		FadedOut(c.runeIcon.GetComponent<TweenAlpha>());
+		// The end of the rune panel's fade-in and of each rune icon's hand the rune loot on.
+		c.runeLootPanel.onFinished.Add(new EventDelegate(c, "runeGetAnimateFinish"));
+		c.runeIcon.GetComponent<TweenAlpha>().onFinished.Add(new EventDelegate(c, "clearRuneLootPause"));
+		c.panel_rateGame = Child<TweenAlpha>(root, "panel_rateGame", null, typeof(UIPanel)).gameObject;
+		c.label_rateMessage = Child<UILabel>(c.panel_rateGame.transform, "label_rateMessage");
+		foreach (string m in new[] { "goRate", "nextTime", "neverAsk" })
+			Child<UIButton>(c.panel_rateGame.transform, "btn_" + m, b => b.onClick.Add(new EventDelegate(c, m)));
+		c.panel_rateGame.SetActive(false);
+		c.adBtnContainer = Child<UIWidget>(root, "adBtnContainer").gameObject;
+		Child<UIButton>(c.adBtnContainer.transform, "btn_removeAD", b => b.onClick.Add(new EventDelegate(c, "removeAD")));
+		c.adBtnContainer.SetActive(false);
 	}
 
 	static Action Obj<T>(string name, Action<T> set, params Type[] with) where T : Component

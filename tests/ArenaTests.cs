@@ -271,6 +271,42 @@ public class ArenaTests : GameTest
 		Assert.Equal("250勝徽章", UnityEngine.Object.FindObjectOfType<sceneCtl_Rank>().rankEmblemSprite.spriteName);
 	}
 
+	/// Taps a skill button, then the QTE button of each symbol it shows, first to last.
+	void Cast(int slot)
+	{
+		Run("click skillBtn" + slot);
+		for (int i = 0; i < 20; i++)
+		{
+			GameObject symbol = null;
+			foreach (Transform t in GameObject.Find("Panel_Symbol").transform) if (t.gameObject.activeSelf) { symbol = t.gameObject; break; }
+			if (symbol == null) return;
+			Run("click qteBtn" + symbol.GetComponent<UISprite>().spriteName.Substring("qteSymbol".Length));
+		}
+	}
+
+	[Fact]
+	public void LadderFightWonThroughTheCombatIsRankedOnLeaving()
+	{
+		Open("SubScene_Arena", 500);
+		Run("call sceneCtl_Arena displayLadderArena", "call sceneCtl_Arena startArenaBattle", "wait 2");
+		// The first ladder monster is a rat that never dodges, blocks nor hits critically.
+		Monster rat = Monster.getMonsterByID(Monster.MonsterList.MON001_RAT, true);
+		rat.dodge = rat.blocking = rat.critical = 0;
+		GlobatData.gv().ladderMonsterList[0] = rat;
+		Monster next = GlobatData.gv().ladderMonsterList[1];
+		Run("call sceneCtl_LadderPreview btnGO", "wait 4");
+		for (int i = 0; i < 10 && GlobatData.gv().arenaRound == 0; i++) { Cast(6); Run("wait 1"); }
+		Assert.Equal(1, GlobatData.gv().arenaRound);
+		Run("wait 5");
+		Assert.Same(next, GlobatData.gv().combatEnemy);
+		Run("call combatScreen_exitConfirm exitCombat", "wait 25");
+		Assert.Equal("SubScene_ArenaRank", Scene);
+		Assert.Equal(1, GlobatData.getArenaRecord(A.eARENA_LADDER_HIGH_KILL));
+		Assert.Equal(1, GlobatData.getArenaRecord(A.eARENA_TOTAL_KILL));
+		Assert.Equal(1, GlobatData.getArenaRecord(A.eARENA_PLAYER_RANK));
+		Assert.Equal("Prize: 200", Label("label_ladderPrize"));
+	}
+
 	// ---- the endless tower ----
 
 	[Fact]

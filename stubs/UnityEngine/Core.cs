@@ -426,7 +426,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToList()) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			objects.Clear(); toStart.Clear(); toDestroy.Clear(); invokes.Clear(); coroutines.Clear();
 			Resources.cache.Clear(); scenes.Clear(); prefabs.Clear(); leftEmpty.Clear();
-			pendingLoad = null; Scene = ""; loading = null;
+			pendingLoad = null; Scene = ""; loading = null; mainThread.Clear();
 			Time.time = Time.unscaledTime = Time.deltaTime = Time.unscaledDeltaTime = fixedTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
 			Application.isQuitting = false;
 			PlayerPrefs.Reload();
@@ -472,6 +472,36 @@ namespace UnityEngine
 			return g;
 		}
 
+		/// The game's thread. A task continuation that a script asks for (the server's ContinueWith) is
+		/// queued here and run on this thread at the next frame, so a run does not depend on pool threads.
+		sealed class MainThread : System.Threading.Tasks.TaskScheduler
+		{
+			readonly Queue<System.Threading.Tasks.Task> queue = new Queue<System.Threading.Tasks.Task>();
+			protected override void QueueTask(System.Threading.Tasks.Task task) { lock (queue) queue.Enqueue(task); }
+			protected override bool TryExecuteTaskInline(System.Threading.Tasks.Task task, bool queued) { return false; }
+			protected override IEnumerable<System.Threading.Tasks.Task> GetScheduledTasks() { lock (queue) return queue.ToArray(); }
+			internal void Clear() { lock (queue) queue.Clear(); }
+			internal void RunQueued()
+			{
+				while (true)
+				{
+					System.Threading.Tasks.Task task;
+					lock (queue) { if (queue.Count == 0) return; task = queue.Dequeue(); }
+					TryExecuteTask(task);
+				}
+			}
+		}
+		static readonly MainThread mainThread = new MainThread();
+
+		/// Runs one host command on the game's thread.
+		public static T OnMainThread<T>(Func<T> command)
+		{
+			System.Threading.Tasks.Task<T> task = new System.Threading.Tasks.Task<T>(command);
+			task.Start(mainThread);
+			mainThread.RunQueued();
+			return task.GetAwaiter().GetResult();
+		}
+
 		public static void RunSeconds(float seconds)
 		{
 			int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-4);
@@ -487,6 +517,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.NextFrame();
+			mainThread.RunQueued();
 			RunStarts();
 			// FixedUpdate runs once per fixedDeltaTime of game time (none while timeScale is 0), with
 			// deltaTime reading fixedDeltaTime there, as in Unity.

@@ -1,0 +1,214 @@
+using UnityEngine;
+using Xunit;
+
+/// The combat screen: skills cast through their QTE symbols, the monster's turns and the block,
+/// buffers, the win and the lose paths, the tutorial fight.
+public class CombatTests : GameTest
+{
+	static readonly string[] ToGuide = {
+		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
+		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6" };
+
+	const Rune.RuneGameList Dagger = Rune.RuneGameList.RUNE_ATTACK_DMG_WP_DAGGER;
+	const Rune.RuneGameList Aim = Rune.RuneGameList.RUNE_BUFFER_DIR_SK_AIM;
+	const Monster.MonsterList Rat = Monster.MonsterList.MON001_RAT;
+
+	/// A new player (the dagger in slot 6) meets a monster on the first stage, as the exploration
+	/// hands the encounter on. The player never dodges nor hits critically, and the monster never
+	/// dodges, blocks nor hits critically, so every hit is the rune's own value.
+	static Monster Meet(Monster.MonsterList id)
+	{
+		GlobatData.setBounsAbility(GlobatData.characterAbility.CH_ABILITY_DODGE, -100);
+		GlobatData.setBounsAbility(GlobatData.characterAbility.CH_ABILITY_CRITICAL, -100);
+		Monster monster = Monster.getMonsterByID(id, true);
+		monster.dodge = monster.blocking = monster.critical = 0;
+		GlobatData.gv().selectedStage = DungeonList.dungeonID.STAGE_ID_D1S1;
+		GlobatData.gv().combatEnemy = monster;
+		GlobatData.gv().adventure_HP = GlobatData.playerHP();
+		return monster;
+	}
+
+	void NewPlayer()
+	{
+		Launch();
+		Run(ToGuide);
+		Run("call sceneCtl_gameGuide skipGuide", "wait 5");
+	}
+
+	/// Taps a skill button, then the QTE button of each symbol it shows, first to last.
+	void Cast(int slot)
+	{
+		Run("click skillBtn" + slot);
+		for (int i = 0; i < 20; i++)
+		{
+			GameObject symbol = null;
+			foreach (Transform t in GameObject.Find("Panel_Symbol").transform) if (t.gameObject.activeSelf) { symbol = t.gameObject; break; }
+			if (symbol == null) return;
+			Run("click qteBtn" + symbol.GetComponent<UISprite>().spriteName.Substring("qteSymbol".Length));
+		}
+	}
+
+	static float PlayerHP { get { return Object.FindObjectOfType<sceneCtl_combat>().player.hp; } }
+
+	[Fact]
+	public void CastSkillLowersTheMonsterHPByItsRuneValues()
+	{
+		NewPlayer();
+		// Level 5 and half of the white crystal: against a purple monster the dagger hits for its
+		// level-5 power, raised by half.
+		GlobatData.setRuneLv(Dagger, 5);
+		GlobatData.setRuneCrystalPercentage(Dagger, GlobatData.crystalType.CRYSTAL_WHITE, 50);
+		Monster monster = Meet(Monster.MonsterList.MON999_WEAK_RAT);
+		Assert.Equal(GlobatData.crystalType.CRYSTAL_PURPLE, monster.crystalType);
+		Run("load CombatScreen", "wait 0.5");
+		int hp = (int)monster.maxHp;
+		int hit = (int)(Rune.getPlayerRune(Dagger).power * 1.5f);
+		Assert.Equal(27, hit);
+
+		Cast(6);
+		Run("wait 2");
+		Assert.Equal(hp - hit, monster.hp);
+		Assert.Equal((hp - hit) + "/" + hp, Label("enemyHPLabel"));
+		// The skill cools down before it can be cast again.
+		Run("click skillBtn6");
+		Assert.Null(GameObject.Find("Panel_Symbol/symbol1"));
+		Run("wait 4");
+		Cast(6);
+		Run("wait 2");
+		Assert.Equal(hp - 2 * hit, monster.hp);
+	}
+
+	[Fact]
+	public void MonsterAttackHitsAndABlockStopsIt()
+	{
+		NewPlayer();
+		GlobatData.setBounsAbility(GlobatData.characterAbility.CH_ABILITY_BLOCK, 100);
+		Meet(Rat);
+		Run("load CombatScreen", "wait 0.1");
+		float full = PlayerHP, bite = Rune.getEnhancedRune(Rune.RuneGameList.RUNE_MON_ATTACK_DMG_BITE, 1).power;
+		// Each attack drops a shield to tap; left alone, it goes and the bite lands.
+		for (int i = 0; i < 100 && GameObject.Find("ShieldImage") == null; i++) Run("wait 0.1");
+		Assert.NotNull(GameObject.Find("ShieldImage"));
+		Run("wait 2");
+		Assert.Equal(full - bite, PlayerHP);
+		Assert.Equal((full - bite) + "/" + full, Label("playerHPLabel"));
+		// Tapped in time, it stops the next bite.
+		for (int i = 0; i < 100 && GameObject.Find("ShieldImage") == null; i++) Run("wait 0.1");
+		Run("wait 0.2", "click ShieldImage", "wait 2");
+		Assert.Equal(full - bite, PlayerHP);
+	}
+
+	[Fact]
+	public void BufferAddsItsValueAndEndsAfterItsTime()
+	{
+		NewPlayer();
+		GlobatData.giveRune(Aim);
+		GlobatData.setPlayerSkill(1, Aim);
+		Meet(Rat);
+		Run("load CombatScreen", "wait 0.5");
+		sceneCtl_combat combat = Object.FindObjectOfType<sceneCtl_combat>();
+		float hitRate = combat.player.hitRate;
+		Rune aim = Rune.getPlayerRune(Aim);
+
+		Cast(1);
+		Run("wait 1");
+		Assert.True(Buffer.checkHasBuffer(combat.player, Aim));
+		Assert.Equal(hitRate + aim.probability, combat.player.hitRate);
+		Assert.Equal((aim.time - 1).ToString(), Label("playerBuffer1/Label_countDown"));
+		Run("wait " + aim.time);
+		Assert.False(Buffer.checkHasBuffer(combat.player, Aim));
+		Assert.Equal(hitRate, combat.player.hitRate);
+		Assert.Null(GameObject.Find("playerBuffer1"));
+	}
+
+	[Fact]
+	public void WinCountsTheKillAddsTheLootAndGoesBackToTheAdventure()
+	{
+		NewPlayer();
+		GlobatData.setRuneLv(Dagger, 5);
+		Monster rat = Meet(Rat);
+		uint gold = rat.gold;
+		Run("load CombatScreen", "wait 0.5");
+		Cast(6);
+		Run("wait 3");
+		Assert.True(Object.FindObjectOfType<sceneCtl_combat>().combatFinish);
+		Assert.Equal(1u, GlobatData.getMonsterKillNumber(Rat));
+		Assert.Equal(gold, GlobatData.gv().adventure_Gold);
+		Run("wait 8");
+		Assert.Equal("Adventure", Scene);
+	}
+
+	[Fact]
+	public void LoseWithoutAGemShowsTheGemOfferAndDontContinueLeaves()
+	{
+		NewPlayer();
+		Meet(Rat);
+		Run("load CombatScreen", "wait 40");
+		Assert.Equal(0, PlayerHP);
+		Assert.NotNull(GameObject.Find("Panel_Lose"));
+		Run("click btn_Continue", "wait 1");
+		Assert.Equal("IAP_Message_ExchangeDiamon", Label("Panel_AskIAP(Clone)/messageLabel"));
+		Assert.Equal("CombatScreen", Scene);
+		Run("click btn_DontContinue", "wait 2");
+		Assert.Equal("StageSelect", Scene);
+	}
+
+	[Fact]
+	public void LoseWithAGemContinuesAtFullHPAgainstTheSameMonster()
+	{
+		NewPlayer();
+		GlobatData.setRuneLv(Dagger, 5);
+		GlobatData.addGem(1);
+		Monster monster = Meet(Monster.MonsterList.MON999_WEAK_RAT);
+		Run("load CombatScreen", "wait 0.5");
+		Cast(6);
+		Run("wait 40");
+		float left = monster.hp;
+		Assert.Equal(0, PlayerHP);
+		Run("click btn_Continue", "wait 8");
+		Assert.Equal(0u, GlobatData.getGem());
+		// The fight comes back paused under the raise message.
+		Run("click btn_Next", "click btn_Close", "wait 0.5");
+		Assert.Equal(GlobatData.playerHP(), PlayerHP);
+		Assert.Equal(left, Object.FindObjectOfType<sceneCtl_combat>().enemy.hp);
+		Assert.False(Object.FindObjectOfType<sceneCtl_combat>().combatFinish);
+	}
+
+	[Fact]
+	public void TutorialFightRunsToItsResult()
+	{
+		Launch();
+		Run(ToGuide);
+		Run("call sceneCtl_gameGuide startGide", "wait 3");
+		// The guide's weak rat (its table row is a placeholder) falls to one punch.
+		GlobatData.gv().combatEnemy.maxHp = GlobatData.gv().combatEnemy.hp = 10;
+		Run("wait 8");
+		Assert.Equal("CombatScreen", Scene);
+		// After the first bite the guide stops the fight and explains; closing it frees the punch.
+		Assert.Equal("GAME_GUIDE_MSG004", Label("label_guideMessage"));
+		Run("click btn_msg_nextPage", "click btn_msg_close", "click skillBtn6");
+		// The guide's first punch always asks for the same two symbols.
+		Assert.Equal("qteSymbol2", GameObject.Find("Panel_Symbol/symbol1").GetComponent<UISprite>().spriteName);
+		Run("click qteBtn2", "click qteBtn5", "wait 3");
+		Assert.Equal(1u, GlobatData.getMonsterKillNumber(Monster.MonsterList.MON999_WEAK_RAT));
+		Run("wait 8");
+		Assert.Equal("CombatResult", Scene);
+	}
+
+	[Fact]
+	public void ArenaFightWaitsForItsTitleAndALossGoesToTheRanks()
+	{
+		NewPlayer();
+		// As the arena's start does.
+		GlobatData.gv().isArenaFight = true;
+		GlobatData.gv().arenaRound = 0;
+		GlobatData.gv().combatEnemy = Monster.getArenaMonster(0, false);
+		GlobatData.gv().adventure_HP = GlobatData.playerRealHP();
+		Run("load CombatScreen", "wait 1.5");
+		Assert.Equal("Arena_Message_StartCombat", Label("label_combatStartMessage"));
+		Run("click skillBtn6");
+		Assert.Equal(GlobatData.playerRealHP(), PlayerHP);
+		Run("wait 60");
+		Assert.Equal("SubScene_ArenaRank", Scene);
+	}
+}
