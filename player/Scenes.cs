@@ -98,14 +98,15 @@ public static class Scenes
 				{
 					pressSkillBtn s = Child<pressSkillBtn>(root, "skillBtn" + (i + 1), null, typeof(UIButton), typeof(TweenByPosition));
 					Child<UILabel>(s, "Label_SkillName"); Child<UISprite>(s, "Sprite_coolDown"); Child<UITexture>(s, "btnTexture");
-					Child<pressQTEBtn>(root, "qteBtn" + (i + 1), q => q.btnNum = i + 1, typeof(UISprite), typeof(UIButton), typeof(TweenByPosition));
+					Child<pressQTEBtn>(root, "qteBtn" + (i + 1), q => q.btnNum = i + 1, typeof(UISprite), typeof(UIButton), typeof(TweenByPosition), typeof(TweenScale));
 				}
 				foreach (string side in new[] { "playerBuffer", "playerDeBuffer", "enemyBuffer", "enemyDeBuffer" }) BufferBtns(side);
 				Transform panel = new GameObject("Panel_Symbol", typeof(TweenAlpha)).transform;
 				panel.SetParent(root, false);
 				for (int i = 0; i < 12; i++) Child<UISprite>(panel, "symbol" + (i + 1), null, typeof(TweenScale)).gameObject.SetActive(false);
 			},
-			Ctl<sceneCtl_combat>(), () => root.GetChild(0).gameObject.AddComponent<Camera>(),
+			// The camera also shakes the screen in an earthquake.
+			Ctl<sceneCtl_combat>(), () => { root.GetChild(0).gameObject.AddComponent<Camera>(); root.GetChild(0).gameObject.AddComponent<TweenRotation>().enabled = false; },
 			Obj<changeQteBtnSkin>("sigilSetBtn", null), Obj<pressPauseBtn>("btn_Pause", null, typeof(UIButton)),
 			Obj<sceneCtl_combatGuide>("combatGuide", null),
 			// The arena's round title: when its fade ends, the fight starts.
@@ -142,6 +143,12 @@ public static class Scenes
 				c.enemyBufferBtns = buffers.Skip(6).Take(3).ToArray(); c.enemyDeBufferBtns = buffers.Skip(9).ToArray();
 				c.pauseBtn = Find<pressPauseBtn>().GetComponent<UIButton>();
 				c.monsterSkillBtn = Find<pressMonsterSkillBtn>().gameObject;
+				// The monster's picture: a tap on it strikes during the hundred fist.
+				c.monsterBreathImage = Child<UITexture>(root, "monsterBreathImage", null, typeof(combatScreen_monsterBreathImage), typeof(TweenPosition), typeof(TweenHeight), typeof(BoxCollider));
+				c.monsterBreathImage.GetComponent<TweenPosition>().enabled = c.monsterBreathImage.GetComponent<TweenHeight>().enabled = false;
+				// The six god-colour buttons: one held down changes how the hits land.
+				panel_colorLight colour = Child<panel_colorLight>(root, "Panel_ColorLight");
+				for (int i = 1; i <= 6; i++) Child<pressColorBtn>(colour, "colorBtn" + i, b => { b.myColorValue = i; b.panelControl = colour; }, typeof(UISprite), typeof(UIButton));
 				// The monster's name; with the arena title the scene has two sub-labels, so neither stands in for the others.
 				c.monsterName = Child<UISubLabel>(root, "monsterName", null, typeof(UILabel));
 				// The critical sword shows only while a critical hit is ready.
@@ -193,6 +200,31 @@ public static class Scenes
 				root.GetComponent<TweenAlpha>().enabled = false;
 				Child<pressBlockBtn>(root, "ShieldImage", b => b.parentSprite = root.gameObject, typeof(UISprite));
 			});
+		// The monster's hundred fist: its blows land by themselves, then it hands the fight back.
+		foreach (string fist in new[] { "Screen_Combat/runeEffect/Panel_HundredFist", "Screen_Combat/runeEffect/Panel_HundredFist_Lv2" })
+			Prefab(fist, new[] { typeof(panel_hundredFist) });
+		// The monster's rune slash: nine symbols to tap on its own six buttons before its symbols fade.
+		Prefab("Screen_Combat/runeEffect/Panel_MonRuneSlash", new[] { typeof(panel_monruneslash), typeof(TweenAlpha) }, () => {
+			panel_monruneslash p = Find<panel_monruneslash>();
+			p.GetComponent<TweenAlpha>().enabled = false;
+			p.symbols = new System.Collections.Generic.List<GameObject>();
+			for (int i = 1; i <= 9; i++) p.symbols.Add(Child<UISprite>(root, "slashSymbol" + i, null, typeof(TweenScale)).gameObject);
+			p.qteButtons = new GameObject[6];
+			for (int i = 1; i <= 6; i++)
+				p.qteButtons[i - 1] = Child<panel_monruneslash_qtebtn>(root, "slashBtn" + i, b => { b.btnNum = i; b.controller = p; }, typeof(UISprite), typeof(UIButton)).gameObject;
+			p.monSymbolArray = new panel_monruneslash_qtesymbol[9];
+			for (int i = 1; i <= 9; i++) p.monSymbolArray[i - 1] = Child<panel_monruneslash_qtesymbol>(root, "monSymbol" + i);
+		});
+		// The player's rune slash: five runes to slash in order; the panel goes when the rune's time is up.
+		Prefab("Screen_Combat/runeEffect/Panel_TouchSlash", new[] { typeof(panel_touchSlash), typeof(destorySelfDelay), typeof(TweenAlpha) }, () => {
+			panel_touchSlash p = Find<panel_touchSlash>();
+			p.myDestoryScript = p.GetComponent<destorySelfDelay>();
+			p.targetObjects = new runeEffect_touchSlash[5];
+			for (int i = 1; i <= 5; i++)
+				p.targetObjects[i - 1] = Child<runeEffect_touchSlash>(root, "slashRune" + i, r => {
+					r.myNo = i; r.controlScript = p; r.myFade = r.GetComponent<TweenAlpha>(); r.myPos = r.GetComponent<TweenPosition>();
+				}, typeof(UISprite), typeof(TweenAlpha), typeof(TweenPosition));
+		});
 		// The combat result: the skip layer, the tap-on layer, the loot panels (held faded out), the rune
 		// icon, the rating prompt and the remove-ad box (hidden until the code shows them) with their buttons.
 		Scene("CombatResult", Ctl<sceneCtl_combatResult>(), CombatResult);

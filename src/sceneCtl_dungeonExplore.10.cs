@@ -30,8 +30,8 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
         }
 
         //怪物群事件或機率出怪
-        else if (((int)eventID >= (int)EventID.EVENT_MON_EMPIRE_SOLDIER &&
-            (int)eventID < (int)EventID.EVENT_MON_SELECT_002) ||
+        else if (((int)eventID >= (int)EventID.EVENT_MON_SELECT_001 &&
+            (int)eventID < (int)EventID.EVENT_MON_SELECT_END) ||
             eventID == EventID.EVENT_ENEMY_GROUP)
         {
             // This passes lastEvent, not the data looked up for eventID, so lastEvent must still

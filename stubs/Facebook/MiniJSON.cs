@@ -19,7 +19,7 @@ namespace Facebook.MiniJSON
 			}
 		}
 
-		static object Plain(JsonElement e)
+		internal static object Plain(JsonElement e)
 		{
 			switch (e.ValueKind) {
 			case JsonValueKind.Object: return e.EnumerateObject().ToDictionary(p => p.Name, p => Plain(p.Value));

@@ -68,7 +68,6 @@ public class EventDelegate
 		list.Clear();
 		list.Add(del);
 	}
-	public static bool Remove(List<EventDelegate> list, EventDelegate ev) { return list != null && list.Remove(ev); }
 }
 
 public static class NGUITools
@@ -99,7 +98,6 @@ public class UIButton : MonoBehaviour
 	public string pressedSprite;
 	bool mEnabled = true;
 	string mNormal, mDisabled;
-	Color mDefaultColor = Color.white;
 
 	public bool isEnabled
 	{
@@ -114,8 +112,7 @@ public class UIButton : MonoBehaviour
 	public string disabledSprite { get { return mDisabled; } set { mDisabled = value; ShowState(); } }
 	public Color defaultColor
 	{
-		get { return mDefaultColor; }
-		set { mDefaultColor = value; UIWidget w = NGUITools.Find<UIWidget>(this); if (w != null && mEnabled) w.color = value; }
+		set { UIWidget w = NGUITools.Find<UIWidget>(this); if (w != null && mEnabled) w.color = value; }
 	}
 
 	void ShowState()
@@ -150,7 +147,6 @@ public class UIDragScrollView : MonoBehaviour
 	public UIScrollView scrollView
 	{
 		get { if (mScroll == null) mScroll = NGUITools.FindInParents<UIScrollView>(transform); return mScroll; }
-		set { mScroll = value; }
 	}
 }
 

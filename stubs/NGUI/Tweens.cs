@@ -76,7 +76,6 @@ public class TweenAlpha : UITweener
 	UIRect mRect;
 	public float value
 	{
-		get { return Rect() == null ? 1f : mRect.alpha; }
 		set { if (Rect() != null) mRect.alpha = value; }
 	}
 	UIRect Rect()

@@ -40,7 +40,7 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	public enum Pivot { Center, Bottom }
 
 	public Color color = Color.white;
 	public Pivot pivot = Pivot.Center;
@@ -55,7 +55,7 @@ public class UIWidget : UIRect
 
 public abstract class UIBasicSprite : UIWidget
 {
-	public enum Flip { Nothing, Horizontally, Vertically, Both }
+	public enum Flip { Nothing, Vertically }
 
 	public Flip flip = Flip.Nothing;
 	public bool invert;
@@ -106,7 +106,7 @@ public class UIPanel : UIRect
 
 public class UIRoot : MonoBehaviour
 {
-	public enum Constraint { Fit, Fill, FitWidth, FitHeight }
+	public enum Constraint { FitHeight }
 	public Constraint constraint = Constraint.FitHeight;
 	public int manualHeight = 720;
 }

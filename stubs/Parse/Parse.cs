@@ -58,18 +58,8 @@ namespace Parse
 
 		internal static Task<T> Fail<T>(ParseException.ErrorCode code, string message) => Task.FromException<T>(new ParseException(code, message));
 
-		static object Plain(JsonElement e)
-		{
-			switch (e.ValueKind) {
-			case JsonValueKind.String: return e.GetString();
-			case JsonValueKind.Number: return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
-			case JsonValueKind.True: return true;
-			case JsonValueKind.False: return false;
-			case JsonValueKind.Array: return e.EnumerateArray().Select(Plain).ToList();
-			case JsonValueKind.Object: return e.EnumerateObject().ToDictionary(p => p.Name, p => Plain(p.Value));
-			default: return null;
-			}
-		}
+		/// A stored JSON value as plain values, as the MiniJSON stand-in reads them.
+		static object Plain(JsonElement e) => Facebook.MiniJSON.Json.Plain(e);
 	}
 
 	public class ParseObject
@@ -81,7 +71,7 @@ namespace Parse
 
 		public string ObjectId { get; internal set; }
 
-		public object this[string key] { get => data[key]; set => data[key] = value; }
+		public object this[string key] { set => data[key] = value; }
 
 		public bool ContainsKey(string key) => data.ContainsKey(key);
 

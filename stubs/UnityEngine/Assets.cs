@@ -69,6 +69,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length { get; protected set; }
+		public float length { get; }
 	}
 }

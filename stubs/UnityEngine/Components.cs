@@ -13,9 +13,8 @@ namespace UnityEngine
 		public bool enableEmission = true;
 		public float gravityModifier;
 		public int particleCount { get; private set; }
-		public bool isPlaying { get; private set; }
-		public void Play(bool withChildren = true) { isPlaying = true; }
-		public void Stop(bool withChildren = true) { isPlaying = false; }
+		public void Play(bool withChildren = true) { }
+		public void Stop(bool withChildren = true) { }
 		public void Emit(int count) { particleCount += count; }
 	}
 
@@ -68,8 +67,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = clip != null; }
+		public void Play() { }
 	}
 
 	public class AudioListener : Behaviour { }
@@ -94,13 +92,13 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded { get; private set; }
+		public bool isGrounded { get; }
 		public void Move(Vector3 motion) { transform.position += motion; }
 	}
 
 	public class Collision
 	{
-		public GameObject gameObject { get; internal set; }
+		public GameObject gameObject { get; }
 	}
 
 	public static class Physics

@@ -21,7 +21,6 @@ namespace UnityEngine
 		readonly int id = ++nextId;
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -37,7 +36,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f) { Engine.Destroy(obj, t); }
 		public static void DestroyObject(Object obj, float t = 0f) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -70,7 +68,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -93,7 +90,6 @@ namespace UnityEngine
 			activeSelfValue = value;
 			if (was != activeInHierarchy) Engine.ActiveChanged(this, !was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		Component AddInternal(Type type)
 		{
@@ -107,7 +103,8 @@ namespace UnityEngine
 		{
 			Component c = AddInternal(type);
 			if (disableScripts && c is Behaviour b) b.enabledValue = false;
-			if (placeholder) Engine.FillFields(c, 2);
+			// A missing prefab's script gets its fields, and their scripts theirs, as a scene's do.
+			if (placeholder) Engine.FillFields(c, 1);
 			Engine.Added(c);
 			return c;
 		}
@@ -119,18 +116,11 @@ namespace UnityEngine
 			if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type);
 			return c;
 		}
-		public Component GetComponent(string type) { return components.FirstOrDefault(x => x.GetType().Name == type && !x.destroyed); }
 		public T[] GetComponents<T>() { return components.Where(x => x is T && !x.destroyed).Cast<T>().ToArray(); }
-		public Component[] GetComponents(Type type) { return components.Where(x => type.IsInstanceOfType(x) && !x.destroyed).ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			return Engine.Tree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
-		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-			return default(T);
 		}
 
 		public static GameObject Find(string name)
@@ -141,7 +131,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Live().Where(g => g.activeInHierarchy && g.tag == tag).ToArray(); }
 
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
@@ -149,19 +138,11 @@ namespace UnityEngine
 			if (!Engine.Send(this, method, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool any = false;
 			foreach (GameObject g in Engine.Tree(this).ToList()) if (g.activeInHierarchy) any |= Engine.Send(g, method, value);
 			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + method + " has no receiver!");
-		}
-		public void BroadcastMessage(string method, SendMessageOptions options) { BroadcastMessage(method, null, options); }
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			for (Transform t = transform; t != null; t = t.parent) any |= Engine.Send(t.gameObject, method, value);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + method + " has no receiver!");
 		}
 	}
 
@@ -171,23 +152,16 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public ParticleSystem particleSystem { get { return go.GetComponent<ParticleSystem>(); } }
 		public Camera camera { get { return go.GetComponent<Camera>(); } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(method, value, options); }
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(method, value, options); }
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(method, value, options); }
+		public void BroadcastMessage(string method, SendMessageOptions options) { go.BroadcastMessage(method, null, options); }
 	}
 
 	public class Behaviour : Component
@@ -209,26 +183,12 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public void Invoke(string method, float time) { Engine.AddInvoke(this, method, time, -1f); }
 		public void InvokeRepeating(string method, float time, float repeatRate) { Engine.AddInvoke(this, method, time, repeatRate); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == method); }
-		public bool IsInvoking() { return Engine.invokes.Any(i => i.owner == this); }
-		public bool IsInvoking(string method) { return Engine.invokes.Any(i => i.owner == this && i.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string method, object value = null)
-		{
-			MethodInfo m = Engine.FindMethod(GetType(), method);
-			object r = m == null ? null : m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			return r is IEnumerator e ? Engine.StartCoroutine(this, e, method) : null;
-		}
-		public void StopCoroutine(IEnumerator routine) { Engine.coroutines.RemoveAll(c => c.owner == this && c.stack.Contains(routine)); }
-		public void StopCoroutine(Coroutine routine) { Engine.coroutines.Remove(routine); }
-		public void StopCoroutine(string method) { Engine.coroutines.RemoveAll(c => c.owner == this && c.method == method); }
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -277,7 +237,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string path) { return Find(path); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
 
 		public Vector3 lossyScale { get { Vector3 ps = parentValue == null ? Vector3.one : parentValue.lossyScale; return Vector3.Scale(ps, localScale); } }
 		public Vector3 position
@@ -290,8 +249,6 @@ namespace UnityEngine
 			get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }
 			set { localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
@@ -310,11 +267,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal float wakeTime;
 		internal bool atEndOfFrame, done;
@@ -336,7 +291,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; } = "";
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	public static class Resources
@@ -382,12 +336,10 @@ namespace UnityEngine
 		public static string persistentDataPath = "save";
 		public static string loadedLevelName { get { return Engine.Scene; } }
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static bool isQuitting { get; internal set; }
-		public static string LastOpenedURL { get; private set; }
 		public static void LoadLevel(string name) { Engine.pendingLoad = name; Engine.pendingAdditive = false; }
 		public static void LoadLevelAdditive(string name) { Engine.pendingLoad = name; Engine.pendingAdditive = true; }
-		public static void OpenURL(string url) { LastOpenedURL = url; Debug.Log("OpenURL " + url); }
+		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 		public static void Quit() { isQuitting = true; }
 	}
 
@@ -416,7 +368,6 @@ namespace UnityEngine
 		/// root object. Resources.Load builds it once as an inactive template; fields still empty then
 		/// get placeholders, as in a scene. Any other prefab path stays a blank placeholder.
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabs[path] = build; }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 		/// True for the stand-ins of scene objects and prefabs that are not here (and their copies).
 		public static bool IsPlaceholder(GameObject g) { return g.placeholder; }
 
@@ -649,9 +600,9 @@ namespace UnityEngine
 			invokes.Add(new InvokeEntry { owner = owner, method = method, time = Time.time + time, repeat = repeat });
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method = null)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner, method = method };
+			Coroutine c = new Coroutine { owner = owner };
 			if (!owner.go.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
@@ -766,7 +717,10 @@ namespace UnityEngine
 			{
 				// Only a component the scene has once is taken for the field (a controller, a list); a
 				// type the scene has several of (labels, sprites, tweens) gives no clue which is meant.
-				Component[] existing = scene?.Where(x => x.GetType() == type && x.GetType() != typeof(Transform) && !x.go.placeholder).Take(2).ToArray();
+				// A prefab copied at run time takes the live scene's one game script of that type (its
+				// controller), rather than a stand-in copy whose Awake would run a second controller.
+				IEnumerable<Component> pool = scene ?? (type.Assembly != typeof(Engine).Assembly ? Live().SelectMany(g => g.components) : null);
+				Component[] existing = pool?.Where(x => x.GetType() == type && x.GetType() != typeof(Transform) && !x.go.placeholder && !x.destroyed).Take(2).ToArray();
 				if (existing != null && existing.Length == 1) return existing[0];
 			}
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))

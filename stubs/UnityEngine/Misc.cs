@@ -69,10 +69,6 @@ namespace UnityEngine
 
 		public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
 
-		public static bool HasKey(string key) => Prefs.ContainsKey(key);
-
-		public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
-
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
 	}
 
@@ -93,15 +89,13 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 1136;
-		public static int height { get; set; } = 640;
+		public static int width { get; } = 1136;
+		public static int height { get; } = 640;
 	}
 
 	public enum KeyCode { Escape = 27, Space = 32 }
 
 	public enum SystemLanguage { Chinese = 6, English = 10, Russian = 30, ChineseSimplified = 40, ChineseTraditional = 41 }
-
-	public enum RuntimePlatform { Android = 11 }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
@@ -112,7 +106,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		public RequireComponent(Type requiredComponent) { }
 	}
 }
