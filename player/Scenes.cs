@@ -66,8 +66,8 @@ public static class Scenes
 				g.portalImage = x.portalImage = GameObject.Find("Panel_Gate").GetComponent<TweenAlpha>();
 			});
 		// The dungeon: its event window (option buttons numbered 1 to 4, as the events read them),
-		// the world story page with its close button, an unused tap layer kept hidden, and the exit
-		// and character buttons in the container that events hide.
+		// the world story page with its close button, an unused tap layer kept hidden, the exit and
+		// character buttons in the container that events hide, and the potion slots.
 		Scene("Adventure", Ctl<sceneCtl_dungeonExplore>("sceneCtl_dungeonExploreCamera"),
 			Obj<eventOptionPanel>("eventWindow", w => {
 				eventOptionBtn[] b = new eventOptionBtn[6];
@@ -79,6 +79,12 @@ public static class Scenes
 			Obj<UIWidget>("Container_optionBtn", o => {
 				sceneCtl_dungeonExplore c = Find<sceneCtl_dungeonExplore>();
 				c.btn_exit = Child<UIButton>(o, "btn_exit"); c.btn_character = Child<UIButton>(o, "btn_character");
+			}),
+			// The two potion slots: here they open the dungeon's potion panel (no potion maker).
+			Obj<potionPanel>("potionCTL", p => {
+				sceneCtl_dungeonExplore c = Find<sceneCtl_dungeonExplore>();
+				c.potionBtn01 = p.potionBtn01 = Child<makePotion_potionBtn>(root, "potionBtn01", b => { b.myDBNumber = 1; Engine.LeaveEmpty(b, "myCTL"); });
+				c.potionBtn02 = p.potionBtn02 = Child<makePotion_potionBtn>(root, "potionBtn02", b => { b.myDBNumber = 2; Engine.LeaveEmpty(b, "myCTL"); });
 			}));
 		// The rat hunt's two rats (worth 1 and 2 rats; plain placeholder values), each with the
 		// texture it blinks when shot; a rat that ends its run unshot is gone (moveEnd).
@@ -92,19 +98,8 @@ public static class Scenes
 					r.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(r, "moveEnd"));
 				});
 		}
-		// The buttons start before the controller, which reads what their Start sets up.
-		Scene("CombatScreen", () => {
-				for (int i = 0; i < 6; i++)
-				{
-					pressSkillBtn s = Child<pressSkillBtn>(root, "skillBtn" + (i + 1), null, typeof(UIButton), typeof(TweenByPosition));
-					Child<UILabel>(s, "Label_SkillName"); Child<UISprite>(s, "Sprite_coolDown"); Child<UITexture>(s, "btnTexture");
-					Child<pressQTEBtn>(root, "qteBtn" + (i + 1), q => q.btnNum = i + 1, typeof(UISprite), typeof(UIButton), typeof(TweenByPosition), typeof(TweenScale));
-				}
-				foreach (string side in new[] { "playerBuffer", "playerDeBuffer", "enemyBuffer", "enemyDeBuffer" }) BufferBtns(side);
-				Transform panel = new GameObject("Panel_Symbol", typeof(TweenAlpha)).transform;
-				panel.SetParent(root, false);
-				for (int i = 0; i < 12; i++) Child<UISprite>(panel, "symbol" + (i + 1), null, typeof(TweenScale)).gameObject.SetActive(false);
-			},
+		// The combat screen: the buttons start before the controller, which reads what their Start sets up.
+		Scene("CombatScreen", CombatButtons,
 			// The camera also shakes the screen in an earthquake.
 			Ctl<sceneCtl_combat>(), () => { root.GetChild(0).gameObject.AddComponent<Camera>(); root.GetChild(0).gameObject.AddComponent<TweenRotation>().enabled = false; },
 			Obj<changeQteBtnSkin>("sigilSetBtn", null), Obj<pressPauseBtn>("btn_Pause", null, typeof(UIButton)),
@@ -113,7 +108,7 @@ public static class Scenes
 			Obj<sceneCtl_arenaCombat>("arenaCombat", a => {
 				a.label_combatStartMessage = Child<UISubLabel>(a, "label_combatStartMessage", null, typeof(UILabel), typeof(TweenAlpha));
 				TweenAlpha fade = a.label_combatStartMessage.GetComponent<TweenAlpha>();
-				fade.duration = 2.25f;
+				fade.from = 1f; fade.to = 0f; fade.duration = 2.25f;
 				fade.onFinished.Add(new EventDelegate(a, "combatStart"));
 				a.label_combatStartMessage.gameObject.SetActive(false);
 			}),
@@ -127,73 +122,7 @@ public static class Scenes
 			}, typeof(TweenAlpha), typeof(TweenRotation)),
 			Obj<panel_godGift>("Panel_GodGift", p => { p.godGiftBtns = new combatGodGiftBtn[6]; for (int i = 0; i < 6; i++)
 				p.godGiftBtns[i] = Child<combatGodGiftBtn>(p, "godGiftBtn" + (i + 1), b => { b.myGodGiftNo = i + 1; b.myCrystalType = (GlobatData.crystalType)i; }, typeof(UISprite)); }),
-			() => {
-				sceneCtl_combat c = Find<sceneCtl_combat>();
-				c.skillButtons = root.GetComponentsInChildren<pressSkillBtn>(true).Select(b => b.gameObject).ToArray();
-				c.qteButtons = root.GetComponentsInChildren<pressQTEBtn>(true).Select(b => b.gameObject).ToArray();
-				c.skillButtonPosition = new Vector3[6];
-				Transform symbols = root.Find("Panel_Symbol");
-				c.symbolPanel = symbols.GetComponent<TweenAlpha>();
-				c.symbols = symbols.GetComponentsInChildren<UISprite>(true).Select(x => x.gameObject).ToList();
-				// Set by the fight itself (a rune's effect on screen, the button it sits on).
-				foreach (string f in new[] { "effect_tornado", "effect_shadowBlade", "ParasiticBtn", "blindFightObj", "runeBreakAnimate", "crystalShieldObject" }) Engine.LeaveEmpty(c, f);
-				Find<changeQteBtnSkin>().qteButtons = root.GetComponentsInChildren<pressQTEBtn>(true);
-				GameObject[] buffers = root.GetComponentsInChildren<pressBufferBtn>(true).Select(b => b.gameObject).ToArray();
-				c.playerBufferBtns = buffers.Take(3).ToArray(); c.playerDeBufferBtns = buffers.Skip(3).Take(3).ToArray();
-				c.enemyBufferBtns = buffers.Skip(6).Take(3).ToArray(); c.enemyDeBufferBtns = buffers.Skip(9).ToArray();
-				c.pauseBtn = Find<pressPauseBtn>().GetComponent<UIButton>();
-				c.monsterSkillBtn = Find<pressMonsterSkillBtn>().gameObject;
-				// The monster's picture: a tap on it strikes during the hundred fist.
-				c.monsterBreathImage = Child<UITexture>(root, "monsterBreathImage", null, typeof(combatScreen_monsterBreathImage), typeof(TweenPosition), typeof(TweenHeight), typeof(BoxCollider));
-				c.monsterBreathImage.GetComponent<TweenPosition>().enabled = c.monsterBreathImage.GetComponent<TweenHeight>().enabled = false;
-				// The six god-colour buttons: one held down changes how the hits land.
-				panel_colorLight colour = Child<panel_colorLight>(root, "Panel_ColorLight");
-				for (int i = 1; i <= 6; i++) Child<pressColorBtn>(colour, "colorBtn" + i, b => { b.myColorValue = i; b.panelControl = colour; }, typeof(UISprite), typeof(UIButton));
-				// The monster's name; with the arena title the scene has two sub-labels, so neither stands in for the others.
-				c.monsterName = Child<UISubLabel>(root, "monsterName", null, typeof(UILabel));
-				// The critical sword shows only while a critical hit is ready.
-				c.criticalIcon = Child<UISprite>(root, "criticalIcon");
-				Child<UISprite>(c.criticalIcon, "Sprite_CriticalCountDown");
-				c.criticalIcon.gameObject.SetActive(false);
-				// The cool-down sprites draw from one atlas, whose material the fight swaps.
-				Obj<UIAtlas>("Atlas_CoolDown", null)();
-				UIAtlas atlas = Find<UIAtlas>();
-				foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>(true).Where(x => x.name == "Sprite_coolDown")) sprite.atlas = atlas;
-				// The return button (back from the QTE to the skills) and the guide's message sit on panels of their own.
-				Transform back = new GameObject("Panel_Return").transform;
-				back.SetParent(root, false);
-				c.returnBtn = new GameObject("returnBtn");
-				c.returnBtn.transform.SetParent(back, false);
-				Child<UIButton>(c.returnBtn.transform, "Btn_Return", b => b.onClick.Add(new EventDelegate(c, "returnBtnClick")), typeof(UISprite));
-				c.returnBtn.SetActive(false);
-				// After a paid continue the fight starts paused under the raise message: next, then close.
-				combatScreen_RaisePanel raise = Child<combatScreen_RaisePanel>(root, "Panel_Raise", null, typeof(TweenAlpha));
-				raise.GetComponent<TweenAlpha>().enabled = false;
-				raise.nextBtn = Child<UIButton>(raise, "btn_Next", b => b.onClick.Add(new EventDelegate(raise, "pressNextBtn")), typeof(UISprite)).gameObject;
-				raise.closeBtn = Child<UIButton>(raise, "btn_Close", b => b.onClick.Add(new EventDelegate(raise, "pressCloseBtn")), typeof(UISprite)).gameObject;
-				(c.raiseMessagePanel = raise.gameObject).SetActive(false);
-				// The skill description (a long press, a god gift's first use): its parts found by name, and its close button.
-				UISprite info = Child<UISprite>(root, "Panel_SkillDescription", null, typeof(TweenAlpha));
-				info.GetComponent<TweenAlpha>().enabled = false;
-				Child<UITexture>(info, "Texture_Runeicon"); Child<UISprite>(info, "Sprite_GodGiftIcon"); Child<Transform>(info, "Container_Ability");
-				foreach (string l in new[] { "Label_RuneName", "Label_Description", "Label_Type", "Label_GodName", "Label_NewUnlock" }) Child<UILabel>(info, l);
-				Child<UILabel>(Child<UISprite>(info, "Sprite_Cost"), "Label_Cost"); Child<UILabel>(Child<UISprite>(info, "Sprite_Cooldown"), "Label_Cooldown");
-				Child<pressSkillDescriptionClose>(info, "Sprite_Close", null, typeof(UISprite)).gameObject.SetActive(false);
-				c.skillDescriptionLayer = info.gameObject;
-				// The lose panel's offer: continue (a gem) or not.
-				GameObject lose = c.combatLosePlane = new GameObject("Panel_Lose");
-				lose.transform.SetParent(root, false);
-				Child<UIButton>(lose.transform, "btn_Continue", b => b.onClick.Add(new EventDelegate(c, "pressedContinue")), typeof(UISprite));
-				Child<UIButton>(lose.transform, "btn_DontContinue", b => b.onClick.Add(new EventDelegate(c, "dontContinue")), typeof(UISprite));
-				lose.SetActive(false);
-				sceneCtl_combatGuide guide = Find<sceneCtl_combatGuide>();
-				guide.skill_button = c.skillButtons[5];
-				UISprite message = Child<UISprite>(guide, "Panel_GuideMessage");
-				guide.label_guideMessage = Child<UILabel>(message, "label_guideMessage");
-				guide.btn_msg_nextPage = Child<UIButton>(message, "btn_msg_nextPage", b => b.onClick.Add(new EventDelegate(guide, "nextBtn")), typeof(UISprite)).gameObject;
-				guide.btn_msg_close = Child<UIButton>(message, "btn_msg_close", b => b.onClick.Add(new EventDelegate(guide, "closeBtn")), typeof(UISprite)).gameObject;
-				guide.label_guideMessage.transform.parent.gameObject.SetActive(false);
-			});
+			CombatScreen);
 		// The block shield that a monster's attack drops: a tap on ShieldImage blocks.
 		foreach (string shield in new[] { "Screen_Combat/Btn_Block", "Screen_Combat/Btn_CusedBlock" })
 			Prefab(shield, new[] { typeof(UISprite), typeof(TweenAlpha) }, () => {
@@ -597,6 +526,91 @@ public static class Scenes
 		T c = g.GetComponent<T>() ?? g.AddComponent<T>();
 		set?.Invoke(c);
 		return c;
+	}
+
+	/// The combat screen's skill and QTE buttons (slot numbers 1-6), the buffer icons and the QTE symbols.
+	static void CombatButtons()
+	{
+		for (int i = 0; i < 6; i++)
+		{
+			pressSkillBtn s = Child<pressSkillBtn>(root, "skillBtn" + (i + 1), null, typeof(UIButton), typeof(TweenByPosition));
+			Child<UILabel>(s, "Label_SkillName"); Child<UISprite>(s, "Sprite_coolDown"); Child<UITexture>(s, "btnTexture");
+			Child<pressQTEBtn>(root, "qteBtn" + (i + 1), q => q.btnNum = i + 1, typeof(UISprite), typeof(UIButton), typeof(TweenByPosition), typeof(TweenScale));
+		}
+		foreach (string side in new[] { "playerBuffer", "playerDeBuffer", "enemyBuffer", "enemyDeBuffer" }) BufferBtns(side);
+		Transform panel = new GameObject("Panel_Symbol", typeof(TweenAlpha)).transform;
+		panel.SetParent(root, false);
+		for (int i = 0; i < 12; i++) Child<UISprite>(panel, "symbol" + (i + 1), null, typeof(TweenScale)).gameObject.SetActive(false);
+	}
+
+	/// The rest of the combat screen as the controller finds it: its arrays, the objects that start
+	/// out hidden, the panels whose buttons the player taps, the guide's message.
+	static void CombatScreen()
+	{
+		sceneCtl_combat c = Find<sceneCtl_combat>();
+		c.skillButtons = root.GetComponentsInChildren<pressSkillBtn>(true).Select(b => b.gameObject).ToArray();
+		c.qteButtons = root.GetComponentsInChildren<pressQTEBtn>(true).Select(b => b.gameObject).ToArray();
+		c.skillButtonPosition = new Vector3[6];
+		Transform symbols = root.Find("Panel_Symbol");
+		c.symbolPanel = symbols.GetComponent<TweenAlpha>();
+		c.symbols = symbols.GetComponentsInChildren<UISprite>(true).Select(x => x.gameObject).ToList();
+		// Set by the fight itself (a rune's effect on screen, the button it sits on).
+		foreach (string f in new[] { "effect_tornado", "effect_shadowBlade", "ParasiticBtn", "blindFightObj", "runeBreakAnimate", "crystalShieldObject" }) Engine.LeaveEmpty(c, f);
+		Find<changeQteBtnSkin>().qteButtons = root.GetComponentsInChildren<pressQTEBtn>(true);
+		GameObject[] buffers = root.GetComponentsInChildren<pressBufferBtn>(true).Select(b => b.gameObject).ToArray();
+		c.playerBufferBtns = buffers.Take(3).ToArray(); c.playerDeBufferBtns = buffers.Skip(3).Take(3).ToArray();
+		c.enemyBufferBtns = buffers.Skip(6).Take(3).ToArray(); c.enemyDeBufferBtns = buffers.Skip(9).ToArray();
+		c.pauseBtn = Find<pressPauseBtn>().GetComponent<UIButton>();
+		c.monsterSkillBtn = Find<pressMonsterSkillBtn>().gameObject;
+		// The monster's picture: a tap on it strikes during the hundred fist.
+		c.monsterBreathImage = Child<UITexture>(root, "monsterBreathImage", null, typeof(combatScreen_monsterBreathImage), typeof(TweenPosition), typeof(TweenHeight), typeof(BoxCollider));
+		c.monsterBreathImage.GetComponent<TweenPosition>().enabled = c.monsterBreathImage.GetComponent<TweenHeight>().enabled = false;
+		// The six god-colour buttons: one held down changes how the hits land.
+		panel_colorLight colour = Child<panel_colorLight>(root, "Panel_ColorLight");
+		for (int i = 1; i <= 6; i++) Child<pressColorBtn>(colour, "colorBtn" + i, b => { b.myColorValue = i; b.panelControl = colour; }, typeof(UISprite), typeof(UIButton));
+		// The monster's name; with the arena title the scene has two sub-labels, so neither stands in for the others.
+		c.monsterName = Child<UISubLabel>(root, "monsterName", null, typeof(UILabel));
+		// The critical sword shows only while a critical hit is ready.
+		c.criticalIcon = Child<UISprite>(root, "criticalIcon");
+		Child<UISprite>(c.criticalIcon, "Sprite_CriticalCountDown");
+		c.criticalIcon.gameObject.SetActive(false);
+		// The cool-down sprites draw from one atlas, whose material the fight swaps.
+		UIAtlas atlas = Child<UIAtlas>(root, "Atlas_CoolDown");
+		foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>(true).Where(x => x.name == "Sprite_coolDown")) sprite.atlas = atlas;
+		// The return button (back from the QTE to the skills) and the guide's message sit on panels of their own.
+		Transform back = new GameObject("Panel_Return").transform;
+		back.SetParent(root, false);
+		c.returnBtn = new GameObject("returnBtn");
+		c.returnBtn.transform.SetParent(back, false);
+		Child<UIButton>(c.returnBtn.transform, "Btn_Return", b => b.onClick.Add(new EventDelegate(c, "returnBtnClick")), typeof(UISprite));
+		c.returnBtn.SetActive(false);
+		// After a paid continue the fight starts paused under the raise message: next, then close.
+		combatScreen_RaisePanel raise = Child<combatScreen_RaisePanel>(root, "Panel_Raise", null, typeof(TweenAlpha));
+		raise.GetComponent<TweenAlpha>().enabled = false;
+		raise.nextBtn = Child<UIButton>(raise, "btn_Next", b => b.onClick.Add(new EventDelegate(raise, "pressNextBtn")), typeof(UISprite)).gameObject;
+		raise.closeBtn = Child<UIButton>(raise, "btn_Close", b => b.onClick.Add(new EventDelegate(raise, "pressCloseBtn")), typeof(UISprite)).gameObject;
+		(c.raiseMessagePanel = raise.gameObject).SetActive(false);
+		// The skill description (a long press, a god gift's first use): its parts found by name, and its close button.
+		UISprite info = Child<UISprite>(root, "Panel_SkillDescription", null, typeof(TweenAlpha));
+		info.GetComponent<TweenAlpha>().enabled = false;
+		Child<UITexture>(info, "Texture_Runeicon"); Child<UISprite>(info, "Sprite_GodGiftIcon"); Child<Transform>(info, "Container_Ability");
+		foreach (string l in new[] { "Label_RuneName", "Label_Description", "Label_Type", "Label_GodName", "Label_NewUnlock" }) Child<UILabel>(info, l);
+		Child<UILabel>(Child<UISprite>(info, "Sprite_Cost"), "Label_Cost"); Child<UILabel>(Child<UISprite>(info, "Sprite_Cooldown"), "Label_Cooldown");
+		Child<pressSkillDescriptionClose>(info, "Sprite_Close", null, typeof(UISprite)).gameObject.SetActive(false);
+		c.skillDescriptionLayer = info.gameObject;
+		// The lose panel's offer: continue (a gem) or not.
+		GameObject lose = c.combatLosePlane = new GameObject("Panel_Lose");
+		lose.transform.SetParent(root, false);
+		Child<UIButton>(lose.transform, "btn_Continue", b => b.onClick.Add(new EventDelegate(c, "pressedContinue")), typeof(UISprite));
+		Child<UIButton>(lose.transform, "btn_DontContinue", b => b.onClick.Add(new EventDelegate(c, "dontContinue")), typeof(UISprite));
+		lose.SetActive(false);
+		sceneCtl_combatGuide guide = Find<sceneCtl_combatGuide>();
+		guide.skill_button = c.skillButtons[5];
+		UISprite message = Child<UISprite>(guide, "Panel_GuideMessage");
+		guide.label_guideMessage = Child<UILabel>(message, "label_guideMessage");
+		guide.btn_msg_nextPage = Child<UIButton>(message, "btn_msg_nextPage", b => b.onClick.Add(new EventDelegate(guide, "nextBtn")), typeof(UISprite)).gameObject;
+		guide.btn_msg_close = Child<UIButton>(message, "btn_msg_close", b => b.onClick.Add(new EventDelegate(guide, "closeBtn")), typeof(UISprite)).gameObject;
+		guide.label_guideMessage.transform.parent.gameObject.SetActive(false);
 	}
 
 	/// A buffer icon of the combat screen (one of three a side), with the parts it finds by name.

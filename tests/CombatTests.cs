@@ -58,7 +58,7 @@ public class CombatTests : GameTest
 		// level-5 power, raised by half.
 		GlobatData.setRuneLv(Dagger, 5);
 		GlobatData.setRuneCrystalPercentage(Dagger, GlobatData.crystalType.CRYSTAL_WHITE, 50);
-		Monster monster = Meet(Monster.MonsterList.MON999_WEAK_RAT);
+		Monster monster = Meet(Monster.MonsterList.MON057_GIANT_BAT);
 		Assert.Equal(GlobatData.crystalType.CRYSTAL_PURPLE, monster.crystalType);
 		Run("load CombatScreen", "wait 0.5");
 		int hp = (int)monster.maxHp;
@@ -122,6 +122,27 @@ public class CombatTests : GameTest
 	}
 
 	[Fact]
+	public void PauseHoldsTheFightAndAGodGiftIsUsedUp()
+	{
+		NewPlayer();
+		GlobatData.setPlayerGodGift(1, GodGift.GodGiftList.GOD_GIFT_EYE_MAGIC);
+		Meet(Rat);
+		Run("load CombatScreen", "wait 0.5", "click btn_Pause", "wait 10");
+		Assert.Equal(GlobatData.playerHP(), PlayerHP);
+		Run("click btn_Pause", "wait 0.5");
+		// The red slot's gift: its rune's buffer on the player, the slot emptied; its first use
+		// shows its description (and pauses) until closed.
+		Run("click godGiftBtn1", "wait 0.5");
+		sceneCtl_combat combat = Object.FindObjectOfType<sceneCtl_combat>();
+		Rune.RuneGameList gift = GodGift.getGodGiftRuneID(GodGift.GodGiftList.GOD_GIFT_EYE_MAGIC, GlobatData.crystalType.CRYSTAL_RED);
+		Assert.True(Buffer.checkHasBuffer(combat.player, gift));
+		Assert.Equal(GodGift.GodGiftList.GOD_GIFT_NONE, GlobatData.getPlayerGodGift(1));
+		Assert.True(combat.gameIsPause());
+		Run("click Sprite_Close", "wait 0.5");
+		Assert.False(combat.gameIsPause());
+	}
+
+	[Fact]
 	public void WinCountsTheKillAddsTheLootAndGoesBackToTheAdventure()
 	{
 		NewPlayer();
@@ -159,7 +180,7 @@ public class CombatTests : GameTest
 		NewPlayer();
 		GlobatData.setRuneLv(Dagger, 5);
 		GlobatData.addGem(1);
-		Monster monster = Meet(Monster.MonsterList.MON999_WEAK_RAT);
+		Monster monster = Meet(Monster.MonsterList.MON057_GIANT_BAT);
 		Run("load CombatScreen", "wait 0.5");
 		Cast(6);
 		Run("wait 40");
@@ -180,8 +201,6 @@ public class CombatTests : GameTest
 		Launch();
 		Run(ToGuide);
 		Run("call sceneCtl_gameGuide startGide", "wait 3");
-		// The guide's weak rat (its table row is a placeholder) falls to one punch.
-		GlobatData.gv().combatEnemy.maxHp = GlobatData.gv().combatEnemy.hp = 10;
 		Run("wait 8");
 		Assert.Equal("CombatScreen", Scene);
 		// After the first bite the guide stops the fight and explains; closing it frees the punch.
@@ -199,15 +218,17 @@ public class CombatTests : GameTest
 	public void ArenaFightWaitsForItsTitleAndALossGoesToTheRanks()
 	{
 		NewPlayer();
-		// As the arena's start does.
-		GlobatData.gv().isArenaFight = true;
-		GlobatData.gv().arenaRound = 0;
-		GlobatData.gv().combatEnemy = Monster.getArenaMonster(0, false);
-		GlobatData.gv().adventure_HP = GlobatData.playerRealHP();
-		Run("load CombatScreen", "wait 1.5");
+		GlobatData.setGold(800);
+		Run("load StageSelect", "wait 2", "call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Arena", "wait 2",
+			"call sceneCtl_Arena displayDeathMatchArena", "call sceneCtl_Arena startArenaBattle", "wait 3");
+		Assert.Equal("CombatScreen", Scene);
 		Assert.Equal("Arena_Message_StartCombat", Label("label_combatStartMessage"));
+		// Under the title nothing can be cast and the monster waits; when it fades the fight starts.
 		Run("click skillBtn6");
+		Assert.Null(GameObject.Find("Panel_Symbol/symbol1"));
 		Assert.Equal(GlobatData.playerRealHP(), PlayerHP);
+		Run("wait 2.5", "click skillBtn6");
+		Assert.NotNull(GameObject.Find("Panel_Symbol/symbol1"));
 		Run("wait 60");
 		Assert.Equal("SubScene_ArenaRank", Scene);
 	}

@@ -144,6 +144,23 @@ public class StageTests : GameTest
 	}
 
 	[Fact]
+	public void APotionOfASlotIsDrunkInTheDungeon()
+	{
+		Launch();
+		Run(ToMainMenu);
+		GlobatData.setCurrentPotion(1, Potion.PotionID.Heal_L);
+		Run("load StageSelect", "wait 2", "click D1", "wait 1", "click Stage1", "call sceneCtl_dungeonSelect playExploreBGM", "wait 2", "wait 4", "click btn_no");
+		G.adventure_HP = 10;
+		Run("click potionBtn01");
+		Assert.Equal("POTION_Heal_L", Label("label_pdes_name"));
+		Assert.True(Explore.isPause);
+		Run("call potionPanel confirmToUsePotion", "wait 1");
+		Assert.Equal(10 + (int)(GlobatData.playerHP() * 0.5f), G.adventure_HP);
+		Assert.Equal(Potion.PotionID.None, GlobatData.getCurrentPotion(1));
+		Assert.False(Explore.isPause);
+	}
+
+	[Fact]
 	public void AnEncounterLoadsTheCombatScreenWithAMonsterOfTheDungeon()
 	{
 		Explore1(1);
