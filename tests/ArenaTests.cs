@@ -9,21 +9,19 @@ using A = GlobatData.arenaData;
 /// (entry, ladder preview, rank screen, leaderboard) and the endless tower's floors and mark point.
 public class ArenaTests : GameTest
 {
-	static readonly string[] ToStageSelect = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5",
-		"load StageSelect", "wait 2" };
+	/// A new game at the stage select.
+	void AtStageSelect() { NewPlayer("load StageSelect", "wait 2"); }
+
+	/// The bar opened from the endless tower's panel.
+	void TowerBar() { Run("call panelEndlessTower goBar"); OpenOver("SubScene_Bar"); }
 
 	/// A new game at the stage select with this much gold, a sub-screen opened over it as its buttons do.
 	void Open(string subScene, uint gold = 300)
 	{
-		Launch();
-		Run(ToStageSelect);
+		AtStageSelect();
 		GlobatData.setGold(gold);
-		Run("call GlobatData setAdditiveLevel 0 0.5 1 " + subScene, "wait 2");
+		OpenOver(subScene);
 	}
-
-	static string Message() { return Label("label_message"); }
 
 	static bool AskedToBuy() { return UnityEngine.Object.FindObjectOfType<askIAPPanel>() != null; }
 
@@ -58,7 +56,7 @@ public class ArenaTests : GameTest
 
 		// The fight with the target monster marks it complete, as the combat does.
 		GlobatData.changeGlobalMissionProgress(Mission.MissionProgress.MP_COMPLETE);
-		Run("call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Bar", "wait 2");
+		OpenOver("SubScene_Bar");
 		Assert.True(GameObject.Find("label_misionComplete") != null);
 		Run("call sceneCtl_Bar talkStart", "wait 1", "click btn_no", "wait 1");
 		Assert.Equal(300u + (uint)m.level, GlobatData.getGold());
@@ -110,9 +108,8 @@ public class ArenaTests : GameTest
 	[Fact]
 	public void EndlessTowerMissionIsTakenAndItsChestOpened()
 	{
-		Launch();
-		Run(ToStageSelect);
-		Run("call panelEndlessTower goBar", "call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Bar", "wait 2");
+		AtStageSelect();
+		TowerBar();
 		Assert.Equal("100", Label("etRumorCostLabel"));
 		Run("call sceneCtl_Bar talkStart", "wait 1", "click btn_no", "wait 1", "click btn_option01", "wait 1", "click btn_no");
 		Mission m = GlobatData.getGlobalETMission();
@@ -122,7 +119,7 @@ public class ArenaTests : GameTest
 
 		// The mission's monsters beaten in the tower mark it complete, as the combat does.
 		GlobatData.changeGlobalETMissionProgress(Mission.MissionProgress.MP_COMPLETE);
-		Run("call panelEndlessTower goBar", "call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Bar", "wait 2");
+		TowerBar();
 		Run("call sceneCtl_Bar talkStart", "wait 1", "click btn_no", "wait 1");
 		Assert.Equal(Mission.MissionProgress.MP_NO_MISSION, GlobatData.getGlobalETMission().progress);
 		Run("click btn_Chest", "wait 1", "call btn_chest_press enableResourceValueLabel", "wait 3.5");
@@ -136,15 +133,14 @@ public class ArenaTests : GameTest
 	[Fact]
 	public void EndlessTowerMissionFailsWhenTheFloorLeavesItsRange()
 	{
-		Launch();
-		Run(ToStageSelect);
-		Run("call panelEndlessTower goBar", "call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Bar", "wait 2");
+		AtStageSelect();
+		TowerBar();
 		Run("call sceneCtl_Bar talkStart", "wait 1", "click btn_no", "wait 1", "click btn_option01", "wait 1", "click btn_no");
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_FLOOR, GlobatData.getGlobalETMission().maxFloor);
 		Assert.Equal(Mission.MissionProgress.MP_ON_GOING, GlobatData.getGlobalETMission().progress);
 		GlobatData.addEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_FLOOR, 1);
 		Assert.Equal(Mission.MissionProgress.MP_FAIL, GlobatData.getGlobalETMission().progress);
-		Run("call panelEndlessTower goBar", "call GlobatData setAdditiveLevel 0 0.5 1 SubScene_Bar", "wait 2");
+		TowerBar();
 		Assert.True(GameObject.Find("label_endlessMisionFail") != null);
 		Run("call sceneCtl_Bar talkStart", "wait 1");
 		Assert.Equal("[000000]ETmission_fail_mission[-]", Message());
@@ -271,19 +267,6 @@ public class ArenaTests : GameTest
 		Assert.Equal("250勝徽章", UnityEngine.Object.FindObjectOfType<sceneCtl_Rank>().rankEmblemSprite.spriteName);
 	}
 
-	/// Taps a skill button, then the QTE button of each symbol it shows, first to last.
-	void Cast(int slot)
-	{
-		Run("click skillBtn" + slot);
-		for (int i = 0; i < 20; i++)
-		{
-			GameObject symbol = null;
-			foreach (Transform t in GameObject.Find("Panel_Symbol").transform) if (t.gameObject.activeSelf) { symbol = t.gameObject; break; }
-			if (symbol == null) return;
-			Run("click qteBtn" + symbol.GetComponent<UISprite>().spriteName.Substring("qteSymbol".Length));
-		}
-	}
-
 	[Fact]
 	public void LadderFightWonThroughTheCombatIsRankedOnLeaving()
 	{
@@ -312,8 +295,7 @@ public class ArenaTests : GameTest
 	[Fact]
 	public void EndlessTowerFloorWonRaisesTheFloorAndTheScore()
 	{
-		Launch();
-		Run(ToStageSelect);
+		AtStageSelect();
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_STAGE, 5);
 		// The tower's boss beaten on the last stage of floor 1, as the combat leaves it.
 		GlobatData.gv().isBossFight = true;
@@ -329,8 +311,7 @@ public class ArenaTests : GameTest
 	[Fact]
 	public void MarkPointIsSavedForASymbolAndReturnedTo()
 	{
-		Launch();
-		Run(ToStageSelect);
+		AtStageSelect();
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_SAVE_SYMBOL, 2);
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_FLOOR, 3);
 		Run("call panelEndlessTower displaySavePanel", "call panelEndlessTower displayMarkConfirm", "call panelEndlessTower pressYesBtn", "wait 1");
@@ -349,13 +330,11 @@ public class ArenaTests : GameTest
 	[Fact]
 	public void DyingInTheTowerReturnsToTheMarkOnTheNextLaunch()
 	{
-		Launch();
-		Run(ToStageSelect);
+		AtStageSelect();
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_FLOOR, 7);
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_RESPAWN_FLOOR, 4);
 		GlobatData.setEndlessTowerDB(ET.ENDLESS_TOWER_NEAR_DEAD, 1);
-		Launch();
-		Run(ToStageSelect);
+		AtStageSelect();
 		Assert.Equal(4, GlobatData.getEndlessTowerDB(ET.ENDLESS_TOWER_CURRENT_FLOOR));
 		Assert.Equal(0, GlobatData.getEndlessTowerDB(ET.ENDLESS_TOWER_RESPAWN_FLOOR));
 		Assert.Equal(0, GlobatData.getEndlessTowerDB(ET.ENDLESS_TOWER_NEAR_DEAD));

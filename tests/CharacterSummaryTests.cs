@@ -10,10 +10,6 @@ using US = UnlimitedSkill.UnlimitedSkillID;
 /// enhance, through the scene's buttons and controller.
 public class CharacterSummaryTests : GameTest
 {
-	static readonly string[] ToMainMenu = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5" };
-
 	const R Dagger = R.RUNE_ATTACK_DMG_WP_DAGGER;
 	const R ShortSword = R.RUNE_ATTACK_DMG_WP_SHORT_SWORD;
 
@@ -21,8 +17,7 @@ public class CharacterSummaryTests : GameTest
 	/// attack rune, then on the summary.
 	void OnSummary()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		GlobatData.giveRune(ShortSword);
 		Run("load CharacterSummary", "wait 1");
 	}
@@ -30,13 +25,15 @@ public class CharacterSummaryTests : GameTest
 	/// The dagger of slot 6 chosen in its list and its enhance panel opened.
 	void EnhanceDagger() { Run("click btn_Skill6", "wait 1", "call sceneCtl_characterSum setRuneCrystalDisplay", "call sceneCtl_characterSum setRuneCrystalPercentageDisplay"); }
 
+	/// The unlimited skills' panel opened and the enhance panel of the fourth skill shown.
+	void OpenEnhance() { Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem4", "call unlimitedSkillPanel displayEnhancePanel", "wait 1"); }
+
 	static string[] Clicks(string name, int times) { return Enumerable.Repeat("click " + name, times).ToArray(); }
 
 	[Fact]
 	public void SummaryShowsLevelStatsResourcesAndGod()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		GlobatData.setShard(12);
 		GlobatData.setGem(3);
 		GlobatData.setPlayerGod(2);
@@ -183,7 +180,7 @@ public class CharacterSummaryTests : GameTest
 		GlobatData.setGold(40000);
 		GlobatData.setShard(30);
 		GlobatData.setCrystal(C.CRYSTAL_RED, 150);
-		Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem4", "call unlimitedSkillPanel displayEnhancePanel", "wait 1");
+		OpenEnhance();
 		Run(Clicks("btn_USCrystal_red", 100));
 		Run("click btn_USRune", "wait 1", "click USRuneItem1", "click btn_USRuneOK", "wait 1", "call ultimateSkillEnhancePanel startEnhance", "wait 15",
 			"click btn_USResultOK", "wait 2");
@@ -207,7 +204,7 @@ public class CharacterSummaryTests : GameTest
 		GlobatData.setGold(30000);
 		GlobatData.setShard(20);
 		GlobatData.setCrystal(C.CRYSTAL_RED, 100);
-		Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem4", "call unlimitedSkillPanel displayEnhancePanel", "wait 1");
+		OpenEnhance();
 		Run(Clicks("btn_USCrystal_red", 100));
 		Run("click btn_USRune", "wait 1", "click USRuneItem1", "click btn_USRuneOK", "wait 1", "call ultimateSkillEnhancePanel startEnhance", "wait 20");
 		Assert.Null(GameObject.Find("btn_USResultOK"));
@@ -226,7 +223,7 @@ public class CharacterSummaryTests : GameTest
 		GlobatData.setGold(100);
 		GlobatData.setShard(30);
 		GlobatData.setCrystal(C.CRYSTAL_RED, 150);
-		Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem4", "call unlimitedSkillPanel displayEnhancePanel", "wait 1");
+		OpenEnhance();
 		Run("click btn_USRune");
 		Assert.Equal(Localization.Get("USEnhanceMsg_CrystalNotEnough"), Object.FindObjectOfType<ultimateSkillEnhancePanel>().label_wm.text);
 		Assert.Null(GameObject.Find("ScrollView_USRune"));

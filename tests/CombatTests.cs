@@ -5,10 +5,6 @@ using Xunit;
 /// buffers, the win and the lose paths, the tutorial fight.
 public class CombatTests : GameTest
 {
-	static readonly string[] ToGuide = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6" };
-
 	const Rune.RuneGameList Dagger = Rune.RuneGameList.RUNE_ATTACK_DMG_WP_DAGGER;
 	const Rune.RuneGameList Aim = Rune.RuneGameList.RUNE_BUFFER_DIR_SK_AIM;
 	const Monster.MonsterList Rat = Monster.MonsterList.MON001_RAT;
@@ -26,26 +22,6 @@ public class CombatTests : GameTest
 		GlobatData.gv().combatEnemy = monster;
 		GlobatData.gv().adventure_HP = GlobatData.playerHP();
 		return monster;
-	}
-
-	void NewPlayer()
-	{
-		Launch();
-		Run(ToGuide);
-		Run("call sceneCtl_gameGuide skipGuide", "wait 5");
-	}
-
-	/// Taps a skill button, then the QTE button of each symbol it shows, first to last.
-	void Cast(int slot)
-	{
-		Run("click skillBtn" + slot);
-		for (int i = 0; i < 20; i++)
-		{
-			GameObject symbol = null;
-			foreach (Transform t in GameObject.Find("Panel_Symbol").transform) if (t.gameObject.activeSelf) { symbol = t.gameObject; break; }
-			if (symbol == null) return;
-			Run("click qteBtn" + symbol.GetComponent<UISprite>().spriteName.Substring("qteSymbol".Length));
-		}
 	}
 
 	static float PlayerHP { get { return Object.FindObjectOfType<sceneCtl_combat>().player.hp; } }

@@ -4,10 +4,6 @@ using Xunit;
 /// The combat result screen: loot saved, EXP and level up, stage progress, where it goes on to.
 public class ResultTests : GameTest
 {
-	static readonly string[] ToMainMenu = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5" };
-
 	/// A new player who has just beaten the boss of a stage (the first stage of the first dungeon
 	/// unless told otherwise); the goal hands the adventure's totals to the result screen.
 	static GV WonStage(DungeonList.dungeonID stage = DungeonList.dungeonID.STAGE_ID_D1S1, int hexValue = 1, bool final = false)
@@ -22,12 +18,10 @@ public class ResultTests : GameTest
 
 	static bool Active(string name) { GameObject g = GameObject.Find(name); return g != null && g.activeInHierarchy; }
 
-	void Start() { Launch(); Run(ToMainMenu); }
-
 	[Fact]
 	public void BossWinSavesTheAdventureLoot()
 	{
-		Start();
+		NewPlayer();
 		GV g = WonStage();
 		g.adventure_Gold = 120; g.adventure_Shard = 7; g.adventure_Crystal_Red = 3;
 		g.adventure_GogGift.Add(GodGift.GodGiftList.GOD_GIFT_GOD_GREEN);
@@ -48,7 +42,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void ExpReachingTheThresholdLevelsUpAndWaitsForTheLevelUpWindow()
 	{
-		Start();
+		NewPlayer();
 		WonStage().combatLootEXP = 50;  // with the stage's 50: exactly the 100 that level 1 needs
 		Run("call GlobatData goToCombatResultScreen", "wait 8");
 		Assert.Equal(2f, GlobatData.playerLV());
@@ -64,7 +58,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void AtTheLevelCapExpStopsOneBelowTheThreshold()
 	{
-		Start();
+		NewPlayer();
 		int threshold = Player.getLevelUpExp(GlobatData.MAX_PLAYER_LEVEL);
 		GlobatData.setPlayerLV(GlobatData.MAX_PLAYER_LEVEL);
 		GlobatData.setPlayerEXP(threshold - 10);
@@ -78,7 +72,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void ClearingTheFirstStageOpensTheNextAndTheTapReturnsToStageSelect()
 	{
-		Start();
+		NewPlayer();
 		WonStage();
 		Run("call GlobatData goToCombatResultScreen", "wait 8", "click tapLayer", "wait 5");
 		Assert.Equal(1 | 2, GlobatData.getStageProgress("D1_Name"));
@@ -92,7 +86,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void TheLastStageOfADungeonOpensTheNextDungeon()
 	{
-		Start();
+		NewPlayer();
 		WonStage(DungeonList.dungeonID.STAGE_ID_D1S5, 16, true);
 		int rank = GlobatData.getPlayerData(GlobatData.playerData.eEXPLORE_PLAYER_RANK);
 		Run("call GlobatData goToCombatResultScreen", "wait 1");
@@ -105,7 +99,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void AHiddenStageIsSavedAsExplored()
 	{
-		Start();
+		NewPlayer();
 		DungeonList.dungeonID hidden = DungeonList.getHiddenMapID("D3_Name", GlobatData.HiddenStageValue.H2);
 		WonStage(hidden, 2);
 		Run("call GlobatData goToCombatResultScreen", "wait 1");
@@ -115,7 +109,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void TheFifthStageOfATowerFloorMovesUpAFloorAndScores()
 	{
-		Start();
+		NewPlayer();
 		GlobatData.setEndlessTowerDB(GlobatData.endlessTowerDB.ENDLESS_TOWER_CURRENT_STAGE, 5);
 		GV g = GlobatData.gv();
 		g.stageType = DungeonList.stageType.STAGE_TYPE_ENDLESS_TOWER;
@@ -134,7 +128,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void ALuckyChestFightPaysItsOwnLootAndGoesBackToTheStore()
 	{
-		Start();
+		NewPlayer();
 		GV g = GlobatData.gv();
 		g.isLuckyChestFight = true;
 		g.combatLootGold = 25;
@@ -147,7 +141,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void NeverAskEndsTheRatingPromptAndLetsTheTapOn()
 	{
-		Start();
+		NewPlayer();
 		GlobatData.setDungeonProgress(2);
 		for (int i = 0; i < 12 && !Active("panel_rateGame"); i++)
 		{
@@ -165,7 +159,7 @@ public class ResultTests : GameTest
 	[Fact]
 	public void TheRemoveAdPurchaseStaysUnpaid()
 	{
-		Start();
+		NewPlayer();
 		GlobatData.SetGameGuide02Bit(GlobatData.GameGuideList.OPTION_GUIDE_RUNE_EQUIP);
 		GlobatData.SetGameGuide02Bit(GlobatData.GameGuideList.HAS_RATE_GAME);
 		WonStage();

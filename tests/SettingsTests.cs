@@ -11,12 +11,7 @@ using Object = UnityEngine.Object;
 /// cloud save, from the main menu on.
 public class SettingsTests : GameTest
 {
-	static readonly string[] ToSettings = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5",
-		"load SettingScreen", "wait 1" };
-
-	void Settings() { Launch(); Run(ToSettings); }
+	void Settings() { NewPlayer("load SettingScreen", "wait 1"); }
 
 	/// The server stand-in answers on a thread-pool thread: runs frames until the answer has been used.
 	static void Until(Func<bool> done)
@@ -154,8 +149,6 @@ public class SettingsTests : GameTest
 		Assert.Equal(Localization.Get("UI_MsgPC_InvalidCode"), Exchange(""));
 		Assert.Equal(300u, GlobatData.getGold());
 	}
-
-	static string Message() { return Label("label_message"); }
 
 	/// Presses a cloud-save button and runs frames until the screen shows the message it ends on.
 	void Press(string method, string message)

@@ -7,25 +7,26 @@ using Xunit;
 /// dungeon exploration (its events, chests, the rat hunt, encounters, the end and the exit).
 public class StageTests : GameTest
 {
-	static readonly string[] ToMainMenu = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5" };
-
 	static GV G { get { return GlobatData.gv(); } }
 
 	static sceneCtl_dungeonExplore Explore { get { return Object.FindObjectOfType<sceneCtl_dungeonExplore>(); } }
 
-	static string Ask() { askIAPPanel a = Object.FindObjectOfType<askIAPPanel>(); return a == null ? null : a.messageLabel.text; }
-
 	/// A new game at the stage select, after the save has been given what the test needs.
 	void StageSelect(uint gold = 300, uint gems = 0, System.Action save = null)
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		GlobatData.setGold(gold);
 		GlobatData.setGem(gems);
 		save?.Invoke();
 		Run("load StageSelect", "wait 2");
+	}
+
+	/// The stage select with the given gems, the given dungeon reached and chosen, and one of the
+	/// five map shards of its fifth hidden stage found.
+	void HiddenStageSelect(int dungeon, uint gems)
+	{
+		StageSelect(gems: gems, save: () => { GlobatData.setDungeonProgress(dungeon); GlobatData.setLastSelectedRegion(dungeon);
+			GlobatData.setHiddenStageProgress("D" + dungeon + "_Name", GlobatData.HiddenStageValue.H5, 1); });
 	}
 
 	/// Into the first stage as a new player goes, with the stage's nodes and events narrowed to the
@@ -79,8 +80,7 @@ public class StageTests : GameTest
 	[Fact]
 	public void AHiddenStageMissingShardsAreBoughtWithAGemEach()
 	{
-		StageSelect(gems: 10, save: () => { GlobatData.setDungeonProgress(3); GlobatData.setLastSelectedRegion(3);
-			GlobatData.setHiddenStageProgress("D3_Name", GlobatData.HiddenStageValue.H5, 1); });
+		HiddenStageSelect(3, 10);
 		Run("click D3", "wait 1", "click Hidden5");
 		Assert.Equal("DS_ShortMapShardName:1/5", Label("Hidden5/Label_StageName/Label_MapSardName"));
 		Run("call sceneCtl_dungeonSelect playExploreBGM", "wait 1", "click btn_yes", "wait 2");
@@ -93,8 +93,7 @@ public class StageTests : GameTest
 	[Fact]
 	public void AHiddenStageShardExchangeWithTooFewGemsAsksForGems()
 	{
-		StageSelect(gems: 3, save: () => { GlobatData.setDungeonProgress(3); GlobatData.setLastSelectedRegion(3);
-			GlobatData.setHiddenStageProgress("D3_Name", GlobatData.HiddenStageValue.H5, 1); });
+		HiddenStageSelect(3, 3);
 		Run("click D3", "wait 1", "click Hidden5", "call sceneCtl_dungeonSelect playExploreBGM", "wait 1", "click btn_yes", "wait 2");
 		Assert.Equal("IAP_Message_ExchangeDiamon", Ask());
 		Assert.Equal(3u, GlobatData.getGem());
@@ -146,8 +145,7 @@ public class StageTests : GameTest
 	[Fact]
 	public void APotionOfASlotIsDrunkInTheDungeon()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		GlobatData.setCurrentPotion(1, Potion.PotionID.Heal_L);
 		Run("load StageSelect", "wait 2", "click D1", "wait 1", "click Stage1", "call sceneCtl_dungeonSelect playExploreBGM", "wait 2", "wait 4", "click btn_no");
 		G.adventure_HP = 10;
@@ -219,8 +217,7 @@ public class StageTests : GameTest
 	[Fact]
 	public void TheRatHuntPaysByTheRatsShot()
 	{
-		StageSelect(gems: 10, save: () => { GlobatData.setDungeonProgress(4); GlobatData.setLastSelectedRegion(4);
-			GlobatData.setHiddenStageProgress("D4_Name", GlobatData.HiddenStageValue.H5, 1); });
+		HiddenStageSelect(4, 10);
 		Run("click D4", "wait 1", "click Hidden5", "call sceneCtl_dungeonSelect playExploreBGM", "wait 1", "click btn_yes", "wait 2");
 		G.sortExploreEvent(0, 0);
 		Run("wait 4", "click btn_no", "wait 3", "click btn_no", "wait 1.5", "click btn_no");

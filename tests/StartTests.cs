@@ -4,15 +4,10 @@ using Xunit;
 /// The way from launch to the main menu, through the player's scenes and commands.
 public class StartTests : GameTest
 {
-	static readonly string[] ToMainMenu = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5" };
-
 	[Fact]
 	public void FirstLaunchReachesMainMenuWithTheStartingState()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		Assert.Equal("MainMenu", Scene);
 		Assert.Equal("English", GlobatData.getLocalizeLanguage());
 		Assert.Equal(300u, GlobatData.getGold());
@@ -23,8 +18,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void SecondLaunchSkipsTheLanguagePanel()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		Launch();
 		Run("call sceneCTL_permission btn_allow", "wait 1");
 		Assert.Equal("Logo", Scene);
@@ -52,8 +46,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void MusicAndSoundSwitchesAreSaved()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		Run("call sceneCtl_mainMenu musicOff", "call sceneCtl_mainMenu soundOff");
 		Launch();
 		Assert.False(GlobatData.GetMusicOnOff());
@@ -63,8 +56,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void TwentyOneTapsUnlockTheDebugPanel()
 	{
-		Launch();
-		Run(ToMainMenu);
+		NewPlayer();
 		for (int i = 0; i < 21; i++) Run("click debug_label");
 		Run("load MainMenu", "wait 0.5");
 		Assert.True(Object.FindObjectOfType<sceneCtl_Debug>() != null);

@@ -5,26 +5,14 @@ using Xunit;
 /// The store: lucky chest, potions, gem purchases and exchanges, maps and skins, from the main menu on.
 public class StoreTests : GameTest
 {
-	static readonly string[] ToStore = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5",
-		"load StoreList", "wait 1" };
-
 	/// Launches a new game into the store with the given resources.
 	void Store(uint gold = 300, uint gems = 0, uint shards = 0)
 	{
-		Launch();
-		Run(ToStore);
+		NewPlayer("load StoreList", "wait 1");
 		GlobatData.setGold(gold);
 		GlobatData.setGem(gems);
 		GlobatData.setShard(shards);
 	}
-
-	/// A sub-screen of the store, opened over it as its buttons do.
-	void Open(string subScene) { Run("call GlobatData setAdditiveLevel 0 0.5 1 " + subScene, "wait 2"); }
-
-	/// The message of the panel that asks the player to buy what is missing.
-	static string Ask() { askIAPPanel a = Object.FindObjectOfType<askIAPPanel>(); return a == null ? null : a.messageLabel.text; }
 
 	static void Click(string name, int times) { for (int i = 0; i < times; i++) Host.Click(name); }
 
@@ -116,7 +104,7 @@ public class StoreTests : GameTest
 	public void GoldAndShardsAreBoughtWithGemsAtTheButtonsRates()
 	{
 		Store(gems: 30);
-		Open("SubScene_IAP");
+		OpenOver("SubScene_IAP");
 		Run("call sceneCtl_IAP showGoldMenu", "wait 0.1", "click btn_Gold02", "call sceneCtl_IAP giveResource");
 		Assert.Equal(10u, GlobatData.getGem());
 		Assert.Equal(25300u, GlobatData.getGold());
@@ -132,7 +120,7 @@ public class StoreTests : GameTest
 	{
 		Store();
 		Run("call sceneCtl_StoreList pressIAPButton");
-		Open("SubScene_IAP");
+		OpenOver("SubScene_IAP");
 		Run("click btn_Gem02", "wait 1");
 		Assert.Equal(0u, GlobatData.getGem());
 		Assert.False(Object.FindObjectOfType<sceneCtl_IAP>().loadingPanel.gameObject.activeSelf);
@@ -142,7 +130,7 @@ public class StoreTests : GameTest
 	public void GemPurchaseThatSucceedsAddsTheButtonsGems()
 	{
 		Store();
-		Open("SubScene_IAP");
+		OpenOver("SubScene_IAP");
 		Unibiller.SetPurchaseSucceeds(true);
 		Run("click btn_Gem02", "wait 1");
 		Assert.Equal(60u, GlobatData.getGem());
@@ -152,7 +140,7 @@ public class StoreTests : GameTest
 	public void NormalMapCosts10ShardsAndIsEnteredOnce()
 	{
 		Store(shards: 25);
-		Open("SubScene_BuyMap");
+		OpenOver("SubScene_BuyMap");
 		Run("call sceneCtl_BuyMap displayNormalMap", "click btn_yes", "wait 8");
 		Assert.Equal(15u, GlobatData.getShard());
 		Assert.Single(GlobatData.getPurchaseMapArray());
@@ -166,7 +154,7 @@ public class StoreTests : GameTest
 	public void RareMapNeedsAGem()
 	{
 		Store();
-		Open("SubScene_BuyMap");
+		OpenOver("SubScene_BuyMap");
 		Run("call sceneCtl_BuyMap displayRareMap", "click btn_yes", "wait 1");
 		Assert.Empty(GlobatData.getPurchaseMapArray());
 		Assert.Equal(Localization.Get("IAP_Message_ExchangeDiamon"), Ask());
@@ -181,7 +169,7 @@ public class StoreTests : GameTest
 	{
 		Store(gems: 5, shards: 100);
 		for (int i = 0; i < 10; i++) GlobatData.givePurchaseMap(DungeonList.purchaseDungeonID.STAGE_ID_PD_01);
-		Open("SubScene_BuyMap");
+		OpenOver("SubScene_BuyMap");
 		Run("call sceneCtl_BuyMap displayNormalMap", "click btn_yes", "call sceneCtl_BuyMap displayRareMap", "click btn_yes", "wait 1");
 		Assert.Equal(10, GlobatData.getPurchaseMapArray().Length);
 		Assert.Equal(100u, GlobatData.getShard());
@@ -193,7 +181,7 @@ public class StoreTests : GameTest
 	public void SkinBoughtWithGemsIsAppliedAndOneNotOwnedIsNot()
 	{
 		Store(gems: 150);
-		Open("SubScene_Skin");
+		OpenOver("SubScene_Skin");
 		Run("click Sprite_Compass");
 		Assert.Equal(GlobatData.skinType.SKIN_ORIGINAL, GlobatData.getSkinSetingDB(GlobatData.skinableUIType.UI_COMPASS));
 		Run("click btn_FeatherCompass", "wait 1");
@@ -211,7 +199,7 @@ public class StoreTests : GameTest
 	public void SkinSoldForMoneyStaysLockedAndRestoreFindsNothing()
 	{
 		Store();
-		Open("SubScene_Skin");
+		OpenOver("SubScene_Skin");
 		Run("click btn_BladeCompass", "wait 1", "call sceneCtl_Skin restorePurchase", "wait 1", "click Sprite_Compass");
 		Assert.False(IAPManager.chkIsPurchase("com.melvivio.runerebirth.compass01"));
 		Assert.Equal(GlobatData.skinType.SKIN_ORIGINAL, GlobatData.getSkinSetingDB(GlobatData.skinableUIType.UI_COMPASS));
@@ -222,7 +210,7 @@ public class StoreTests : GameTest
 	public void GlorySetIsAppliedOnlyAfterItsPurchase()
 	{
 		Store();
-		Open("SubScene_Skin");
+		OpenOver("SubScene_Skin");
 		Run("call setController nextPage", "call setController nextPage", "call setController useSetGlory", "wait 1");
 		Assert.Equal(GlobatData.sigilType.SIGIL_ORIGINAL, GlobatData.getSigilSetingDB());
 		Assert.Equal(GlobatData.skinType.SKIN_ORIGINAL, GlobatData.getSkinSetingDB(GlobatData.skinableUIType.UI_COMPASS));

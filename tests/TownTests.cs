@@ -8,14 +8,7 @@ using R = Rune.RuneGameList;
 /// mountain heart, reality pool, gold ability and the god-gift shop, each through its controller.
 public class TownTests : GameTest
 {
-	static readonly string[] ToMainMenu = {
-		"call sceneCTL_permission btn_allow", "wait 1", "click English", "call sceneCtl_Logo skipLoadCloudData", "wait 1",
-		"click tapSkipLayer", "wait 2", "click tapSkipLayer", "wait 2", "wait 6", "call sceneCtl_gameGuide skipGuide", "wait 5" };
-
 	const R Dagger = R.RUNE_ATTACK_DMG_WP_DAGGER;
-
-	/// A new user at the main menu, whose starting dagger sits in skill slot 6.
-	void NewUser() { Launch(); Run(ToMainMenu); }
 
 	void Open(string scene) { Run("load " + scene, "wait 1"); }
 
@@ -24,7 +17,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void RuneShopSellsARuneForItsGoldPrice()
 	{
-		NewUser();
+		NewPlayer();
 		Open("SubScene_RuneStore");
 		Run("click btn_Recovery", "click RuneItem1", "call sceneCtl_RuneShop buyRune");
 		Assert.Equal(200u, GlobatData.getGold());
@@ -39,7 +32,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void RuneShopRefusesTooLittleGoldAndAsksToBuyGold()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setGold(99);
 		Open("SubScene_RuneStore");
 		Run("click btn_Buffer", "click RuneItem1", "call sceneCtl_RuneShop buyRune");
@@ -52,7 +45,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void BlackMarketSellsOneRuneOfEachGroupOnce()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.gv().isReturnFromExplore = true;
 		GlobatData.gv().selectedStage = DungeonList.dungeonID.STAGE_ID_D5H1;
 		Open("SubScene_RuneStore");
@@ -69,7 +62,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void ForgeRaisesARuneOneToThreeLevelsThenGoesToTheResult()
 	{
-		NewUser();
+		NewPlayer();
 		Open("Scene_RuneEnhanceForge");
 		Run("click btn_Skill6", "call sceneCtl_runeForge pressConfirmYesButton");
 		int lv = GlobatData.getRuneLv(Dagger);
@@ -86,7 +79,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void ForgeStopsARuneAtLevelTwentyAndOffersNoRuneAtTheCap()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setRuneLv(Dagger, 19);
 		Open("Scene_RuneEnhanceForge");
 		Run("click btn_Skill6", "call sceneCtl_runeForge pressConfirmYesButton");
@@ -99,7 +92,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void NecromancerCircleDecomposesARuneIntoCrystalsAndShards()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setRuneLv(Dagger, 4);
 		GlobatData.setRuneCrystalPercentage(Dagger, C.CRYSTAL_RED, 40);
 		GlobatData.gv().isNecromancerCircle = true;
@@ -122,7 +115,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void TempleSavesTheChosenGodAndGivesItsCrystals()
 	{
-		NewUser();
+		NewPlayer();
 		Open("SubScene_RuneTemple");
 		Assert.Equal("", Label("reChooseLabel"));
 		Run("click btn_God2", "wait 0.5", "call sceneCtl_runeTemple pressApplyBtn", "call sceneCtl_runeTemple pressConfirmYesButton");
@@ -141,7 +134,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void ChoosingAgainCostsAGemAndWithoutOneAsksToBuyGems()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setPlayerGod((int)C.CRYSTAL_RED);
 		Open("SubScene_RuneTemple");
 		Assert.Equal("GOD_ReChoose_Confirm", Label("reChooseLabel"));
@@ -158,7 +151,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void MountainHeartAddsFivePercentOfTheChosenColour()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setRuneCrystalPercentage(Dagger, C.CRYSTAL_GREEN, 20);
 		GlobatData.setRuneCrystalPercentage(Dagger, C.CRYSTAL_RED, 30);
 		Open("Scene_MountainHeart");
@@ -176,7 +169,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void MountainHeartStopsAHundredPercent()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setRuneCrystalPercentage(Dagger, C.CRYSTAL_BLUE, 97);
 		Open("Scene_MountainHeart");
 		Run("click btn_CRYSTAL_BLUE", "click btn_Skill6", "call sceneCtl_mountainHeart pressConfirmYesButton");
@@ -186,7 +179,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void RealityPoolTakesTheGiftAndGivesItsRewardOnce()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setPlayerGodGift(1, GodGift.GodGiftList.GOD_GIFT_EYE_EVIL);
 		Open("scene_RealityPool");
 		Run("click GodGift1", "call sceneCtl_realityPool pressConfirmYesButton");
@@ -204,7 +197,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void RealityPoolElderGiftRaisesTheLevelCapFirst()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setPlayerGodGift(3, GodGift.GodGiftList.GOD_GIFT_ELDER);
 		Open("scene_RealityPool");
 		Run("click GodGift1", "click GodGift3", "call sceneCtl_realityPool pressConfirmYesButton", "wait 16", "call sceneCtl_realityPool pressNext");
@@ -215,7 +208,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void GoldAbilityLevelCostsItsGoldAndRaisesItsValue()
 	{
-		NewUser();
+		NewPlayer();
 		Open("Scene_GoldAbility");
 		Run("call sceneCtl_goldAbility pressLevelUpBtn");
 		Assert.Equal(0, GlobatData.getGoldAbility(GlobatData.goldAbilityType.GA_RED));
@@ -232,7 +225,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void OldGodAbilityCostsGems()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.setGold(100000);
 		GlobatData.setGem(1);
 		Open("Scene_GoldAbility");
@@ -267,7 +260,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void GodGiftShopSellsAGiftForItsPrice()
 	{
-		NewUser();
+		NewPlayer();
 		GodGift.GodGiftList gift = GlobatData.getGodGiftShopItem(1);
 		int price = GlobatData.getGodGiftShopItemPrice(1), stock = GlobatData.getGodGiftShopItemCount(1);
 		GlobatData.setGold((uint)price - 1);
@@ -288,7 +281,7 @@ public class TownTests : GameTest
 	[Fact]
 	public void GodGiftShopStopsSellingWhenTheStockRunsOut()
 	{
-		NewUser();
+		NewPlayer();
 		GlobatData.addGodGiftShopItemCount(2, 1 - GlobatData.getGodGiftShopItemCount(2));
 		GlobatData.setGold(100000);
 		OpenGodGiftShop();
