@@ -1,14 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A warning or normal message in combat: shows its string, then goes by itself.
+/// A warning or normal message in combat: shows its string, then goes by itself, as a message dialog does.
 /// </summary>
-public class combatWarningMessage : MonoBehaviour {
-	public UILabel messageLabel;
-
-	public void setDisplayString(string message) {
-		messageLabel.text = message;
-		// Left on screen for 2 seconds.
-		DestroyObject(transform.gameObject, 2.0f);
-	}
+public class combatWarningMessage : messageDialog {
 }
