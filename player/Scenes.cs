@@ -308,9 +308,10 @@ public static class Scenes
 				c.btn_left = Child<screen_goldAbility_arrowBtn>(root, "btn_left", null, typeof(UIButton)).GetComponent<UIButton>();
 				c.btn_right = Child<screen_goldAbility_arrowBtn>(root, "btn_right", null, typeof(UIButton)).GetComponent<UIButton>();
 			});
-		// The manual's entries, each named after its title key, and the god-gift guide.
+		// The manual's entries, each named after its title key, and the god-gift guide with a highlight per page, in its display order.
 		Scene("SubScene_UserManual", () => { for (int i = 13; i <= 17; i++) Obj<userManual_titleBtn>("UserManual_Title" + i, null)(); },
-			Obj<godGiftGuide>("godGiftGuide", null));
+			Obj<godGiftGuide>("godGiftGuide", g => g.brightTexture = new[] { "RED", "GREEN", "PURPLE", "WHITE", "YELLOW", "BLUE" }
+				.Select(c => Child<Transform>(g, "bright_" + c, t => t.gameObject.SetActive(false)).gameObject).ToArray()));
 		// A skin of each kind of price (money, gems, gold) and the skin shop's other buttons; the
 		// compass and its pointer show the skin in use, stepping together through the owned ones.
 		Scene("SubScene_Skin", Ctl<sceneCtl_Skin>(),

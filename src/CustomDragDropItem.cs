@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class CustomDragDropItem : MonoBehaviour {
 	/// <summary>
-	/// God name keys, indexed by (int)GlobatData.crystalType: red, green, purple, white, yellow,
-	/// blue.
+	/// God name keys, indexed by (int)GlobatData.crystalType: red, green, blue, yellow, white,
+	/// purple.
 	/// </summary>
-	public static string[] godNameArray = new string[] {"GOD_NAME_RED", "GOD_NAME_GREEN", "GOD_NAME_PURPLE", "GOD_NAME_WHITE", "GOD_NAME_YELLOW", "GOD_NAME_BLUE"};
+	public static string[] godNameArray = new string[] {"GOD_NAME_RED", "GOD_NAME_GREEN", "GOD_NAME_BLUE", "GOD_NAME_YELLOW", "GOD_NAME_WHITE", "GOD_NAME_PURPLE"};
 }

@@ -172,19 +172,19 @@ public partial class GlobatData
     }
 
     /// <summary>
-    /// Crystal and god colours. The values index the colour arrays and equal the player god number,
-    /// so the order is fixed; CRYSTAL_NONE is the -1 stored when no god is chosen. Monster data names
-    /// these members as text.
+    /// Crystal and god colours in the order that the player god number and the colour arrays read
+    /// them: red, green, blue, yellow, white, purple. CRYSTAL_NONE is the -1 stored when no god is
+    /// chosen. Monster data names these members as text.
     /// </summary>
     public enum crystalType
     {
         CRYSTAL_NONE = -1,
         CRYSTAL_RED,
         CRYSTAL_GREEN,
-        CRYSTAL_PURPLE,
-        CRYSTAL_WHITE,
+        CRYSTAL_BLUE,
         CRYSTAL_YELLOW,
-        CRYSTAL_BLUE
+        CRYSTAL_WHITE,
+        CRYSTAL_PURPLE
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class sceneCtl_runeTemple : MonoBehaviour {
 	/// Name and description keys are indexed by button number minus one, so order must match
 	/// buttons 1..6 and godColorArray.
 	/// </summary>
-	string[] godNameArray = CustomDragDropItem.godNameArray;
+	string[] godNameArray = new string[] {"GOD_NAME_RED", "GOD_NAME_GREEN", "GOD_NAME_PURPLE", "GOD_NAME_WHITE", "GOD_NAME_YELLOW", "GOD_NAME_BLUE"};
 	string[] godDesArray = new string[] {"GOD_DESCRIPTION_RED", "GOD_DESCRIPTION_GREEN", "GOD_DESCRIPTION_PURPLE", "GOD_DESCRIPTION_WHITE", "GOD_DESCRIPTION_YELLOW", "GOD_DESCRIPTION_BLUE"};
 	/// <summary>
 	/// Filled in Start with six colors in the same red, green, purple, white, yellow, blue order as

@@ -46,6 +46,16 @@ public class SettingsTests : GameTest
 	}
 
 	[Fact]
+	public void GodGiftGuidePagesThroughAllSixColoursBothWays()
+	{
+		Settings();
+		Run("call GlobatData setAdditiveLevel 0 0 0 SubScene_UserManual", "wait 0.5", "call godGiftGuide InitPage GOD_GIFT_EYE_MAGIC");
+		foreach (string page in new[] { "GREEN", "PURPLE", "WHITE", "YELLOW", "BLUE", "RED" }) { Run("call godGiftGuide nextPage"); Assert.NotNull(GameObject.Find("bright_" + page)); }
+		Run("call godGiftGuide previousPage");
+		Assert.NotNull(GameObject.Find("bright_BLUE"));
+	}
+
+	[Fact]
 	public void ResetType0WipesTheSaveAndGoesToLogo()
 	{
 		Settings();

@@ -132,7 +132,7 @@ public class TownTests : GameTest
 	}
 
 	[Fact]
-	public void ChoosingAgainCostsAGemAndWithoutOneAsksToBuyGems()
+	public void ChoosingAgainCostsAGemWithoutOneAsksToBuyGemsAndTheSummaryNamesTheGod()
 	{
 		NewPlayer();
 		GlobatData.setPlayerGod((int)C.CRYSTAL_RED);
@@ -144,8 +144,11 @@ public class TownTests : GameTest
 		GlobatData.setGem(2);
 		Run("call sceneCtl_runeTemple payDimon");
 		Assert.Equal(1u, GlobatData.getGem());
-		Run("click btn_God6", "wait 0.5", "call sceneCtl_runeTemple pressConfirmYesButton");
-		Assert.Equal((int)C.CRYSTAL_BLUE, GlobatData.getPlayerGod());
+		Run("click btn_God3", "wait 0.5", "call sceneCtl_runeTemple pressConfirmYesButton");
+		Assert.Equal((int)C.CRYSTAL_PURPLE, GlobatData.getPlayerGod());
+		// The character summary reads the god number in the game's colour order.
+		Open("CharacterSummary");
+		Assert.Equal(Localization.Get("GOD_NAME_PURPLE"), Label("label_value_God"));
 	}
 
 	[Fact]
