@@ -55,6 +55,7 @@ public static class Host
 			case "click": Click(string.Join(" ", w.Skip(1))); break;
 			case "call": Call(w[1], w[2], w.Skip(3).ToArray()); break;
 			case "type": TypeText(w[1], string.Join(" ", w.Skip(2))); break;
+			case "scroll": Scroll(w[1], int.Parse(w[2])); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(); break;
 			case "load": Application.LoadLevel(w[1]); Engine.Step(); break;
 			case "show": Console.Write(Show()); break;
@@ -86,6 +87,14 @@ public static class Host
 		UIInput input = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<UIInput>()).FirstOrDefault(x => x.name == name);
 		if (input == null) Console.WriteLine("no active input called " + name);
 		else input.value = text;
+	}
+
+	/// A drag of the active list called NAME (its scroll view or its wrap content) by ROWS rows, positive towards its end.
+	public static void Scroll(string name, int rows)
+	{
+		UIWrapContent wrap = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<UIWrapContent>()).FirstOrDefault(x => x.name == name || x.transform.parent.name == name);
+		if (wrap == null) Console.WriteLine("no active list called " + name);
+		else wrap.Drag(rows);
 	}
 
 	/// What a button's EventDelegate does: a public method of the live component (or a static one).

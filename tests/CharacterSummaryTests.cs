@@ -86,6 +86,18 @@ public class CharacterSummaryTests : GameTest
 	}
 
 	[Fact]
+	public void RuneBelowTheFiveRowsIsReachedByScrollingAndEquipped()
+	{
+		OnSummary();
+		foreach (R r in new[] { R.RUNE_ATTACK_BONE_DAGGER, R.RUNE_ATTACK_CRYSTAL_BLAST, R.RUNE_ATTACK_CYCLONE, R.RUNE_ATTACK_DMG_BLITZ, R.RUNE_ATTACK_DMG_BLOOD_BOLT, R.RUNE_ATTACK_DMG_CLASH })
+			GlobatData.giveRune(r);
+		Run("click btn_Skill1", "wait 1", "scroll SkillScrollView 2");
+		Assert.Equal(Rune.getBaseRune(R.RUNE_ATTACK_DMG_BLOOD_BOLT).name, Label("SkillScrollView/wrapContent/SkillItem2/label_Name"));
+		Run("click SkillItem2", "click btn_RuneOK", "wait 1");
+		Assert.Equal(R.RUNE_ATTACK_DMG_BLOOD_BOLT, GlobatData.getPlayerSkill(1));
+	}
+
+	[Fact]
 	public void LevelUpCostsTheShardsOfTheCurrentLevel()
 	{
 		OnSummary();

@@ -1,6 +1,7 @@
 // Stand-in for the NGUI interface package (buttons, input, scroll views, event delegates and
 // NGUITools), written from the game's callers; this is not the real NGUI library. There is no touch
-// input: a tap arrives as the OnClick message that the host sends, and nothing is dragged.
+// input: a tap arrives as the OnClick message that the host sends, and a drag as the host's call to
+// UIWrapContent.Drag.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -159,13 +160,42 @@ public class UIWrapContent : MonoBehaviour
 {
 	public delegate void OnInitializeItem(GameObject go, int wrapIndex, int realIndex);
 	public int minIndex;
+	public int maxIndex;
 	public OnInitializeItem onInitializeItem;
 
-	// A vertical list: the child at sibling index i shows item -i; without dragging nothing wraps later.
+	// A vertical list: the child at sibling index i shows item -i until the list is dragged.
 	void Start()
 	{
 		if (onInitializeItem == null) return;
 		for (int i = 0; i < transform.childCount; i++) onInitializeItem(transform.GetChild(i).gameObject, i, -i);
+	}
+
+	/// The host's drag by a number of rows, positive towards the list's end (real indexes 0, -1, -2, ...).
+	/// Each row moves the scroll view by the rows' spacing and sends the active row that left one end
+	/// to the other end, to be filled with the real index it now shows; the real index of the top row
+	/// is minus the view's offset in rows (the game puts the view back at 0 when it fills the rows). A
+	/// view held within its panel springs back, so it does not move; where minIndex and maxIndex differ
+	/// the list stops at them.
+	public void Drag(int rows)
+	{
+		UIScrollView view = NGUITools.FindInParents<UIScrollView>(transform);
+		List<int> order = Enumerable.Range(0, transform.childCount).Where(i => transform.GetChild(i).gameObject.activeSelf)
+			.OrderByDescending(i => transform.GetChild(i).localPosition.y).ToList();
+		if (view == null || view.restrictWithinPanel || order.Count < 2) return;
+		float size = transform.GetChild(order[0]).localPosition.y - transform.GetChild(order[1]).localPosition.y;
+		for (int step = System.Math.Sign(rows); rows != 0; rows -= step)
+		{
+			int top = -Mathf.RoundToInt(view.transform.localPosition.y / size) - step;
+			int real = step > 0 ? top - order.Count + 1 : top;
+			if (minIndex != maxIndex && (real < minIndex || real > maxIndex)) return;
+			int moved = step > 0 ? order[0] : order[order.Count - 1];
+			Transform row = transform.GetChild(moved), end = transform.GetChild(step > 0 ? order[order.Count - 1] : order[0]);
+			row.localPosition = new Vector3(row.localPosition.x, end.localPosition.y - step * size, row.localPosition.z);
+			view.transform.localPosition += new Vector3(0, step * size, 0);
+			order.Remove(moved);
+			order.Insert(step > 0 ? order.Count : 0, moved);
+			if (onInitializeItem != null) onInitializeItem(row.gameObject, moved, real);
+		}
 	}
 }
 
