@@ -53,6 +53,7 @@ public static class Host
 		{
 			case "wait": Engine.RunSeconds(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); break;
 			case "click": Click(string.Join(" ", w.Skip(1))); break;
+			case "drag": Drag(w[1], w[2]); break;
 			case "call": Call(w[1], w[2], w.Skip(3).ToArray()); break;
 			case "type": TypeText(w[1], string.Join(" ", w.Skip(2))); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(); break;
@@ -67,8 +68,7 @@ public static class Host
 	/// What a tap does in NGUI: OnPress(true), OnPress(false) and OnClick to the active object of that name.
 	public static void Click(string name)
 	{
-		GameObject g = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject)
-			.FirstOrDefault(x => x.name == name);
+		GameObject g = Active(name);
 		UIButton button = g == null ? null : g.GetComponents<UIButton>().FirstOrDefault();
 		if (g == null) Console.WriteLine("no active object called " + name);
 		else if (button != null && !button.isEnabled) Console.WriteLine(name + " is disabled");
@@ -78,6 +78,20 @@ public static class Host
 			g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			g.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		}
+	}
+
+	/// NGUI's part of a drag: the drag starts on the active item NAME and is released over the active object TARGET.
+	public static void Drag(string name, string target)
+	{
+		UIDragDropItem item = Active(name)?.GetComponent<UIDragDropItem>();
+		GameObject surface = Active(target);
+		if (item == null || surface == null) Console.WriteLine("no active drag item " + name + " or no active " + target);
+		else Engine.Guard(() => { item.StartDragging(); item.StopDragging(surface); });
+	}
+
+	static GameObject Active(string name)
+	{
+		return Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).FirstOrDefault(x => x.name == name);
 	}
 
 	/// What typing into an NGUI input field does: the text (maybe empty) becomes the value of the active UIInput of that name.

@@ -159,7 +159,8 @@ public static class Scenes
 		Scene("CombatResult", Ctl<sceneCtl_combatResult>(), CombatResult);
 		// The character summary: the six skill slots, the skill-set switch, the rune type buttons, the
 		// rune list (rows under its wrap content) with its buttons, each in the box it shows or hides,
-		// the rune's level-up icon, and a crystal button per colour that trades with its opposite.
+		// the rune's level-up icon, a crystal button per colour that trades with its opposite, and the
+		// god-gift panel with its shop.
 		Scene("CharacterSummary", Ctl<sceneCtl_characterSum>(), () => root.GetChild(0).gameObject.AddComponent<Camera>(), CharacterSummary);
 		Prefab("Prefabs/Panel_UnlimitedSkill", new[] { typeof(unlimitedSkillPanel), typeof(TweenAlpha) }, UnlimitedSkillPanel);
 		// The settings: the language button (which the controller hides with the others), the switches
@@ -395,13 +396,28 @@ public static class Scenes
 		sum.enhanceBtn = Child<UIButton>(Child<UIWidget>(sum, "box_RuneSumEnhance"), "btn_RuneSumEnhance");
 		sum.enhanceBtnInInfoPanel = v.enhanceBtnInInfoPanel;
 		sum.gameObject.SetActive(false);
+		// The god-gift panel: a container per colour, a drag item per gift kind (every kind that has a
+		// rune), and the shop: its three items (which report to the panel's one inventory and buy
+		// button) and the buy and guide buttons, off until an item is picked.
+		dragGodGiftInventory inv = Child<dragGodGiftInventory>(root, "Panel_GodGift");
+		foreach (GlobatData.crystalType t in Colours) Child<godGiftContainer>(inv, "godGiftContainer_" + t.ToString().Substring(8).ToLower(), x => x.crystalType = t);
+		foreach (GodGift.GodGiftList g in Enum.GetValues(typeof(GodGift.GodGiftList)))
+			if (g != GodGift.GodGiftList.GOD_GIFT_NONE && g != GodGift.GodGiftList.ET_SAVE_SYMBOL && !g.ToString().EndsWith("_START") && !g.ToString().EndsWith("_END"))
+				Child<CustomDragDropItem>(inv, g.ToString(), x => x.myGodGiftID = g);
+		for (int i = 1; i <= 3; i++) Child<godGiftShopItem>(inv, "GodGiftItem" + i, x => x.myItemNumber = i, typeof(UISprite));
+		godGiftShopBuyBtn buy = Child<godGiftShopBuyBtn>(inv, "btn_BuyGodGift", null, typeof(UIButton));
+		Engine.LeaveEmpty(buy, "currentSelectItem");
+		(inv.buyBtn = buy.GetComponent<UIButton>()).isEnabled = false;
+		(inv.guideBtn = Child<UIButton>(inv, "btn_GodGiftGuide")).isEnabled = false;
 		// The guide shown after the first boss (hidden until then): its own slot buttons over the
-		// block layer and the one rune row it brings in.
+		// block layer, the one rune row it brings in and the god-gift guide's button.
 		platerSum_GameGuide guide = Child<platerSum_GameGuide>(root, "Panel_GameGuide");
 		guide.skillButtons = Enumerable.Range(1, 6).Select(i => { pressRuneBtn b = Child<pressRuneBtn>(guide, "btn_GuideSkill" + i, x => x.btnNum = i, typeof(UIButton));
 			Child<UITexture>(b, "btnTexture"); return b.gameObject; }).ToArray();
 		guide.skillItem = Child<ListViewItem>(guide, "guideSkillItem", x => x.isGameGuideBtn = true, typeof(UIWidget), typeof(TweenAlpha));
 		guide.skillItem.gameObject.SetActive(false);
+		guide.godGiftBtn = Child<UIButton>(guide, "btn_GuideGodGift", b => b.onClick.Add(new EventDelegate(guide, "pressGodGiftBtn"))).gameObject;
+		guide.godGiftBtn.SetActive(false);
 		c.panelGameGuide = guide.gameObject;
 		guide.gameObject.SetActive(false);
 	}

@@ -1,9 +1,31 @@
 using UnityEngine;
 
 /// <summary>
-/// Drag-and-drop item of the god gift slots. Its god name keys serve every god name display.
+/// Drag-and-drop item of the god gift slots: one gift kind, dropped on a colour's container. Its
+/// god name keys serve every god name display.
 /// </summary>
-public class CustomDragDropItem : MonoBehaviour {
+public class CustomDragDropItem : UIDragDropItem {
+	public GodGift.GodGiftList myGodGiftID;
+
+	/// <summary>
+	/// Over a container, while one of the gift is in the count, the gift goes into the slot of the
+	/// container's colour (the combat's god-gift button of slot n uses the colour numbered n-1),
+	/// one leaves the count and the gift the slot held goes back to it. Anywhere else nothing
+	/// changes.
+	/// </summary>
+	protected override void OnDragDropRelease(GameObject surface) {
+		godGiftContainer container = surface.GetComponent<godGiftContainer>();
+		if (container == null || GlobatData.getGodGiftCount(myGodGiftID) < 1)
+			return;
+		uint slot = (uint)container.crystalType + 1;
+		GodGift.GodGiftList oldGift = GlobatData.getPlayerGodGift(slot);
+		GlobatData.setPlayerGodGift(slot, myGodGiftID);
+		GlobatData.addGodGiftCount(myGodGiftID, -1);
+		if (oldGift != GodGift.GodGiftList.GOD_GIFT_NONE)
+			GlobatData.addGodGiftCount(oldGift, 1);
+		GameObject.FindGameObjectWithTag("MainCamera").GetComponent<sceneCtl_characterSum>().panelGameGuide.GetComponent<platerSum_GameGuide>().putGodGiftDone();
+	}
+
 	/// <summary>
 	/// God name keys, indexed by (int)GlobatData.crystalType: red, green, purple, white, yellow,
 	/// blue.

@@ -6,12 +6,14 @@ using R = Rune.RuneGameList;
 using US = UnlimitedSkill.UnlimitedSkillID;
 
 /// The character summary: the player's values, the rune list of a slot, equipping and the skill
-/// sets, rune level-up, the crystal percentages of a rune, and the unlimited skills with their
-/// enhance, through the scene's buttons and controller.
+/// sets, rune level-up, the crystal percentages of a rune, the unlimited skills with their
+/// enhance, and the god-gift panel (its slots and its shop), through the scene's buttons and controller.
 public class CharacterSummaryTests : GameTest
 {
 	const R Dagger = R.RUNE_ATTACK_DMG_WP_DAGGER;
 	const R ShortSword = R.RUNE_ATTACK_DMG_WP_SHORT_SWORD;
+	const GodGift.GodGiftList EyeMagic = GodGift.GodGiftList.GOD_GIFT_EYE_MAGIC;
+	const GodGift.GodGiftList StoneSky = GodGift.GodGiftList.GOD_GIFT_STONE_SKY;
 
 	/// A new user at the main menu (the starting dagger in slot 6 of both sets), with a second
 	/// attack rune, then on the summary.
@@ -245,5 +247,73 @@ public class CharacterSummaryTests : GameTest
 		Assert.True(GameObject.Find("Panel_GameGuide") != null);
 		Assert.True(GameObject.Find("btn_GuideSkill6") != null);
 		Assert.Null(GameObject.Find("btn_GuideSkill2"));
+	}
+
+	[Fact]
+	public void DraggedGiftGoesIntoItsColoursSlotFromTheCountAndTellsTheGuide()
+	{
+		NewPlayer();
+		GlobatData.addGodGiftCount(EyeMagic, 2);
+		GlobatData.gv().fGodGiftGuideBegin = true;
+		Run("load CharacterSummary", "wait 1", "click btn_GuideGodGift");
+		// Released over anything but a container, it stays in the count.
+		Run("drag GOD_GIFT_EYE_MAGIC btn_BuyGodGift");
+		Assert.Equal(2, GlobatData.getGodGiftCount(EyeMagic));
+		// Green's slot is 2, the combat's godGiftBtn2.
+		Run("drag GOD_GIFT_EYE_MAGIC godGiftContainer_green");
+		Assert.Equal(EyeMagic, GlobatData.getPlayerGodGift(2));
+		Assert.Equal(1, GlobatData.getGodGiftCount(EyeMagic));
+		Assert.Equal(Localization.Get("GAME_GUIDE_MSG040"), Object.FindObjectOfType<platerSum_GameGuide>().labelMessage.text);
+		Launch();
+		Assert.Equal(EyeMagic, GlobatData.getPlayerGodGift(2));
+	}
+
+	[Fact]
+	public void GiftPutOverAnotherGivesTheOldOneBackAndNoneLeftPutsNothing()
+	{
+		NewPlayer();
+		GlobatData.addGodGiftCount(EyeMagic, 1);
+		GlobatData.addGodGiftCount(StoneSky, 1);
+		Run("load CharacterSummary", "wait 1", "drag GOD_GIFT_EYE_MAGIC godGiftContainer_red", "drag GOD_GIFT_STONE_SKY godGiftContainer_red");
+		Assert.Equal(StoneSky, GlobatData.getPlayerGodGift(1));
+		Assert.Equal(1, GlobatData.getGodGiftCount(EyeMagic));
+		Assert.Equal(0, GlobatData.getGodGiftCount(StoneSky));
+		Run("drag GOD_GIFT_STONE_SKY godGiftContainer_green");
+		Assert.Equal(GodGift.GodGiftList.GOD_GIFT_NONE, GlobatData.getPlayerGodGift(2));
+	}
+
+	[Fact]
+	public void GodGiftShopSellsAGiftForItsPrice()
+	{
+		NewPlayer();
+		GodGift.GodGiftList gift = GlobatData.getGodGiftShopItem(1);
+		int price = GlobatData.getGodGiftShopItemPrice(1), stock = GlobatData.getGodGiftShopItemCount(1);
+		GlobatData.setGold((uint)price - 1);
+		Run("load CharacterSummary", "wait 1", "click GodGiftItem1", "click btn_BuyGodGift", "wait 1");
+		Assert.Equal(0, GlobatData.getGodGiftCount(gift));
+		Assert.Equal((uint)price - 1, GlobatData.getGold());
+		Assert.Equal(Localization.Get("IAP_Message_ExchangeGold"), Ask());
+		GlobatData.setGold((uint)price);
+		Run("click btn_BuyGodGift");
+		Assert.Equal(0u, GlobatData.getGold());
+		Assert.Equal(1, GlobatData.getGodGiftCount(gift));
+		Assert.Equal(stock - 1, GlobatData.getGodGiftShopItemCount(1));
+		Assert.Equal((stock - 1).ToString(), GameObject.Find("GodGiftItem1").GetComponent<godGiftShopItem>().myCount.text);
+		Launch();
+		Assert.Equal(1, GlobatData.getGodGiftCount(gift));
+	}
+
+	[Fact]
+	public void GodGiftShopStopsSellingWhenTheStockRunsOut()
+	{
+		NewPlayer();
+		GlobatData.addGodGiftShopItemCount(2, 1 - GlobatData.getGodGiftShopItemCount(2));
+		GlobatData.setGold(100000);
+		Run("load CharacterSummary", "wait 1", "click GodGiftItem2", "click btn_BuyGodGift");
+		Assert.Equal(0, GlobatData.getGodGiftShopItemCount(2));
+		Assert.False(GameObject.Find("btn_BuyGodGift").GetComponent<UIButton>().isEnabled);
+		uint gold = GlobatData.getGold();
+		Run("click btn_BuyGodGift");
+		Assert.Equal(gold, GlobatData.getGold());
 	}
 }

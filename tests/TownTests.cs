@@ -5,7 +5,7 @@ using C = GlobatData.crystalType;
 using R = Rune.RuneGameList;
 
 /// The town services: rune shop and black market, forge and necromancer circle, rune temple,
-/// mountain heart, reality pool, gold ability and the god-gift shop, each through its controller.
+/// mountain heart, reality pool and gold ability, each through its controller.
 public class TownTests : GameTest
 {
 	const R Dagger = R.RUNE_ATTACK_DMG_WP_DAGGER;
@@ -235,61 +235,5 @@ public class TownTests : GameTest
 		Assert.Equal(10f, sceneCtl_goldAbility.getCurrentAbilityValue(GlobatData.goldAbilityType.GA_OLDGOD));
 		Run("wait 2.5", "call sceneCtl_goldAbility pressLevelUpBtn");
 		Assert.Equal(1, GlobatData.getGoldAbility(GlobatData.goldAbilityType.GA_OLDGOD));
-	}
-
-	/// No scene of the game's code opens the god-gift shop: this lays out its parts as its panel
-	/// would hold them (the three stock items, the buy button, the inventory that both switch).
-	static void OpenGodGiftShop()
-	{
-		Engine.RegisterScene("GodGiftShop", () =>
-		{
-			dragGodGiftInventory inv = new GameObject("Panel_GodGiftShop").AddComponent<dragGodGiftInventory>();
-			GameObject buy = new GameObject("btn_BuyGodGift", typeof(UIButton), typeof(godGiftShopBuyBtn));
-			inv.buyBtn = buy.GetComponent<UIButton>();
-			inv.guideBtn = new GameObject("btn_GodGiftGuide", typeof(UIButton)).GetComponent<UIButton>();
-			for (int i = 1; i <= 3; i++)
-			{
-				godGiftShopItem item = new GameObject("GodGiftItem" + i, typeof(UISprite)).AddComponent<godGiftShopItem>();
-				item.myItemNumber = i;
-			}
-		});
-		Engine.LoadLevel("GodGiftShop", true);
-		Engine.Step();
-	}
-
-	[Fact]
-	public void GodGiftShopSellsAGiftForItsPrice()
-	{
-		NewPlayer();
-		GodGift.GodGiftList gift = GlobatData.getGodGiftShopItem(1);
-		int price = GlobatData.getGodGiftShopItemPrice(1), stock = GlobatData.getGodGiftShopItemCount(1);
-		GlobatData.setGold((uint)price - 1);
-		OpenGodGiftShop();
-		Run("click GodGiftItem1", "click btn_BuyGodGift");
-		Assert.Equal(0, GlobatData.getGodGiftCount(gift));
-		Assert.True(Shown("Panel_AskIAP(Clone)"));
-		GlobatData.setGold((uint)price);
-		Run("click btn_BuyGodGift");
-		Assert.Equal(0u, GlobatData.getGold());
-		Assert.Equal(1, GlobatData.getGodGiftCount(gift));
-		Assert.Equal(stock - 1, GlobatData.getGodGiftShopItemCount(1));
-		Assert.Equal((stock - 1).ToString(), GameObject.Find("GodGiftItem1").GetComponent<godGiftShopItem>().myCount.text);
-		Launch();
-		Assert.Equal(1, GlobatData.getGodGiftCount(gift));
-	}
-
-	[Fact]
-	public void GodGiftShopStopsSellingWhenTheStockRunsOut()
-	{
-		NewPlayer();
-		GlobatData.addGodGiftShopItemCount(2, 1 - GlobatData.getGodGiftShopItemCount(2));
-		GlobatData.setGold(100000);
-		OpenGodGiftShop();
-		Run("click GodGiftItem2", "click btn_BuyGodGift");
-		Assert.Equal(0, GlobatData.getGodGiftShopItemCount(2));
-		Assert.False(GameObject.Find("btn_BuyGodGift").GetComponent<UIButton>().isEnabled);
-		uint gold = GlobatData.getGold();
-		Run("click btn_BuyGodGift");
-		Assert.Equal(gold, GlobatData.getGold());
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the NGUI interface package (buttons, input, scroll views, event delegates and
 // NGUITools), written from the game's callers; this is not the real NGUI library. There is no touch
-// input: a tap arrives as the OnClick message that the host sends, and nothing is dragged.
+// input: a tap arrives as the OnClick message that the host sends, and a drag as the host's start
+// and release of a drag-and-drop item.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -148,6 +149,24 @@ public class UIDragScrollView : MonoBehaviour
 	{
 		get { if (mScroll == null) mScroll = NGUITools.FindInParents<UIScrollView>(transform); return mScroll; }
 	}
+}
+
+/// An item that a touch drags and drops. With no touch input, the host starts the drag and ends it
+/// over the object under the touch; the release hands the item that surface.
+public class UIDragDropItem : MonoBehaviour
+{
+	bool mDragging;
+
+	public void StartDragging() { mDragging = true; }
+
+	public void StopDragging(GameObject surface)
+	{
+		if (!mDragging) return;
+		mDragging = false;
+		OnDragDropRelease(surface);
+	}
+
+	protected virtual void OnDragDropRelease(GameObject surface) { }
 }
 
 public class UIDragObject : MonoBehaviour
