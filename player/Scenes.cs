@@ -419,7 +419,7 @@ public static class Scenes
 		v.infoBtn = Child<UIButton>(Child<UIWidget>(root, "box_USInfo"), "btn_USInfo");
 		v.okBtn = Child<UIButton>(Child<UIWidget>(root, "box_USOK"), "btn_USOK");
 		v.enhanceBtn = Child<UIButton>(Child<UIWidget>(root, "box_USEnhance"), "btn_USEnhance");
-		p.enhanceBtn = v.enhanceBtn.gameObject;
+		p.enhanceBtn = v.enhanceBtn.transform.parent.gameObject;
 		ultimateSkillEnhancePanel e = Child<ultimateSkillEnhancePanel>(root, "Panel_USEnhance", null, typeof(TweenAlpha));
 		e.runeBtn = Child<ultimateSkillEnhancePanel_runeBtn>(e, "btn_USRune", null, typeof(UITexture));
 		Child<UITexture>(e.runeBtn, "btnTexture");
@@ -562,9 +562,9 @@ public static class Scenes
 		c.enemyBufferBtns = buffers.Skip(6).Take(3).ToArray(); c.enemyDeBufferBtns = buffers.Skip(9).ToArray();
 		c.pauseBtn = Find<pressPauseBtn>().GetComponent<UIButton>();
 		c.monsterSkillBtn = Find<pressMonsterSkillBtn>().gameObject;
-		// The monster's picture: a tap on it strikes during the hundred fist.
-		c.monsterBreathImage = Child<UITexture>(root, "monsterBreathImage", null, typeof(combatScreen_monsterBreathImage), typeof(TweenPosition), typeof(TweenHeight), typeof(BoxCollider));
-		c.monsterBreathImage.GetComponent<TweenPosition>().enabled = c.monsterBreathImage.GetComponent<TweenHeight>().enabled = false;
+		// The monster's picture: a tap on it strikes during the hundred fist; its colour tween glows for ranked and tower monsters.
+		c.monsterBreathImage = Child<UITexture>(root, "monsterBreathImage", null, typeof(combatScreen_monsterBreathImage), typeof(TweenPosition), typeof(TweenHeight), typeof(TweenColor), typeof(BoxCollider));
+		c.monsterBreathImage.GetComponent<TweenPosition>().enabled = c.monsterBreathImage.GetComponent<TweenHeight>().enabled = c.monsterBreathImage.GetComponent<TweenColor>().enabled = false;
 		// The six god-colour buttons: one held down changes how the hits land.
 		panel_colorLight colour = Child<panel_colorLight>(root, "Panel_ColorLight");
 		for (int i = 1; i <= 6; i++) Child<pressColorBtn>(colour, "colorBtn" + i, b => { b.myColorValue = i; b.panelControl = colour; }, typeof(UISprite), typeof(UIButton));

@@ -306,12 +306,11 @@ public class sceneCtl_realityPool : MonoBehaviour
 
 	/// <summary>
 	/// Copies the adventure loot into the combat loot fields so the combat result screen shows this
-	/// run's totals; dungeon EXP is added on top of the existing loot EXP.
+	/// run's totals; the stage's EXP is already in the loot EXP from the goal.
 	/// </summary>
 	public void goCombatResultScreen()
 	{
 		Debug.Log("goCombatResultScreen");
-		GlobatData.gv().combatLootEXP = GlobatData.gv().combatLootEXP + (uint)DungeonList.getDungeon(GlobatData.gv().selectedStage).exp;
 		GlobatData.gv().combatLootGold = GlobatData.gv().adventure_Gold;
 		GlobatData.gv().combatLootShard = GlobatData.gv().adventure_Shard;
 		GlobatData.gv().combatLoot_Crystal_Red		= GlobatData.gv().adventure_Crystal_Red;

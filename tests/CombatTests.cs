@@ -136,6 +136,24 @@ public class CombatTests : GameTest
 	}
 
 	[Fact]
+	public void ARankedOrTowerSpecialMonsterStartsItsFightWithTheBreathGlowing()
+	{
+		NewPlayer();
+		foreach (System.Action<Monster> special in new System.Action<Monster>[] {
+			m => Monster.setMonsterRankByMission(m, Monster.MonsterRank.MON_RANK_LEADER),
+			m => Monster.setMonsterSPType(m, Monster.SpecialMonster.MON_SP_ENDLESS_TOWER) })
+		{
+			Monster monster = Meet(Rat);
+			special(monster);
+			Run("load CombatScreen", "wait 0.5");
+			int hp = (int)monster.maxHp;
+			Assert.Equal(hp + "/" + hp, Label("enemyHPLabel"));
+			Assert.Equal(PlayerHP + "/" + PlayerHP, Label("playerHPLabel"));
+			Assert.True(GameObject.Find("monsterBreathImage").GetComponent<TweenColor>().enabled);
+		}
+	}
+
+	[Fact]
 	public void LoseWithoutAGemShowsTheGemOfferAndDontContinueLeaves()
 	{
 		NewPlayer();

@@ -205,6 +205,18 @@ public class StageTests : GameTest
 	}
 
 	[Fact]
+	public void TheRealityPoolHandsTheStagesExpToTheResultOnce()
+	{
+		HiddenStageSelect(9, 10);
+		Run("click D9", "wait 1", "click Hidden5", "call sceneCtl_dungeonSelect playExploreBGM", "wait 1", "click btn_yes", "wait 2");
+		G.sortExploreEvent(0, 0);
+		Run("wait 4", "click btn_no", "wait 25", "click btn_no", "wait 2");
+		Assert.Equal("scene_RealityPool", Scene);
+		Run("call sceneCtl_realityPool goCombatResultScreen");
+		Assert.Equal((uint)DungeonList.getDungeon(DungeonList.dungeonID.STAGE_ID_D9H5).exp, G.combatLootEXP);
+	}
+
+	[Fact]
 	public void TheEndOfAStageFightsItsBoss()
 	{
 		Explore1(0);

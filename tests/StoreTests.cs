@@ -35,6 +35,30 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
+	public void LuckyChestMimicWonPaysTheMimicsGoldAndShards()
+	{
+		Store(gold: 1000);
+		// The mimic copies the player's dodge and block, so at -100 it takes every hit; the level-20
+		// dagger fells it at once.
+		GlobatData.setBounsAbility(GlobatData.characterAbility.CH_ABILITY_DODGE, -100);
+		GlobatData.setBounsAbility(GlobatData.characterAbility.CH_ABILITY_BLOCK, -100);
+		GlobatData.setRuneLv(Rune.RuneGameList.RUNE_ATTACK_DMG_WP_DAGGER, 20);
+		GlobatData.gv().TEST_FLAG_CHEST_MIMIC_FIGHT = true;
+		Run("call sceneCtl_StoreList buyChest", "call sceneCtl_StoreList buyChestConfirm", "wait 1", "click btn_Chest", "wait 1",
+			"call btn_chest_press setMimicImage", "wait 5");
+		Monster mimic = GlobatData.gv().combatEnemy;
+		Assert.Contains("MIMIC", mimic.ID.ToString());
+		Assert.True(mimic.gold > 0 && mimic.shard > 0);
+		Cast(6);
+		Run("wait 32");
+		Assert.Equal("CombatResult", Scene);
+		Assert.Equal(mimic.gold.ToString(), Label("label_value_Gold"));
+		Assert.Equal(mimic.shard.ToString(), Label("label_value_Shard"));
+		Assert.Equal(500u + mimic.gold, GlobatData.getGold());
+		Assert.Equal(mimic.shard, GlobatData.getShard());
+	}
+
+	[Fact]
 	public void LuckyChestIsRefusedBelow500Gold()
 	{
 		Store(gold: 499);

@@ -28,7 +28,7 @@ public static class Localization
 	}
 
 	// Forgets the loaded table and the language, for a fresh engine.
-	public static void Reset() { mDictionary = null; mLanguages = null; mLanguage = null; }
+	internal static void Reset() { mDictionary = null; mLanguages = null; mLanguage = null; }
 
 	static void Load()
 	{

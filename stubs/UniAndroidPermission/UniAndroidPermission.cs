@@ -12,5 +12,5 @@ public static class UniAndroidPermission
 	public static bool IsPermitted(AndroidPermission permission) => granted.Contains("android.permission." + permission);
 
 	/// <summary>Engine reset: no permission granted.</summary>
-	public static void Reset() => granted.Clear();
+	internal static void Reset() => granted.Clear();
 }

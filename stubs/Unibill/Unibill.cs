@@ -1,8 +1,8 @@
 // Stand-in for the Unibill in-app billing plug-in; not the real library. No store is reached.
 // Initialise reads the products from the game's inventory resource "unibillInventory.json" (a JSON list
 // of product ids) and reports ready. Every purchase fails as cancelled, i.e. unpaid, unless a test has
-// called Unibiller.SetPurchaseSucceeds(true). A restore finds nothing. As with a real store, the answers
-// come later: on the next frame, from a hidden object.
+// called Unibiller.SetPurchaseSucceeds(true), which only the tests (the friend assembly) see. A restore
+// finds nothing. As with a real store, the answers come later: on the next frame, from a hidden object.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,10 +25,10 @@ public static class Unibiller
 	public static Unibill.PurchasableItem[] AllPurchasableItems { get; private set; } = new Unibill.PurchasableItem[0];
 
 	/// <summary>Test hook: from now on purchases succeed (true) or fail as cancelled (false, the default).</summary>
-	public static void SetPurchaseSucceeds(bool succeeds) => purchaseSucceeds = succeeds;
+	internal static void SetPurchaseSucceeds(bool succeeds) => purchaseSucceeds = succeeds;
 
 	/// <summary>Test hook: back to a fresh start (not initialised, purchases fail, no counts, no listeners, no answers due).</summary>
-	public static void Reset()
+	internal static void Reset()
 	{
 		answers = null;
 		purchaseSucceeds = false;
