@@ -106,7 +106,7 @@ public static class Host
 	/// A drag of the active list called NAME (its scroll view or its wrap content) by ROWS rows, positive towards its end.
 	public static void Scroll(string name, int rows)
 	{
-		UIWrapContent wrap = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<UIWrapContent>()).FirstOrDefault(x => x.name == name || x.transform.parent.name == name);
+		UIWrapContent wrap = Active(name)?.GetComponentInChildren<UIWrapContent>();
 		if (wrap == null) Console.WriteLine("no active list called " + name);
 		else wrap.Drag(rows);
 	}
