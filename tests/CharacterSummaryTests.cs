@@ -229,6 +229,23 @@ public class CharacterSummaryTests : GameTest
 	}
 
 	[Fact]
+	public void UltimateEnhanceWithNoRunePickedStillGivesTheNewSkill()
+	{
+		OnSummary();
+		GlobatData.giveUnlimitedSkill(US.TUS_Rebuked);
+		GlobatData.setGold(50000);
+		GlobatData.setShard(50);
+		GlobatData.setCrystal(C.CRYSTAL_RED, 200);
+		Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem5", "call unlimitedSkillPanel displayEnhancePanel", "wait 1");
+		Run(Clicks("btn_USCrystal_red", 200));
+		Run("click btn_USRune", "wait 1", "click btn_USRuneOK", "wait 1", "call ultimateSkillEnhancePanel startEnhance", "wait 15");
+		Assert.True(GameObject.Find("btn_USResultOK") != null);
+		Assert.Equal(0u, GlobatData.getGold());
+		Assert.False(GlobatData.checkHaveUnlimitedSkill(US.TUS_Rebuked));
+		Assert.True(GlobatData.checkHaveUnlimitedSkill(US.UUS_Rebuked));
+	}
+
+	[Fact]
 	public void EnhanceRuneSlotWaitsForTheCrystalsThenTheGold()
 	{
 		OnSummary();

@@ -48,8 +48,9 @@ namespace UnityEngine
 
 		static void Set(string key, string tagged) { Prefs[key] = tagged; Save(); }
 
+		// A null key reads as a key never set, as Unity answers it.
 		static string Get(string key, char tag) =>
-			Prefs.TryGetValue(key, out string v) && v.Length >= 2 && v[0] == tag ? v.Substring(2) : null;
+			key != null && Prefs.TryGetValue(key, out string v) && v.Length >= 2 && v[0] == tag ? v.Substring(2) : null;
 
 		public static void SetInt(string key, int value) => Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture));
 		public static void SetFloat(string key, float value) => Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture));
