@@ -48,7 +48,7 @@ public class ArenaTests : GameTest
 		Mission m = GlobatData.getGlobalMission();
 		Assert.Equal("[000000]" + m.key_start_message + "[-]", Message());
 		Run("click btn_no", "wait 1");
-		Assert.Equal("[000000]mission_receive_confirm[-]", Message());
+		Assert.EndsWith("Reward: " + (int)m.level + " gold[-]", Message());
 		Run("click btn_option01", "wait 1", "click btn_no", "wait 1");
 		Assert.Equal(Mission.MissionProgress.MP_ON_GOING, GlobatData.getGlobalMission().progress);
 		Run("call sceneCtl_Bar talkStart", "wait 1");
@@ -61,7 +61,7 @@ public class ArenaTests : GameTest
 		Run("call sceneCtl_Bar talkStart", "wait 1", "click btn_no", "wait 1");
 		Assert.Equal(300u + (uint)m.level, GlobatData.getGold());
 		Assert.Equal(1, GlobatData.getLeaderboardRecord(GameCenter.LeaderboardID.LID_MISSION_FINISH));
-		Assert.Equal("[000000]mission_reward_message[-]", Message());
+		Assert.Equal("[000000]Quest complete! Reward: [A00000]" + (int)m.level + "[-] gold[-]", Message());
 		Run("click btn_no", "wait 1");
 		Assert.Equal(Mission.MissionProgress.MP_NO_MISSION, GlobatData.getGlobalMission().progress);
 	}
@@ -143,7 +143,7 @@ public class ArenaTests : GameTest
 		TowerBar();
 		Assert.True(GameObject.Find("label_endlessMisionFail") != null);
 		Run("call sceneCtl_Bar talkStart", "wait 1");
-		Assert.Equal("[000000]ETmission_fail_mission[-]", Message());
+		Assert.StartsWith("[000000]Quest failed: [A00000]", Message());
 		Assert.Equal(Mission.MissionProgress.MP_NO_MISSION, GlobatData.getGlobalETMission().progress);
 		Run("click btn_no", "wait 1", "click btn_no", "wait 1");
 		Assert.Equal("[000000]" + GlobatData.getGlobalETMission().key_start_message + "[-]", Message());

@@ -312,6 +312,15 @@ public class CharacterSummaryTests : GameTest
 	}
 
 	[Fact]
+	public void GodGiftShopDescribesThePickedItemWithItsPriceAndName()
+	{
+		NewPlayer("load CharacterSummary", "wait 1", "click GodGiftItem1");
+		string text = GameObject.Find("GodGiftItem1").GetComponent<godGiftShopItem>().descriptionLabel.text;
+		Assert.Contains("[A00000]" + GlobatData.getGodGiftShopItemPrice(1) + "[-]", text);
+		Assert.Contains("[A00000]" + GodGift.getGodGiftName(GlobatData.getGodGiftShopItem(1)) + "[-]", text);
+	}
+
+	[Fact]
 	public void GodGiftShopSellsAGiftForItsPrice()
 	{
 		NewPlayer();

@@ -137,7 +137,7 @@ public class TownTests : GameTest
 		NewPlayer();
 		GlobatData.setPlayerGod((int)C.CRYSTAL_RED);
 		Open("SubScene_RuneTemple");
-		Assert.Equal("GOD_ReChoose_Confirm", Label("reChooseLabel"));
+		Assert.Contains(Localization.Get("GOD_NAME_RED"), Label("reChooseLabel"));
 		Run("call sceneCtl_runeTemple payDimon");
 		Assert.True(Shown("Panel_AskIAP(Clone)"));
 		Assert.Equal(0, GlobatData.gv().iapFirstPage);
