@@ -27,8 +27,8 @@ public class CharacterSummaryTests : GameTest
 	/// The dagger of slot 6 chosen in its list and its enhance panel opened.
 	void EnhanceDagger() { Run("click btn_Skill6", "wait 1", "call sceneCtl_characterSum setRuneCrystalDisplay", "call sceneCtl_characterSum setRuneCrystalPercentageDisplay"); }
 
-	/// The unlimited skills' panel opened and the enhance panel of the fourth skill shown.
-	void OpenEnhance() { Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem4", "call unlimitedSkillPanel displayEnhancePanel", "wait 1"); }
+	/// The unlimited skills' panel opened and the enhance panel of the skill in the given row shown.
+	void OpenEnhance(int row = 4) { Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem" + row, "call unlimitedSkillPanel displayEnhancePanel", "wait 1"); }
 
 	static string[] Clicks(string name, int times) { return Enumerable.Repeat("click " + name, times).ToArray(); }
 
@@ -236,7 +236,7 @@ public class CharacterSummaryTests : GameTest
 		GlobatData.setGold(50000);
 		GlobatData.setShard(50);
 		GlobatData.setCrystal(C.CRYSTAL_RED, 200);
-		Run("call sceneCtl_characterSum pressUnlimitedSkillBtn", "wait 1", "click USItem5", "call unlimitedSkillPanel displayEnhancePanel", "wait 1");
+		OpenEnhance(5);
 		Run(Clicks("btn_USCrystal_red", 200));
 		Run("click btn_USRune", "wait 1", "click btn_USRuneOK", "wait 1", "call ultimateSkillEnhancePanel startEnhance", "wait 15");
 		Assert.True(GameObject.Find("btn_USResultOK") != null);
