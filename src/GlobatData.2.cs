@@ -72,7 +72,7 @@ public partial class GlobatData
 		#endregion
 		
 		// GameCenter total monster kill number.
-		gv().monsterKillNumber = getTotalMonsterKillNumber() + (uint)((float)getMonsterKillNumber(ID) * Monster.getMonsterByID(ID, false).level);
+		gv().monsterKillNumber = (gv().monsterKillNumber != 0) ? gv().monsterKillNumber + (uint)(Monster.getMonsterByID(ID, false).level) : getTotalMonsterKillNumber();
 		GameCenter.gc_ReportScore((int)gv().monsterKillNumber, GameCenter.LeaderboardID.LID_MONSTER_KILL);		
 	}
 	
