@@ -698,8 +698,8 @@ public partial class GlobatData
 	}
 	
 	/// <summary>
-	/// Stores the count in the low 4 bits and keeps the colour flags. Only the upper bound is
-	/// clamped, so amounts above 10 become 10.
+	/// Stores the count in the low 4 bits and keeps the colour flags. Amounts above 10 become 10,
+	/// and amounts below 0 become 0.
 	/// </summary>
 	public static void setGodGiftCount( GodGift.GodGiftList type, int amount )
 	{
@@ -711,6 +711,10 @@ public partial class GlobatData
 		if( iPara > 10 )
 		{
 			iPara = 10;
+		}
+		else if( iPara < 0 )
+		{
+			iPara = 0;
 		}
 		
 		// Clears the old count (the low 4 bits) and the top 4 bits. Colour flags at 0x100 to
