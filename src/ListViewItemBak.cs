@@ -304,6 +304,10 @@ public class ListViewItemBak : UIDragScrollView
 				audio_manager.playUISoundClip(audio_manager.SoundList.UI_rune_list_inUse);
 				return;
 			}
+			if(itemNO - 1 >= listView.runeItemArray.Length)
+			{
+				return;
+			}
 			audio_manager.playUISoundClip(audio_manager.SoundList.UI_rune_list_unselect);
 			listView.currentSelectItem = itemNO;
 			listView.infoBtn.gameObject.SetActive(true);
