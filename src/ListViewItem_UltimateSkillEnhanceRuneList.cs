@@ -81,6 +81,7 @@ public class ListViewItem_UltimateSkillEnhanceRuneList : UIDragScrollView
 	{
 		// Inactive cells are skipped. They are redrawn when updateCellContentCurrent is called
 		// after activation.
+		currentItemIdx = itemIdx;
 		if(!gameObject.activeInHierarchy)
 			return;
 		
