@@ -149,6 +149,7 @@ public class ListViewItem_UnlimitedSkill : UIDragScrollView {
 			for(int i=0; i<runeIcon.Length; i++) {
 				runeIcon[i].gameObject.SetActive(false);
 				
+				runeLv[i].gameObject.SetActive(i < node.neededRune.Count);
 				if(i < node.neededRune.Count) {
 					runeIcon[i].gameObject.SetActive(true);
 					
@@ -194,8 +195,8 @@ public class ListViewItem_UnlimitedSkill : UIDragScrollView {
 			selectCusor.gameObject.SetActive(false);
 			texture_bg.color = lightGray;
 			
-			// Locked skills hide all rune icons and levels. The owned branch never re-shows
-			// runeLv, so a recycled row keeps whatever state it had.
+			// Locked skills hide all rune icons and levels. The owned branch shows again the
+			// icons and levels it needs.
 			for(int i=0; i<runeIcon.Length; i++) {
 				runeIcon[i].gameObject.SetActive(false);
 				runeLv[i].gameObject.SetActive(false);
