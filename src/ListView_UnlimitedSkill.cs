@@ -183,7 +183,7 @@ public class ListView_UnlimitedSkill : MonoBehaviour {
 
 	public void refreshItem(){
 		foreach (GameObject item in listItem){
-			item.GetComponent<ListViewItem_WorldStory>().updateCellContentCurrent();
+			item.GetComponent<ListViewItem_UnlimitedSkill>().updateCellContentCurrent();
 		}	
 	}
 }
