@@ -1067,7 +1067,7 @@ public class Mission{
 	{
 		Mission m = GlobatData.getGlobalMission();
 		
-		string targetMessage = Localization.Get(m.key_target_message);
+		string targetMessage = Localization.Get(m.key_start_message);
 		return targetMessage;
 	}
 
