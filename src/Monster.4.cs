@@ -944,7 +944,7 @@ public partial class Monster : Player{
             else if (runeGemList.Count > 1)
             {
                 GlobatData.DEBUG_LOG("boss, three loot");
-                int index = GlobatData.rndValue(1, 2);
+                int index = System.Math.Min(GlobatData.rndValue(1, 2), runeGemList.Count - 1);
                 // If the picked rune is already owned, the kill gives nothing. There is no reroll
                 // to the other entry.
                 if (!GlobatData.checkHaveRuneGem(runeGemList[index]))
