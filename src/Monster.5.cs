@@ -5,7 +5,7 @@ using UnityEngine;
 public partial class Monster : Player
 {
     /// <summary>
-    /// Every entry is set to -1, the value the AI methods treat as ready to use. Null slots are
+    /// Up to skillNumber entries are set to -1, the value the AI methods treat as ready to use. Null slots are
     /// skipped, so monsters with fewer than six skills are handled here.
     /// </summary>
     public static void resetMonsterSkillCD(Monster monster, int skillNumber)
@@ -14,7 +14,7 @@ public partial class Monster : Player
         // position.
         Skill[] skillArray = new Skill[]{monster.skill01, monster.skill02, monster.skill03, monster.skill04, monster.skill05, monster.skill06};
         
-        // Shuffling only changes the order in which skills are visited and logged.
+        // Shuffling decides which skills are visited first, and so which ones are reset.
         Skill[] skillArray2 = shuffleSkill(skillArray);
         
         for(int i=0; i<skillNumber; i++)
@@ -28,6 +28,7 @@ public partial class Monster : Player
                 {
                     Debug.Log("resetMonsterSkillCD: "+skill.r1);
                     skill.coolDownCurrent = -1;
+                    break;
                 }
             }
         }
