@@ -545,7 +545,7 @@ public partial class Monster
 
 		Skill[] shuffleSkills = shuffleSkill(arrSkill);
 		
- 		if (monster.hp < (monster.maxHp / 3.0f) && monster.skill05.coolDownCurrent == -1)
+ 		if (monster.hp < (monster.maxHp / 3.0f) && monster.skill02.coolDownCurrent == -1)
 		{
 			return monster.skill02;
 		}
