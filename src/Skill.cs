@@ -219,6 +219,9 @@ public class Skill {
 					break;	
 				}//end switch
 			}
+			
+			temp.coolDownTotal = Rune.getEnhancedRune(temp.r1, temp.r1Lv).coolDown;
+			temp.coolDownTotalTemp = temp.coolDownTotal; 
 		 }
 		
 		return temp;
