@@ -97,7 +97,7 @@ public class UI2DSpriteAnimationOnce : MonoBehaviour
 		{
 			float time = ignoreTimeScale ? RealTime.time : Time.time;
 			
-			if (mUpdate < time)
+			if (mUpdate < time && mIndex < frames.Length)
 			{
 				mUpdate = time;
 				// Abs lets a negative framerate still step forward; frames are never skipped when
