@@ -22,6 +22,10 @@ public class backBtnSetterReceiver : MonoBehaviour {
 				GlobatData.gv().gBackbtnNext = nextBKType;
 				StartCoroutine(setNextBackBtnTypeSub());
 			}
+			else
+			{
+				gMySelfOnClick = true;
+			}
 		}
 	}
 	
