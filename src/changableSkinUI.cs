@@ -210,7 +210,6 @@ public class changableSkinUI : MonoBehaviour {
 			audio_manager.playUISoundClip(audio_manager.SoundList.UI_metal_btn_big);
 			transform.GetComponent<TweenAlpha>().Toggle();
 			StartCoroutine(changeSigilUI());
-			Invoke("changeSigilUI",transform.GetComponent<TweenAlpha>().duration/2);
 		}
 	}
 	
