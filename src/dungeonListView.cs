@@ -171,6 +171,7 @@ public class dungeonListView : MonoBehaviour {
 					// Set one below the target so that onNextPageStart's increment lands on
 					// firstItemIndex when delayScroll centers it.
 					dungeonIndex = firstItemIndex - 1;
+					centerScript.CenterOn(listItemArray[firstItemIndex - 1]);
 					tmpItem = listItemArray[firstItemIndex - 1].gameObject;
 					lastCenterObject = tmpItem;
 					gameObject.GetComponent<UIScrollView>().enabled = false;
