@@ -770,8 +770,9 @@ public class panelEndlessTower : MonoBehaviour {
 			
 			audio_manager.stopBGM();
 			
-			// This clears the endless tower flag, not bFinalCavePassFloor.
-			GlobatData.gv ().bEndlessTowerPassFloor = false;
+			// The pass-floor flag is cleared here so a later call to this method does not replay
+			// the clear panel.
+			GlobatData.gv ().bFinalCavePassFloor = false;
 		}else
 		if(GlobatData.gv().bFinalCavePassStage){
 			go_finalGoBtn.SetActive (false);
