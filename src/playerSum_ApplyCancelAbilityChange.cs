@@ -46,6 +46,7 @@ public class playerSum_ApplyCancelAbilityChange : MonoBehaviour {
             controlScript.setRuneCrystalDisplay();
             controlScript.setRuneCrystalPercentageDisplay();
             btn_Info.updateDisplayInfo();
+            transform.GetComponent<TweenAlpha>().PlayReverse();
         }
     }
     public void applyBtn()
