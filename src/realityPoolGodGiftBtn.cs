@@ -33,6 +33,7 @@ public class realityPoolGodGiftBtn : MonoBehaviour {
 		}else{
 			slotItemSprite.gameObject.SetActive(false);
 			transform.GetComponent<UISprite>().color = Color.gray;
+			myGodGiftName.text = "";
 		}
 	}
 
