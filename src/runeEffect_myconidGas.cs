@@ -44,6 +44,7 @@ public class runeEffect_myconidGas : MonoBehaviour {
 				}
 				t.fIamEnable = false;
 			}
+			updatePressStatus();
 			yield return new WaitForSeconds(4);
 			int randomTime = GlobatData.rndValue(5,8);
 			// rndValue(2,2) gives 2, so all but two candidates are removed; with fewer than two
@@ -74,6 +75,7 @@ public class runeEffect_myconidGas : MonoBehaviour {
 				}
 				t.fIamEnable = false;
 			}
+		updatePressStatus();
 	}
 	/// <summary>
 	/// Gas is on if any vent is unpressed; only vents opened this round have fIsPressed false.
