@@ -198,7 +198,7 @@ public class sceneCtl_Setting : MonoBehaviour
             var dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
 
             object obj = 0;
-            if (dict.TryGetValue("is_logged_in", out obj))
+            if (dict != null && dict.TryGetValue("is_logged_in", out obj))
             {
                 bool isLoggedIn = (bool)obj;
                 if (!isLoggedIn)
@@ -217,6 +217,10 @@ public class sceneCtl_Setting : MonoBehaviour
         if (FB.IsLoggedIn)
         {
             OnLoggedIn();
+        }
+        else
+        {
+            fbBlockLayer.SetActive(false);
         }
     }
     
@@ -256,7 +260,7 @@ public class sceneCtl_Setting : MonoBehaviour
 
             object obj = 0;
             // Only a reply with an id counts as shared; a cancel or other reply gives no reward.
-            if (dict.TryGetValue("cancelled", out obj))
+            if (dict == null || dict.TryGetValue("cancelled", out obj))
             {
                 print("Request cancelled");
             }
