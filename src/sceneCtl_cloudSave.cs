@@ -653,6 +653,11 @@ public class sceneCtl_cloudSave : MonoBehaviour {
 			Debug.Log("wait registerIsGoing");
 			yield return new WaitForSeconds(1);
 		}
+		if(gGetDataStatus == getDataStatus.GET_DATA_ERROR){
+			setMessage("UI_MsgCS_NetworkFail");
+			switchLoadingIcon(false);
+			yield break;
+		}
 		
 		if(gGetDataStatus == getDataStatus.GET_DATA_HAS_DATA){
 			label_latestSaveDate.text = gCloudData.Get<string>("savedDate");
@@ -773,6 +778,8 @@ public class sceneCtl_cloudSave : MonoBehaviour {
 		Debug.Log("finish uploadGameData, gGetDataStatus = " + gGetDataStatus );		
 		if(gGetDataStatus == getDataStatus.GET_DATA_ERROR){
 			Debug.Log("uploadGameData fail");
+			setMessage("UI_MsgCS_NetworkFail");
+			switchLoadingIcon(false);
 			yield break;
 		}
 		
@@ -797,7 +804,7 @@ public class sceneCtl_cloudSave : MonoBehaviour {
 		gCloudData.SaveAsync().ContinueWith( k => {
 			
 			if ( k.IsFaulted ){	
-				
+				gGetDataStatus = getDataStatus.GET_DATA_ERROR;
 				foreach( var e in k.Exception.InnerExceptions){
 					ParseException error = (ParseException) e;						
 					Debug.Log("error: " + error.Message);		
@@ -829,7 +836,7 @@ public class sceneCtl_cloudSave : MonoBehaviour {
 				Debug.Log("query okok");
 				if (  t.Exception != null ){
 					Debug.Log("[Exception]" + t.Exception.Message );
-					gGetDataStatus = getDataStatus.GET_DATA_NO_DATA;
+					gGetDataStatus = t.Exception.InnerExceptions.Any(e => e is ParseException && ((ParseException)e).Code == ParseException.ErrorCode.ObjectNotFound) ? getDataStatus.GET_DATA_NO_DATA : getDataStatus.GET_DATA_ERROR;
 					Debug.Log("[Exception]Task return" );
 					
 					throw t.Exception;
