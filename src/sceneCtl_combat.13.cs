@@ -507,11 +507,11 @@ public partial class sceneCtl_combat : MonoBehaviour {
                 if (casterIsPlayer)
                 {
                     // Vampire heals by the last damage value stored for that side, cast to uint.
-                    healValue = (uint)lastDamage_PlayerCause;
+                    healValue = (uint)Mathf.Abs(lastDamage_PlayerCause);
                 }
                 else
                 {
-					healValue = (uint)lastDamage_EnemyCause;
+					healValue = (uint)Mathf.Abs(lastDamage_EnemyCause);
 				}
 			}
 			else if(skillType==Rune.RuneGameList.RUNE_MON_HEAL_HEL_HEAL_MASTER) {
@@ -973,7 +973,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 						else if(Buffer.checkHasBuffer(target,Rune.RuneGameList.RUNEG_EYE_OUTSIDER_GREEN)) {
 							deathHealByGodGift(target);
 						}
-						else if(enemy.ID==Monster.MonsterList.MON184_MUTANT_BEAR) {
+						else if(target==enemy && enemy.ID==Monster.MonsterList.MON184_MUTANT_BEAR) {
 							summonMonster(Monster.MonsterList.MON183_ADULT_PARASITE,false,Localization.Get("Combat_MessageParasiticOut"));
 						}
 					}
