@@ -701,8 +701,8 @@ public partial class sceneCtl_combat : MonoBehaviour
 				go.transform.localPosition = new Vector3(goprefab.transform.localPosition.x,goprefab.transform.localPosition.y,goprefab.transform.localPosition.z);
 				// This copies the world rotation of the prefab into the clone's local rotation.
 				go.transform.localRotation = new Quaternion(goprefab.transform.rotation.x,goprefab.transform.rotation.y,goprefab.transform.rotation.z,goprefab.transform.rotation.w);
-				// The color, particle and scale are written onto the prefab's component, not the
-				// spawned copy's, so they carry over to later spawns from the same prefab.
+				// The color, particle and scale are written onto the spawned copy's component.
+				ssa = go.GetComponent<UI2DSpriteAnimationOnce>();
 				ssa.customColor = r.animate_color;
 				//skill attack particle
 				
