@@ -580,7 +580,8 @@ public partial class sceneCtl_combat : MonoBehaviour {
 			break;
 		case Rune.RuneGameList.RUNE_GROUP_5_DEBUFFER:
 			int count = debuf.Count;				
-			int id = GlobatData.rndValue(0,count);
+			if(count==0) break;
+			int id = GlobatData.rndValue(0,count-1);
 			checkBuffer = debuf[id];		
 			deBufferID = checkBuffer.ID;				
 			for(int i=0;i<debuf.Count;i++){
