@@ -231,7 +231,7 @@ public partial class sceneCtl_combat : MonoBehaviour {
 
 	private void checkTotemColor(int nColor)
 	{
-			runeEffect_totem removeTotem = null;
+			List<runeEffect_totem> removeTotem = new List<runeEffect_totem>();
 			// Only totems whose colour matches are damaged. damageTotem returning true marks the
 			// totem for removal.
 			foreach(runeEffect_totem a in totemAry)
@@ -245,14 +245,14 @@ public partial class sceneCtl_combat : MonoBehaviour {
 				
 				if(bChecked == true)
 				{
-						removeTotem = a;
+						removeTotem.Add(a);
 				}
 
 			}
-			// Only the last totem that reported true in this pass is removed from the list.
-			if(removeTotem != null)
+			// Every totem that reported true in this pass is removed from the list.
+			foreach(runeEffect_totem r in removeTotem)
 			{
-				totemAry.Remove(removeTotem);
+				totemAry.Remove(r);
 			}
 	}
 
