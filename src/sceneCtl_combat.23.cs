@@ -500,7 +500,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 						// once by the current result, and the target takes 1.
 						if ((bySkill != null) && ((target.hp % 2) == 0))
 						{
-							damageTarget(false, caster, (uint)(result), null, buffer);
+							damageTarget(false, caster, (uint)(result < 0 ? 1 : result), null, buffer);
 							result		= 1;
 							spotBufIcon(buffer, caster);
 							return result;
@@ -1010,7 +1010,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 					case Rune.RuneGameList.RUNE_MON_BUFFER_OTH_GAMBLER:
 						if ((bySkill != null) && ((target.hp % 2) == 0))
 						{
-							damageTarget(false, caster, (uint)(result), null, buffer);
+							damageTarget(false, caster, (uint)(result < 0 ? 1 : result), null, buffer);
 							result		= 1;
 							spotBufIcon(buffer, target);
 							return result;
