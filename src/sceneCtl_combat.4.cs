@@ -13,9 +13,9 @@ public partial class sceneCtl_combat : MonoBehaviour
 	public void check_DIR_Buffer(Buffer buf, Player target, bool casterIsPlayer, bool isAdd)
 	{
 		float add_value = 0f;
-		// The caster is the opposite side: when casterIsPlayer is false the caster is the player,
-		// otherwise the enemy.
-		Player caster = ((!casterIsPlayer) ? player : enemy);
+		// The caster of a debuffer is the side opposite its target. Adding passes the caster's
+		// side as casterIsPlayer while expiry passes the owner's, so the target decides here.
+		Player caster = ((target == player) ? enemy : player);
 		if (isAdd)
 		{
 			// On add, the shared buff/debuff bookkeeping for this ID runs before any per-rune
@@ -426,13 +426,13 @@ public partial class sceneCtl_combat : MonoBehaviour
 				if (!GlobatData.gv().isArenaSummonCombat)
 				{
 					// Tough guy raises enemy max hp by probability percent and refills hp; 20
-					// turns 200 into 240. In arena summon fights nothing is added, yet removal
-					// still divides.
+					// turns 200 into 240. In arena summon fights nothing is added, and removal
+					// does not divide.
 					enemy.maxHp *= 1f + buf.probability / 100f;
 					enemy.hp = enemy.maxHp;
 				}
 			}
-			else
+			else if (!GlobatData.gv().isArenaSummonCombat)
 			{
 				// Dividing by the same factor undoes the add; hp is then capped at the new max.
 				enemy.maxHp /= 1f + buf.probability / 100f;
@@ -561,7 +561,7 @@ public partial class sceneCtl_combat : MonoBehaviour
 					currentEnemyHPDisplayValue = (int)(enemy.hp + 1f);
 				}
 			}
-			else
+			else if (!GlobatData.gv().isArenaSummonCombat)
 			{
 				enemy.maxHp /= buf.probability / 100f;
 				currentEnemyHPDisplayValue = (int)(enemy.hp + 1f);
