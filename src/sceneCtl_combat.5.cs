@@ -1506,8 +1506,9 @@ public partial class sceneCtl_combat : MonoBehaviour
                         break;
 
                     case Rune.RuneGameList.RUNE_MON_DEBUFFER_DUR_MIND_CRUSHING:
-                        // ExistTime is never incremented here, so for any timeInterval above zero
-                        // this fires on every tick.
+                        // ExistTime is incremented here like the other timed entries, so this
+                        // fires once per timeInterval ticks.
+                        buf.ExistTime++;
                         if (buf.ExistTime % buf.timeInterval == 0)
                         {
                             Skill[] skillSet = getPlayerAllSkill();
