@@ -217,11 +217,10 @@ public partial class sceneCtl_combat : MonoBehaviour
 			Buffer existBuf = bufArray[sameGroupIndex];
 			
 			// if found Defense Modifier, replace the old one
-			Player target2 = enemy;
+			Player target2 = target;
 			bool isBuffer = false;
-			// In this branch only player.buf counts as the player's list, and the same value is
-			// passed as check_DIR_Buffer's flag. A match in player.debuf is therefore sent to the
-			// enemy.
+			// In this branch the effect goes to the owner of the list, and check_DIR_Buffer's flag
+			// is true only for player.buf.
 			if(bufArray == player.buf)
 			{
 				target2 = player;
@@ -826,11 +825,18 @@ public partial class sceneCtl_combat : MonoBehaviour
 			Texture2D[] texts = { sp2D };
 			// Each refresh packs the cooldown image into a new atlas and material, and the shared
 			// sprite atlas material is replaced.
+			Material oldMat = sp.atlas.spriteMaterial;
+			if(oldMat != null && createdBufferMaterials.Remove(oldMat))
+			{
+				Destroy(oldMat.mainTexture);
+				Destroy(oldMat);
+			}
 			Texture2D atlas = new Texture2D(256, 256);
 			atlas.PackTextures(texts, 1, 256);
 			Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
 			mat.mainTexture = atlas;
 			sp.atlas.spriteMaterial = mat;
+			createdBufferMaterials.Add(mat);
 			
 			// A still buffer shows a full, smaller sprite and no countdown label.
 			if(buf.isStillBuffer)
@@ -872,6 +878,8 @@ public partial class sceneCtl_combat : MonoBehaviour
 			lb.gameObject.SetActive(!buf.isStillBuffer);
 		}
 	}
+	
+	private HashSet<Material> createdBufferMaterials = new HashSet<Material>();
 	
 	GameObject[] getBtnArrayByBufList(List<Buffer> bufList)
 	{
