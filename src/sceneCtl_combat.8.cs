@@ -474,9 +474,9 @@ public partial class sceneCtl_combat : MonoBehaviour
             currentQteString = newQteString;
         }
 
-        // The loop starts at 1, so this appends addNumber - 1 symbols. For example, addNumber 3
-        // appends 2 symbols, and addNumber 0 or 1 appends none.
-        for (int j = 1; j < addNumber; j++)
+        // This appends addNumber symbols. For example, addNumber 3 appends 3 symbols, and
+        // addNumber 0 appends none.
+        for (int j = 0; j < addNumber; j++)
         {
             currentQteString = currentQteString + GlobatData.rndValue(1, 6).ToString();
         }
