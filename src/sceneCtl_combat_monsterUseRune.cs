@@ -462,9 +462,9 @@ public partial class sceneCtl_combat : MonoBehaviour {
 			}
 			break;
 		case Rune.RuneGameList.RUNE_MON_ATTACK_EFT_DECAPITATE:	//断首
-			// The check is strictly greater than, so a target whose hp equals the threshold does
+			// The check is strictly less than, so a target whose hp equals the threshold does
 			// not trigger it.
-			if(target.hp > (int)Rune.getEnhancedRune(skill.r1,skill.r1Lv).probability)
+			if(target.hp < (int)Rune.getEnhancedRune(skill.r1,skill.r1Lv).probability)
 			{
 				return true;
 			}
