@@ -581,7 +581,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour
 
 			// The random boss's rank is raised only as each sub event requires. Sub 01 upgrades
 			// only unranked monsters, while 02 and 03 force leader or overlord.
-			GlobatData.gv().combatEnemy = Monster.getMonsterByID(ids[GlobatData.rndValue(0, 4)], true);
+			GlobatData.gv().combatEnemy = Monster.getMonsterByID(ids[GlobatData.rndValue(0, ids.Length - 1)], true);
 
 			if (lastEvent.eventID == EventList.EventID.EVENT_RUNE_CIRCLE_01_SUB)
 			{
