@@ -355,6 +355,7 @@ public partial class sceneCtl_dungeonExplore : MonoBehaviour {
 		if (GlobatData.getPlayerGod () == (int)cType) {
 			if (!GlobatData.checkHaveRuneGem (rID)) {		// 沒有天神武器
 				godWeaponID = rID;
+				weaponryResult = 1;
 				GlobatData.gv ().adventure_Rune.Add (godWeaponID);
 				eventSecondMessage = Localization.Get ("evmsgWeaponryResult01");
 				eventSecondMessage = eventSecondMessage.Replace ("{color}", GlobatData.getColorStringByCrystalType(cType));
