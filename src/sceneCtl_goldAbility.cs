@@ -29,6 +29,7 @@ public class sceneCtl_goldAbility : MonoBehaviour
 	private bool initDisplay = false;
 	private bool levelUpBar = false;
 	private Color32[] godColorArray;
+	private Coroutine displayRoutine;
 	
 	
 	private void Awake()
@@ -169,7 +170,8 @@ public class sceneCtl_goldAbility : MonoBehaviour
 		{	currentDisplayType = GlobatData.goldAbilityType.GA_OLDGOD;	}
 		else
 		{	currentDisplayType--;	}
-		StartCoroutine(updateDisplay(currentDisplayType));
+		if (displayRoutine != null) StopCoroutine(displayRoutine);
+		displayRoutine = StartCoroutine(updateDisplay(currentDisplayType));
 	}
 	
 	public void pressRightBtn()
@@ -178,7 +180,8 @@ public class sceneCtl_goldAbility : MonoBehaviour
 		{	currentDisplayType = GlobatData.goldAbilityType.GA_RED;	}
 		else
 		{	currentDisplayType++;	}
-		StartCoroutine(updateDisplay(currentDisplayType));
+		if (displayRoutine != null) StopCoroutine(displayRoutine);
+		displayRoutine = StartCoroutine(updateDisplay(currentDisplayType));
 	}
 	
 	public void pressLevelUpBtn()
@@ -209,7 +212,7 @@ public class sceneCtl_goldAbility : MonoBehaviour
 		GlobatData.addGoldAbility(currentDisplayType, 1);
 		
 		levelUpBar = true;
-		StartCoroutine(updateDisplay(currentDisplayType));
+		displayRoutine = StartCoroutine(updateDisplay(currentDisplayType));
 		
 		btn_left.isEnabled = false;
 		btn_right.isEnabled = false;

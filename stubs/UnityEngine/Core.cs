@@ -189,6 +189,7 @@ namespace UnityEngine
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.done = true; Engine.coroutines.Remove(routine); } }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
