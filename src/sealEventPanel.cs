@@ -161,8 +161,9 @@ public class sealEventPanel : MonoBehaviour {
 	/// </summary>
 	public void descreaseQteSymbols(int btnNumber)
 	{
-		foreach(sealEventSymbol a in symbolArray)
+		for (int i = 0; i < 3; i++)
 		{
+			sealEventSymbol a = symbolArray [i];
 			if (a.mySymbolNumber == btnNumber) 
 			{			
 				a.setCorrectEffect ();
