@@ -38,8 +38,7 @@ public class settingScreen_SkillBtn : MonoBehaviour {
 	}
 	
 	private void OnClick(){
-		// A passive opens the description in passive mode; with no detail page it also reaches the
-		// generic path below if its icon is enabled, so the panel may be opened twice.
+		// A passive opens the description in passive mode and does not reach the generic path below.
 		if(isStillBufBtn){
 			if (monsterCollectDetail != null)
 			{
@@ -51,6 +50,7 @@ public class settingScreen_SkillBtn : MonoBehaviour {
 			{
 				script.displaySkillDescription(skill, isStillBufBtn, false);
 			}
+			return;
 		}
 		UITexture iconTexture = transform.FindChild("btnTexture").GetComponent<UITexture>();
 		// Only skill slots with a shown icon react; the detail page is used when linked, otherwise
