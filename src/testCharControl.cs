@@ -31,9 +31,6 @@ public class testCharControl : MonoBehaviour {
 	{
 		move = new Vector3 (Input.GetAxis("Horizontal"),0, Input.GetAxis("Vertical"));
 
-		// This first Move applies raw input before speed scaling, so the object moves twice per
-		// frame.
-		control.Move(move*Time.deltaTime);
 		gameObject.transform.Rotate(0,Input.GetAxis("Mouse X"),0);
 
 		// Any axis beyond plus or minus 0.5 counts as running, so a stick pushed to 0.6 uses
@@ -73,11 +70,12 @@ public class testCharControl : MonoBehaviour {
 
 		if (!control.isGrounded)
 		{
-			// Gravity is never reset on landing, so it keeps the value it built up while airborne.
+			// Gravity builds up while airborne and is reset on landing.
 			gravity += Physics.gravity *Time.deltaTime;
 		}
 		else
 		{
+			gravity = Vector3.zero;
 		}
 
 		move+=gravity;
