@@ -134,7 +134,9 @@ public class CharacterSummaryTests : GameTest
 		GlobatData.setCrystal(C.CRYSTAL_RED, 50);
 		EnhanceDagger();
 		Run(Clicks("btn_Add_red", 3));
-		Run("call playerSum_ApplyCancelAbilityChange applyBtn", "call playerSum_ApplyCancelAbilityChange pressYesBtn");
+		Run("call playerSum_ApplyCancelAbilityChange applyBtn", "wait 2", "call playerSum_ApplyCancelAbilityChange pressYesBtn", "wait 2");
+		// The confirm dialog fades out again once the change is applied.
+		Assert.Equal(0f, GameObject.Find("Panel_AbilityConfirm").GetComponent<TweenAlpha>().tweenFactor);
 		Launch();
 		Assert.Equal(3, GlobatData.getRuneCrystalPercentage(Dagger, C.CRYSTAL_RED));
 		Assert.Equal(47u, GlobatData.getCrystal(C.CRYSTAL_RED));

@@ -130,9 +130,26 @@ public class CombatTests : GameTest
 		Run("wait 3");
 		Assert.True(Object.FindObjectOfType<sceneCtl_combat>().combatFinish);
 		Assert.Equal(1u, GlobatData.getMonsterKillNumber(Rat));
+		// The leaderboard counts a kill as the monster's level, once.
+		Assert.Equal((uint)rat.level, GlobatData.getTotalMonsterKillNumber());
 		Assert.Equal(gold, GlobatData.gv().adventure_Gold);
 		Run("wait 8");
 		Assert.Equal("Adventure", Scene);
+	}
+
+	[Fact]
+	public void ABossWithTwoRunesDropsOnlyItsSecondOnceTheFirstIsOwned()
+	{
+		NewPlayer();
+		GlobatData.giveRune(Rune.RuneGameList.RUNE_RECOVERY_DIS_DISPEL);
+		int drops = 0;
+		for (int i = 0; i < 2000; i++)
+		{
+			var loot = Monster.getMonsterLoot(Monster.MonsterList.MON109_LIZARD_WITCH_DOCTOR, false);
+			Assert.All(loot, r => Assert.Equal(Rune.RuneGameList.RUNE_ATTACK_DMG_MG_ENERGY_ARROW, r));
+			drops += loot.Count;
+		}
+		Assert.True(drops > 0);
 	}
 
 	[Fact]
