@@ -233,9 +233,9 @@ public class changableSkinUI : MonoBehaviour {
 			mySkinType = (GlobatData.skinType)((int)mySkinType + 1);
 			mySigilType = (GlobatData.sigilType)((int)mySigilType + 1);
 			// Example: a skin at index 17 steps to 18 and wraps to 0, the original.
-			if((int)mySkinType >= 18) 
+			if(mySkinType >= GlobatData.skinType.SKIN_END) 
 				mySkinType = GlobatData.skinType.SKIN_ORIGINAL;
-			if((int)mySigilType >= 14) 
+			if(mySigilType >= GlobatData.sigilType.SIGIL_END) 
 				mySigilType = GlobatData.sigilType.SIGIL_ORIGINAL;
 			
 			if((int)mySkinType == 0 && myUIType!=GlobatData.skinableUIType.UI_SIGIL_BTN)
