@@ -304,8 +304,8 @@ public partial class sceneCtl_combat : MonoBehaviour
 			// whole remaining hp is dealt as direct damage.
 			if (target.hp < (int)Rune.getEnhancedRune(skill.r1, skill.r1Lv).probability) {
 				directDamageTarget(target, (uint)target.hp, skill, null);
-				// target.hp is read after directDamageTarget has run, so this passes the hp left
-				// over after the damage.
+				// directDamageTarget lowers hp only after a one second wait, so target.hp is still
+				// the damage dealt here.
 				check_AAP_Buffer(attackerPlayer, target, skill, (int)target.hp, criticalHit);
 			}
 			break;
