@@ -684,7 +684,7 @@ public class EventList
 		case EventList.EventID.EVENT_RUNE_ALERT_EYE:
 			return EventList.parseEvent("evact_find#evtitle_DeadWood#evmsg_Adventure08Body#Rune.RuneGameList.RUNE_COMPOSE_EYE_OF_ALERT#-#-#evmsg_Adventure08Body2#-#-", eventID);
 		case EventList.EventID.EVENT_RUNE_LIFE_ORB:
-			return EventList.parseEvent("evact_find#evtitle_StrangeCorpse#evmsg_Adventure09Body#Rune.RuneGameList.RUNE_COMPOSE_EYE_OF_ALERT#-#-#evmsg_Adventure09Body2#-#-", eventID);
+			return EventList.parseEvent("evact_find#evtitle_StrangeCorpse#evmsg_Adventure09Body#Rune.RuneGameList.RUNE_COMPOSE_LIFE_ORB#-#-#evmsg_Adventure09Body2#-#-", eventID);
 		case EventList.EventID.EVENT_ADVENTURE_MAP_001:
 			return EventList.parseEvent("evact_find#evtitle_AdventureMap#evmsg_RuneAwakenMap01#4#evmsg_RuneAwakenMap#STAGE_ID_PD_45#evmsg_RuneAwakenMap02#evmsg_RuneAwakenMap03#evmsg_AdventureMap2", eventID);
 		case EventList.EventID.EVENT_ADVENTURE_MAP_002:

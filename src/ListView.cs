@@ -110,9 +110,6 @@ public class ListView : MonoBehaviour {
         UIScrollView scr = gameObject.GetComponent<UIScrollView>();
         scr.onDragFinished = OnDragFinished;
 
-        // Reset before the early return below, so asking for the type already shown still clears
-        // the selection index.
-        currentSelectItem = 0;
         // An explicit type wins; otherwise use the selected rune's type, and with no selection
         // fall back to the last type shown.
         if (showType != Rune.RuneGameList.RUNE_GEM_NONE)
@@ -135,6 +132,9 @@ public class ListView : MonoBehaviour {
         {
             listType = lastDisplayType;
         }
+        // Reset after the early return above: the rows shown for the same type keep the offset
+        // they were laid out with, which OnInitializeItem still needs.
+        currentSelectItem = 0;
 
         foreach (GameObject typeBtn in controlScript.runeTypeButtons)
         {

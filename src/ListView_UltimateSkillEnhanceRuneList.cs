@@ -79,8 +79,6 @@ public class ListView_UltimateSkillEnhanceRuneList : MonoBehaviour {
 		UIScrollView _scrollViewCtl = GetComponent<UIScrollView>();
 		_scrollViewCtl.onDragFinished = OnDragFinished;
 		
-		currentSelectItem = 0;
-		
 		// A type of 0 means "pick automatically": use the selected rune's type, or the last type
 		// shown if nothing is selected. An explicit type that is already shown returns early and
 		// does not rebuild.
@@ -99,6 +97,8 @@ public class ListView_UltimateSkillEnhanceRuneList : MonoBehaviour {
 				listType = showType;
 			}
 		}
+		// Reset only past the early return, so rows left as they are keep their offset.
+		currentSelectItem = 0;
 		
 		//轉換右側圖示顏色
 		

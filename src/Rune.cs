@@ -229,7 +229,7 @@ public partial class Rune
         }
         else if (rune.EnhanceProbability != 0f)
         {
-            text = Localization.Get("AbilityEffectValue_TimeIncrease");
+            text = Localization.Get("AbilityEffectValue_ProbabilityIncrease");
         }
         else
         {
@@ -237,7 +237,7 @@ public partial class Rune
             {
                 return Localization.Get("AbilityEffect_None");
             }
-            text = Localization.Get("AbilityEffectValue_ProbabilityIncrease");
+            text = Localization.Get("AbilityEffectValue_TimeIncrease");
         }
         return text.Replace("{value}", value.ToString("F0"));
     }

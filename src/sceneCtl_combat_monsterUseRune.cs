@@ -476,9 +476,8 @@ public partial class sceneCtl_combat : MonoBehaviour {
 				return true;
 			}
 			break;
-		// Unlike the other conditions, this one fires when the roll is above the threshold, so a
-		// higher probability makes it fire less often. With probability 30 the dice values 31 to
-		// 100 fire.
+		// A true result makes the attack miss (the caller's dodgeFlag), so bash lands when the
+		// roll is at or below the probability: with probability 30 the dice values 1 to 30 land.
 		case Rune.RuneGameList.RUNE_ATTACK_EFT_SK_BASH:
 			Rune wetRobeRune = Rune.getEnhancedRune(skill.r1,skill.r1Lv);
 			int currentE=(int)wetRobeRune.probability;

@@ -97,6 +97,10 @@ public class CharacterSummaryTests : GameTest
 		Assert.Equal(Rune.getBaseRune(R.RUNE_ATTACK_DMG_BLOOD_BOLT).name, Label("SkillScrollView/wrapContent/SkillItem2/label_Name"));
 		Run("click SkillItem2", "click btn_RuneOK", "wait 1");
 		Assert.Equal(R.RUNE_ATTACK_DMG_BLOOD_BOLT, GlobatData.getPlayerSkill(1));
+		// Reopened, the list starts at the equipped rune; its own type button leaves the rows as
+		// they are, and scrolling on goes on from them.
+		Run("click btn_Skill1", "wait 1", "click btn_RUNE_GROUP_1_ATTACK", "wait 1", "scroll SkillScrollView 2");
+		Assert.Equal(Rune.getBaseRune(R.RUNE_ATTACK_CYCLONE).name, Label("SkillScrollView/wrapContent/SkillItem2/label_Name"));
 	}
 
 	[Fact]

@@ -53,6 +53,19 @@ public class DataTests : GameTest
 	}
 
 	[Fact]
+	public void EffectValueTextNamesTheFieldTheRuneEnhances()
+	{
+		Launch();
+		Rune rune = Rune.getBaseRune(Rune.RuneGameList.RUNE_BUFFER_DIR_SK_AIM);
+		rune.EnhancePower = 0f;
+		rune.EnhanceProbability = 1f;
+		Assert.Equal(Localization.Get("AbilityEffectValue_ProbabilityIncrease").Replace("{value}", "5"), Rune.getAbilityEffectValue(rune, 5f));
+		rune.EnhanceProbability = 0f;
+		rune.EnhanceTime = 1f;
+		Assert.Equal(Localization.Get("AbilityEffectValue_TimeIncrease").Replace("{value}", "5"), Rune.getAbilityEffectValue(rune, 5f));
+	}
+
+	[Fact]
 	public void FirstStageMonsterHasItsRowAndTheLootDefaults()
 	{
 		Launch();
